@@ -1,0 +1,14 @@
+namespace MelneMex
+{
+    enum enumTipoTransaccion
+    {
+        RECARGA,
+        PAGOSERVICIO,
+        REVERSO
+    }
+
+    enum enumProveedor
+    {
+        SITAE, REDTOTAL
+    }
+}

@@ -1,0 +1,10 @@
+using Telnevo.Conexiones;
+
+namespace Telnevo.Conexiones
+{
+    public enum enumControlador
+    {
+        MSSQLSERVER,
+        MSACCESS
+    }
+}

@@ -1,0 +1,10 @@
+using System.Drawing;
+
+namespace Telnevo.Utilerias
+{
+    public class colores
+    {
+        public Color colorFondo { get; set; }
+        public Color colorLetra { get; set; }
+    }
+}

@@ -1,0 +1,6 @@
+namespace Telnevo.Utilerias
+{
+    class clsCashDrawer
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Telnevo.webService
+{
+    /// <summary>
+    /// Empty class in the webService namespace.
+    /// </summary>
+    public class mdlWebService
+    {
+    }
+}
