@@ -15,7 +15,7 @@ namespace Telnevo.Articulos
         private PdfPage _paginaPDF;
         private PdfSharp.Drawing.XGraphics _graph;
         private XTextFormatter _tf;
-        private XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
         private void Preparar_Impresion(double X, double Y, XFont LaLetra, bool Multilinea, string Texto, bool etiketa, string Etiketa = "",
             bool LimitarTamanoTexto = false, string AlineacionEtiketa = "IZQ", int ancho = 0)
@@ -147,7 +147,7 @@ namespace Telnevo.Articulos
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
 
 
@@ -160,7 +160,7 @@ namespace Telnevo.Articulos
 
                 YActual += 10;
 
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 YActual += 10;
                 Preparar_Impresion(20, YActual, _Font, false, "Total registro(s) " + dtResultados.Rows.Count, false);
                 YActual += 10;
@@ -175,7 +175,7 @@ namespace Telnevo.Articulos
                     // that row.
                     YActual = validarNuevaPagina(impresos, YActual, 800, dtResultados);
 
-                    _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                    _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                     // Catalog names are cut to 20 characters so they do not run into the print
                     // column at X=200.
                     if (drow["nombre"].ToString().Length > 20)
@@ -227,16 +227,16 @@ namespace Telnevo.Articulos
 
         private double imprimirEncabezadoPDF(double YActual)
         {
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             // The current page count is the number of the page being drawn, because the header is
             // drawn just after AddPage.
             Preparar_Impresion(550, 10, _Font, false, _documentoPDF.PageCount.ToString(), false, "");
             Preparar_Impresion(350, 10, _Font, false, DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "");
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Bold);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, clsGlobales.Current.MiEmpresa, false);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Lista de catálogos de " + clsGlobales.Current.N_Articulos, false);
             YActual += 10;
 
@@ -244,7 +244,7 @@ namespace Telnevo.Articulos
         }
         private void imprimirEncabezadoDetalle(double YActual)
         {
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             dibujarLinea(20, YActual, 550, YActual, 0.05);
             Preparar_Impresion(20, YActual, _Font, false, "Catálogo", false);
             Preparar_Impresion(200, YActual, _Font, false, "Impresión", false);

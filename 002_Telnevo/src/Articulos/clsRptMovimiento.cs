@@ -17,7 +17,7 @@ namespace Telnevo.Articulos
         PdfDocument _documentoPDF = new PdfDocument();
         PdfPage _paginaPDF;
 
-        XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
         XGraphics _graph;
         XTextFormatter _tf;
 
@@ -207,7 +207,7 @@ namespace Telnevo.Articulos
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
-                _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyleEx.Regular);
                 int cuenta = 0;
 
                 imprimirEncabezadoPDF();
@@ -219,7 +219,7 @@ namespace Telnevo.Articulos
 
                 YActual += 20;
 
-                _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyle.Regular);
+                _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyleEx.Regular);
                 Preparar_Impresion(10, YActual, _Font, false, "Referencia: " + mov.referencia, false, "", false, "IZQ", 0);
                 YActual += 10;
                 Preparar_Impresion(10, YActual, _Font, false, "Tipo Mov: " + mov.tipoMovimiento, false, "", false, "IZQ", 0);
@@ -273,11 +273,11 @@ namespace Telnevo.Articulos
                     {
                         // The fonts are set per line because the header drawn on a new page
                         // changes _Font.
-                        _Font = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyle.Regular);
+                        _Font = new PdfSharp.Drawing.XFont("Arial", 6, XFontStyleEx.Regular);
                         Preparar_Impresion(10, YActual, _Font, false, ri.codigoArt, false, "", false, "IZQ", 0);
                         YActual += 10;
 
-                        _Font = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyle.Regular);
+                        _Font = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyleEx.Regular);
                         Preparar_Impresion(10, YActual, _Font, false, ri.descripcion, false, "", false, "IZQ", 0);
                         YActual += 10;
 
@@ -295,7 +295,7 @@ namespace Telnevo.Articulos
 
                         if (ri.notas != "")
                         {
-                            _Font = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyle.Italic);
+                            _Font = new PdfSharp.Drawing.XFont("Arial", 8, XFontStyleEx.Italic);
                             Preparar_Impresion(10, YActual, _Font, false, ri.notas, false, "", false, "IZQ", 0);
                             YActual += 12;
                         }
@@ -347,13 +347,13 @@ namespace Telnevo.Articulos
         /// </summary>
         void imprimirEncabezadoPDF()
         {
-            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyle.Regular);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyleEx.Regular);
             Preparar_Impresion(10, 10, _Font, false, "F. impresión " + DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "", false, "IZQ", 0);
             YActual += 20;
-            _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyle.Italic);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyleEx.Italic);
             Preparar_Impresion(10, YActual, _Font, false, Globales.clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new PdfSharp.Drawing.XFont("Arial", 12, XFontStyle.Bold);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 12, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, "Movimiento de " + Globales.clsGlobales.Current.N_Articulos, false, "", false, "IZQ", 0);
             YActual += 12;
 
@@ -369,18 +369,18 @@ namespace Telnevo.Articulos
             YActual += 10;
             dibujarLinea(10, YActual, 180, YActual);
             YActual += 2;
-            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyle.Bold);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, "Código: Descripción:", false, "", false, "IZQ", 0);
             YActual += 10;
             Preparar_Impresion(10, YActual, _Font, false, "Cantidad: Unidad:", false, "", false, "IZQ", 0);
             YActual += 10;
             Preparar_Impresion(10, YActual, _Font, false, "Serie:", false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyle.BoldItalic);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 7, XFontStyleEx.BoldItalic);
             Preparar_Impresion(10, YActual, _Font, false, "Notas:", false, "", false, "IZQ", 0);
             YActual += 12;
             dibujarLinea(10, YActual, 180, YActual);
-            _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyleEx.Regular);
         }
 
         /// <summary>

@@ -12,7 +12,7 @@ namespace Telnevo.Facturas
     class clsRptCancelacionFactura
     {
         PdfDocument _documentoPDF = new PdfDocument();
-        XFont _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+        XFont _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
         double YActual = 10;
         PdfPage _paginaPDF;
         XGraphics _graph;
@@ -53,7 +53,7 @@ namespace Telnevo.Facturas
                 _graph = XGraphics.FromPdfPage(_paginaPDF);//Damos el objeto grafico
                 _tf = new XTextFormatter(_graph);
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 // The header returns its last Y; 10 more points leave a gap before the detail
                 // lines.
                 YActual = imprimirEncabezadoPDF(nombreEmpresa, logotipo) + 10;
@@ -64,7 +64,7 @@ namespace Telnevo.Facturas
                 Preparar_Impresion(110, YActual, _Font, false, "RFC Receptor: " + rfcReceptor, false, "", false, "IZQ", 0); YActual += 15;
                 Preparar_Impresion(110, YActual, _Font, false, "Fecha solicitud cancelación: " + fechaCancelacion, false, "", false, "IZQ", 0); YActual += 15;
 
-                _Font = new XFont("Arial", 7, XFontStyle.Regular);
+                _Font = new XFont("Arial", 7, XFontStyleEx.Regular);
                 // The seal is long, so it wraps to fit 470 points in a 7-point font, with its
                 // label drawn on a line above it.
                 Preparar_Impresion(20, YActual, _Font, true, sello, true, "Sello digital:", false, "ARRIBA", 470); YActual = YActual + 10;
@@ -120,10 +120,10 @@ namespace Telnevo.Facturas
             Preparar_Impresion(550, 10, _Font, false, _documentoPDF.PageCount.ToString(), false, "", false, "IZQ", 0);
             Preparar_Impresion(350, 10, _Font, false, DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Bold);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Bold);
             Preparar_Impresion(100, YActual, _Font, false, "Acuse de cancelación de CFDI", false, "", false, "IZQ",0); YActual += 10;
 
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(100, YActual, _Font, false, nombreEmpresa, false, "", false, "IZQ",0); YActual += 10;
             // Rule under the title at a fixed Y of 40, not tied to YActual.
             DibujarLinea(90, 40, 440, 40, 0.5);

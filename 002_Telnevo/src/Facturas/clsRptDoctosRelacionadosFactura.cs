@@ -15,7 +15,7 @@ namespace Telnevo.Facturas
         private static PdfSharp.Pdf.PdfPage _paginaPDF = _documentoPDF.AddPage();
         private static PdfSharp.Drawing.XGraphics _graph = PdfSharp.Drawing.XGraphics.FromPdfPage(_paginaPDF);
         private static PdfSharp.Drawing.Layout.XTextFormatter _tf = new PdfSharp.Drawing.Layout.XTextFormatter(_graph);
-        private static XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private static XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
         public string nombreArchivo = "";
 
@@ -186,7 +186,7 @@ namespace Telnevo.Facturas
             _paginaPDF = _documentoPDF.AddPage();
             _graph = PdfSharp.Drawing.XGraphics.FromPdfPage(_paginaPDF);
             _tf = new PdfSharp.Drawing.Layout.XTextFormatter(_graph);
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
             #endregion
 

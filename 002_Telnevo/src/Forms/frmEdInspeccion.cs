@@ -890,17 +890,17 @@ namespace Telnevo.Forms
         /// </summary>
         XFont _Font(float Tamano, bool Negrita, bool conRaya, string tipoLetra)
         {
-            XFontStyle fontStyle;
+            XFontStyleEx fontStyle;
 
             if (Tamano <= 0) Tamano = 9;
             if (Negrita)
             {
-                if (conRaya) { fontStyle = XFontStyle.Bold | XFontStyle.Underline; }
-                else { fontStyle = XFontStyle.Bold; };
+                if (conRaya) { fontStyle = XFontStyleEx.Bold | XFontStyleEx.Underline; }
+                else { fontStyle = XFontStyleEx.Bold; };
             }
             else
             {
-                if (conRaya) { fontStyle = XFontStyle.Underline; } else { fontStyle = XFontStyle.Regular; };
+                if (conRaya) { fontStyle = XFontStyleEx.Underline; } else { fontStyle = XFontStyleEx.Regular; };
             }
             return new XFont(tipoLetra, Tamano, fontStyle);
         }

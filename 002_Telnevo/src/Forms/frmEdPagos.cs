@@ -1098,7 +1098,7 @@ namespace Telnevo.Forms
 		{
 			try
 			{
-                PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Tahoma", Tamano, PdfSharp.Drawing.XFontStyle.Regular);
+                PdfSharp.Drawing.XFont font = new PdfSharp.Drawing.XFont("Tahoma", Tamano, PdfSharp.Drawing.XFontStyleEx.Regular);
                 string Completo;
                 double HeigthText;
                 double WidthText;

@@ -56,7 +56,7 @@ namespace Telnevo.Forms
         PdfPage _paginaPDF;
         XGraphics _graph;
         XTextFormatter _tf;
-        XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
         public frmRptDiarioVentas()
         {
@@ -528,7 +528,7 @@ union select " + groupByDatePagos + @" as fechar, '0' as totalVentasMoneda1, '0'
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
                 int registrosImpresos = 0;
                 double posYActual = 10;

@@ -311,7 +311,7 @@ namespace Telnevo.NotasCredito
         private static PdfSharp.Pdf.PdfPage _paginaPDF = _documentoPDF.AddPage();
         private static PdfSharp.Drawing.XGraphics _graph = PdfSharp.Drawing.XGraphics.FromPdfPage(_paginaPDF);
         private static PdfSharp.Drawing.Layout.XTextFormatter _tf = new PdfSharp.Drawing.Layout.XTextFormatter(_graph);
-        private static PdfSharp.Drawing.XFont _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Regular);
+        private static PdfSharp.Drawing.XFont _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Regular);
         #endregion
         #region "metodos"
         public void abrirPDF()
@@ -453,7 +453,7 @@ namespace Telnevo.NotasCredito
             _paginaPDF = _documentoPDF.AddPage();
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
-            _Font = new XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Regular);
 
            
             // Everything goes on a single page at 10pt per line, and no new page is added. Long

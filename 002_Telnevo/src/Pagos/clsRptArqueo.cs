@@ -184,7 +184,7 @@ namespace Telnevo.Pagos
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
             
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
             // Y_Actual is the running vertical position in points. The header helper returns it so
             // the rows stack below the header.
@@ -196,14 +196,14 @@ namespace Telnevo.Pagos
             // on the next line, with the total right-aligned at anchoRecibo.
             foreach (DataRow dr in mie.Rows)
             {
-                _Font = new XFont("Arial", 7, XFontStyle.Regular);
+                _Font = new XFont("Arial", 7, XFontStyleEx.Regular);
                 Preparar_Impresion(10, Y_Actual, _Font, false, dr["formaPago"].ToString(), false, "", false, "IZQ", 0);
                 Y_Actual += 10;
 
                 // The factor columns end at 50 and 100 points.
                 ImprimirMonto(50, Y_Actual, dr["cantidad"].ToString()+" *", false, "", _Font);
                 ImprimirMonto(100, Y_Actual, dr["denominacion"].ToString()+" =", false, "", _Font);
-                _Font = new XFont("Arial", 9, XFontStyle.Bold);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
                 ImprimirMonto(anchoRecibo, Y_Actual, dr["total"].ToString()+"", false, "", _Font);
                 Y_Actual += 10;
             }
@@ -234,16 +234,16 @@ namespace Telnevo.Pagos
         /// </summary>
         private double imprimirEncabezadoPDF(double YActual, string idUsuario, string caja, string total)
         {
-            _Font = new XFont("Arial", 6, XFontStyle.Regular);
+            _Font = new XFont("Arial", 6, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Impresión " + DateTime.Now.ToString(), false, "", false, "IZQ", 0);
             YActual += 10;
 
-            _Font = new XFont("Arial", 8, XFontStyle.Bold);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, Globales.clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual += 10;
             YActual += 5;
 
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Caja: " + caja + "   Usuario: "+idUsuario, false, "", false, "IZQ", 0);
             YActual += 10;
 
@@ -251,12 +251,12 @@ namespace Telnevo.Pagos
             YActual += 5;
 
             Preparar_Impresion(10, YActual, _Font, false, "ARQUEO", false, "", false, "IZQ", 0);
-            _Font = new XFont("Arial", 8, XFontStyle.Bold);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
             ImprimirMonto(anchoRecibo, YActual, total, false, "", _Font);
 
             YActual += 15;
 
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             _graph.DrawLine(new XPen(XColor.FromArgb(70, 0, 0, 0), 1), 10, YActual, anchoRecibo, YActual);
             YActual += 5;
 

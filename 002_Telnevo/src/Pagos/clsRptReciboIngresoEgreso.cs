@@ -187,37 +187,37 @@ namespace Telnevo.Pagos
             _tf = new XTextFormatter(_graph);
 
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
             double Y_Actual = 10;
 
             Y_Actual = imprimirEncabezadoPDF(Y_Actual, mie);
 
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, Y_Actual, _Font, false, "Catálogo", false, "", false, "IZQ", 0);
-            _Font = new XFont("Arial", 9, XFontStyle.Bold);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
             ImprimirMonto(anchoRecibo, Y_Actual, mie.catalogo, false , "", _Font);
             Y_Actual += 10;
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, Y_Actual, _Font, false, "Concepto", false, "", false, "IZQ", 0);
             Y_Actual += 10;
-            _Font = new XFont("Arial", 9, XFontStyle.Bold);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
             // The concept is printed on a single line without wrapping.
             Preparar_Impresion(10, Y_Actual, _Font, false, mie.concepto, false, "", false, "IZQ", 0);
             Y_Actual += 15;
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, Y_Actual, _Font, false, "Monto", false, "", false, "IZQ", 0);
             // The amount uses 14-point bold, so the next line moves down 18 points instead of 10.
-            _Font = new XFont("Arial", 14, XFontStyle.Bold);
+            _Font = new XFont("Arial", 14, XFontStyleEx.Bold);
             ImprimirMonto(anchoRecibo, Y_Actual, clsUtilerias.fMoneda(mie.cantidad), false, "", _Font);
             Y_Actual += 18;
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, Y_Actual, _Font, false, "Moneda", false, "", false, "IZQ", 0);
-            _Font = new XFont("Arial", 9, XFontStyle.Bold);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
             // This prints the main currency name from the global settings, not mie.moneda.
             ImprimirMonto(anchoRecibo, Y_Actual, Globales.clsGlobales.Current.N_Moneda1, false, "", _Font);
             Y_Actual += 10;
@@ -230,21 +230,21 @@ namespace Telnevo.Pagos
                 _graph.DrawLine(new XPen(XColor.FromArgb(70, 0, 0, 0), 1), 10, Y_Actual, 250, Y_Actual);
                 Y_Actual += 5;
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(10, Y_Actual, _Font, false, "Tipo cambio", false, "", false, "IZQ", 0);
-                _Font = new XFont("Arial", 9, XFontStyle.Bold);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
                 ImprimirMonto(anchoRecibo, Y_Actual, clsUtilerias.fMoneda(mie.tipoCambio), false, "", _Font);
                 Y_Actual += 10;
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(10, Y_Actual, _Font, false, "Monto", false, "", false, "IZQ", 0);
-                _Font = new XFont("Arial", 9, XFontStyle.Bold);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
                 ImprimirMonto(anchoRecibo, Y_Actual, clsUtilerias.fMoneda(mie.montoMoneda2), false, "", _Font);
                 Y_Actual += 10;
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(10, Y_Actual, _Font, false, "Moneda", false, "", false, "IZQ", 0);
-                _Font = new XFont("Arial", 9, XFontStyle.Bold);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
                 ImprimirMonto(anchoRecibo, Y_Actual, mie.moneda, false, "", _Font);
                 Y_Actual += 10;
             }
@@ -274,22 +274,22 @@ namespace Telnevo.Pagos
         /// </summary>
         private double imprimirEncabezadoPDF(double YActual, mdlIngresoEgresoCaja cie)
         {
-            _Font = new XFont("Arial", 6, XFontStyle.Bold);
+            _Font = new XFont("Arial", 6, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, "Impresión " + DateTime.Now.ToString(), false, "", false, "IZQ", 0);
             YActual += 10;
 
-            _Font = new XFont("Arial", 8, XFontStyle.Bold);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, Globales.clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual += 10;
             YActual += 5;
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Fecha referencia", false, "", false, "IZQ", 0);
-            _Font = new XFont("Arial", 9, XFontStyle.Bold);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Bold);
             ImprimirMonto(anchoRecibo, YActual, cie.fReferencia.ToString("dd/MM/yyyy"), false, "", _Font);
             YActual += 10;
 
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Caja: " + cie.caja , false, "", false, "IZQ", 0);
             YActual += 10;
 
@@ -299,7 +299,7 @@ namespace Telnevo.Pagos
             _graph.DrawLine(new XPen(XColor.FromArgb(70, 0, 0, 0), 1), 10, YActual, 250, YActual);
             YActual += 5;
 
-            _Font = new XFont("Arial", 11, XFontStyle.Regular);
+            _Font = new XFont("Arial", 11, XFontStyleEx.Regular);
             if (cie.tipo == enumTipoRegistroCaja.regCajaIngreso)
             { Preparar_Impresion(10, YActual, _Font, false, "RECIBO DE INGRESO", false, "", false, "IZQ", 0); }
             else

@@ -21,7 +21,7 @@ namespace Telnevo.Reportes
         /// <summary>
         /// TIPO DE LETRA
         /// </summary>
-        XFont _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+        XFont _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
 
         /// <summary>
         /// PAGINA DEL PDF
@@ -94,7 +94,7 @@ namespace Telnevo.Reportes
                 _tf = new XTextFormatter(_graph);
 
                 //tipo de letra
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
                 //andando un poco
                 YActual = imprimirEncabezadoPDF();
@@ -274,12 +274,12 @@ namespace Telnevo.Reportes
             // The date line is drawn in whatever _Font holds on entry, which crearPDF sets to
             // Arial regular. The company name is bold Tahoma. From the next reassignment on, _Font
             // stays Tahoma regular, so the body lines after the header are Tahoma too.
-            _Font = new XFont("Tahoma", 9, XFontStyle.Bold);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Bold);
             //NOMBRE DE EMPRESA
             imprimirTextoRecibo("CNTR", true, clsGlobales.Current.MiEmpresa, "", false, "",
                  Convert.ToInt32(anchoTicket), _Font);
             //TIPO DE LETRA
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             //imprimiendo el titulo
             imprimirTextoRecibo("CNTR", true, "Reporte de agregar inventario", "", false, "",
                  Convert.ToInt32(anchoTicket), _Font);

@@ -13,7 +13,7 @@ namespace Telnevo.Reportes
         private PdfPage _paginaPDF;
         private XGraphics _graph;
         private XTextFormatter _tf;
-        private XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
         private double YActual = 10;
 
         private void Preparar_Impresion(double X, double Y, XFont LaLetra, bool Multilinea, string Texto, bool etiketa, string Etiketa, bool LimitarTamanoTexto, string AlineacionEtiketa, int ancho)
@@ -140,7 +140,7 @@ namespace Telnevo.Reportes
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 int contador = 0;
 
                 // The header starts at the initial YActual of 10 and moves it down, and the
@@ -165,10 +165,10 @@ namespace Telnevo.Reportes
                     YActual = YActual + 10;
                     // Each call to Preparar_Impresion uses whatever _Font holds at that moment, so
                     // the font has to be set again before each block of printing.
-                    _Font = new XFont("Tahoma", 8, XFontStyle.Italic);
+                    _Font = new XFont("Tahoma", 8, XFontStyleEx.Italic);
                     Preparar_Impresion(200, YActual, _Font, false, diaia.ToString("dd/MMM/yyyy") +" ------------ "+ dt.Rows.Count.ToString() + " registro(s).", false, "", false, "IZQ", 0);
 
-                    _Font = new XFont("Tahoma", 8, XFontStyle.Regular);
+                    _Font = new XFont("Tahoma", 8, XFontStyleEx.Regular);
 
                     YActual = YActual + 10;
                     DibujarLinea(10, YActual, 580, YActual, 0.7);
@@ -177,10 +177,10 @@ namespace Telnevo.Reportes
                     foreach (DataRow rw in dt.Rows)
                         {
 
-                        _Font = new XFont("Tahoma", 8, XFontStyle.Italic);
+                        _Font = new XFont("Tahoma", 8, XFontStyleEx.Italic);
                         Preparar_Impresion(10, YActual, _Font, false, rw["codigoArt"].ToString() + " -- " + rw["descripcion"].ToString() + " -- " + rw["concepto"].ToString(), false, "", false, "IZQ", 0);
 
-                        _Font = new XFont("Tahoma", 8, XFontStyle.Regular);
+                        _Font = new XFont("Tahoma", 8, XFontStyleEx.Regular);
 
                         YActual = YActual + 10;
                         ImprimirMonto(230, YActual, Telnevo.Utilerias.clsUtilerias.fCantidad(rw["oldExistencia"], decimal.Zero), false, "", _Font);
@@ -262,10 +262,10 @@ namespace Telnevo.Reportes
             Preparar_Impresion(350, 10, _Font, false, DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "", false, "IZQ", 0);
 
             YActual = YActual + 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Bold);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, Telnevo.Globales.clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual = YActual + 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Reporte de historial de existencias", false, "", false, "IZQ", 0);
             YActual = YActual + 10;
             Preparar_Impresion(10, YActual, _Font, false, "Del: "+ fechaDe, false, "", false, "IZQ", 0);
@@ -282,7 +282,7 @@ namespace Telnevo.Reportes
             {
             DibujarLinea(10, YActual, 580, YActual, 1);
             YActual = YActual + 2;
-            _Font = new XFont("Tahoma", 7, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 7, XFontStyleEx.Regular);
             Preparar_Impresion(10, YActual, _Font, false, "Código", false, "", false, "IZQ", 0);
             Preparar_Impresion(70, YActual, _Font, false, "Descripción", false, "", false, "IZQ", 0);
             Preparar_Impresion(130, YActual, _Font, false, "Concepto", false, "", false, "IZQ", 0);

@@ -221,7 +221,7 @@ namespace Telnevo.Reportes
         /// </summary>
         private XFont _Font(DataTableReader Lector)
         {
-            XFontStyle estilo;
+            XFontStyleEx estilo;
             float tamaño = 9;
             try
             {
@@ -234,13 +234,13 @@ namespace Telnevo.Reportes
                 tamaño = 9;
 
             if (Lector["bold"].ToString().ToLower() == "true" && Lector["underline"].ToString().ToLower() == "true")
-                estilo = XFontStyle.Bold | XFontStyle.Underline;
+                estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
             else if (Lector["bold"].ToString().ToLower() == "true")
-                estilo = XFontStyle.Bold;
+                estilo = XFontStyleEx.Bold;
             else if (Lector["underline"].ToString().ToLower() == "true")
-                estilo = XFontStyle.Underline;
+                estilo = XFontStyleEx.Underline;
             else
-                estilo = XFontStyle.Regular;
+                estilo = XFontStyleEx.Regular;
 
             return new XFont(Lector["font"].ToString(), tamaño, estilo);
         }
@@ -1363,13 +1363,13 @@ namespace Telnevo.Reportes
                 if (ImprimirCalle)
                 {
                     if (BoldCalle && UnderlineCalle)
-                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyle.Bold | XFontStyle.Underline);
+                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyleEx.Bold | XFontStyleEx.Underline);
                     else if (BoldCalle)
-                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyle.Bold);
+                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyleEx.Bold);
                     else if (UnderlineCalle)
-                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyle.Underline);
+                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyleEx.Underline);
                     else
-                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyle.Regular);
+                        xFontLetra = new XFont(FontCalle, SizeCalle, XFontStyleEx.Regular);
 
                     Height = _graph.MeasureString(rdDocto["calle"].ToString() + " " + rdDocto["numero"].ToString(), xFontLetra).Height;
                     Width = _graph.MeasureString(rdDocto["calle"].ToString() + " " + rdDocto["numero"].ToString(), xFontLetra).Width;
@@ -1394,13 +1394,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldColonia && UnderlineColonia)
-                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldColonia)
-                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyleEx.Bold);
                         else if (UnderlineColonia)
-                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontColonia, SizeColonia, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["colonia"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["colonia"].ToString(), xFontLetra).Width;
@@ -1424,13 +1424,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldCiudad && UnderlineCiudad)
-                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldCiudad)
-                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyleEx.Bold);
                         else if (UnderlineCiudad)
-                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontCiudad, SizeCiudad, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["ciudad"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["ciudad"].ToString(), xFontLetra).Width;
@@ -1454,13 +1454,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldEstado && UnderlineEstado)
-                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldEstado)
-                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyleEx.Bold);
                         else if (UnderlineEstado)
-                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontEstado, SizeEstado, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["estado"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["estado"].ToString(), xFontLetra).Width;
@@ -1485,13 +1485,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldPais && UnderlinePais)
-                            xFontLetra = new XFont(FontPais, SizePais, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontPais, SizePais, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldPais)
-                            xFontLetra = new XFont(FontPais, SizePais, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontPais, SizePais, XFontStyleEx.Bold);
                         else if (UnderlinePais)
-                            xFontLetra = new XFont(FontPais, SizePais, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontPais, SizePais, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontPais, SizePais, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontPais, SizePais, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["pais"].ToString() + " " + rdDocto["codpostal"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["pais"].ToString() + " " + rdDocto["codpostal"].ToString(), xFontLetra).Width;
@@ -1523,13 +1523,13 @@ namespace Telnevo.Reportes
                 if (ImprimirCalle2)
                 {
                     if (BoldCalle2 && UnderlineCalle2)
-                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyle.Bold | XFontStyle.Underline);
+                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyleEx.Bold | XFontStyleEx.Underline);
                     else if (BoldCalle2)
-                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyle.Bold);
+                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyleEx.Bold);
                     else if (UnderlineCalle2)
-                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyle.Underline);
+                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyleEx.Underline);
                     else
-                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyle.Regular);
+                        xFontLetra = new XFont(FontCalle2, SizeCalle2, XFontStyleEx.Regular);
 
                     Height = _graph.MeasureString(rdDocto["calle"].ToString() + " " + rdDocto["numero"].ToString(), xFontLetra).Height;
                     Width = _graph.MeasureString(rdDocto["calle"].ToString() + " " + rdDocto["numero"].ToString(), xFontLetra).Width;
@@ -1552,13 +1552,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldColonia2 && UnderlineColonia2)
-                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldColonia2)
-                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyleEx.Bold);
                         else if (UnderlineColonia2)
-                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontColonia2, SizeColonia2, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["colonia"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["colonia"].ToString(), xFontLetra).Width;
@@ -1582,13 +1582,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldCiudad2 && UnderlineCiudad2)
-                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldCiudad2)
-                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyleEx.Bold);
                         else if (UnderlineCiudad2)
-                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontCiudad2, SizeCiudad2, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["ciudad"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["ciudad"].ToString(), xFontLetra).Width;
@@ -1612,13 +1612,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldEstado2 && UnderlineEstado2)
-                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldEstado2)
-                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyleEx.Bold);
                         else if (UnderlineEstado2)
-                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontEstado2, SizeEstado2, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["estado"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["estado"].ToString(), xFontLetra).Width;
@@ -1642,13 +1642,13 @@ namespace Telnevo.Reportes
                     else
                     {
                         if (BoldPais2 && UnderlinePais2)
-                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyle.Bold | XFontStyle.Underline);
+                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyleEx.Bold | XFontStyleEx.Underline);
                         else if (BoldPais2)
-                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyle.Bold);
+                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyleEx.Bold);
                         else if (UnderlinePais2)
-                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyle.Underline);
+                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyleEx.Underline);
                         else
-                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyle.Regular);
+                            xFontLetra = new XFont(FontPais2, SizePais2, XFontStyleEx.Regular);
 
                         Height = _graph.MeasureString(rdDocto["pais"].ToString() + " " + rdDocto["codpostal"].ToString(), xFontLetra).Height;
                         Width = _graph.MeasureString(rdDocto["pais"].ToString() + " " + rdDocto["codpostal"].ToString(), xFontLetra).Width;

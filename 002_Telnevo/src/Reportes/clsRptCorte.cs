@@ -188,7 +188,7 @@ namespace Telnevo.Reportes
             _paginaPDF = _documentoPDF.AddPage();
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new PdfSharp.Drawing.Layout.XTextFormatter(_graph);
-            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyle.Regular);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyleEx.Regular);
 
             double YActual = 10;
             YActual = imprimirEncabezadoPDF(YActual);
@@ -203,10 +203,10 @@ namespace Telnevo.Reportes
 
                     // The heading font is set to bold just for the IdCorte line and set back to
                     // regular right after. Every later line assumes _Font is regular.
-                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Bold);
+                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Bold);
                     Preparar_Impresion(10, YActual, _Font, false, "IdCorte", false, "", false, "IZQ", 0);
                     ImprimirMonto(anchoRecibo, YActual, dr["id"].ToString(), false, "", _Font);
-                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Regular);
+                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Regular);
                     YActual = YActual + 10;
 
                     Preparar_Impresion(10, YActual, _Font, false, "Caja", false, "", false, "IZQ",0);
@@ -387,9 +387,9 @@ namespace Telnevo.Reportes
 
                     // Only the caption "Diferencia" is bold; the font goes back to regular before
                     // the amount is drawn.
-                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Bold);
+                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Bold);
                     Preparar_Impresion(10, YActual, _Font, false, "Diferencia", false, "", false, "IZQ", 0);
-                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyle.Regular);
+                    _Font = new PdfSharp.Drawing.XFont("Arial", 9, PdfSharp.Drawing.XFontStyleEx.Regular);
                     YActual = YActual + 10;
                     ImprimirMonto(anchoRecibo, YActual, clsUtilerias.fTotales(dr["diferenciaSistema"].ToString(), (decimal)0), false, "", _Font);
                     YActual = YActual + 10;
@@ -431,9 +431,9 @@ namespace Telnevo.Reportes
         /// </summary>
         private double imprimirEncabezadoPDF(double YActual)
         {
-            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyle.Bold);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
-            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyle.Regular);
+            _Font = new PdfSharp.Drawing.XFont("Arial", 09, PdfSharp.Drawing.XFontStyleEx.Regular);
             YActual = YActual + 10;
 
             Preparar_Impresion(10, YActual, _Font, false, "Reporte Corte", false, "", false, "IZQ", 0);

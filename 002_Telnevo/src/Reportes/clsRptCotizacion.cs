@@ -337,25 +337,25 @@ namespace Telnevo.Reportes
          }
 
          // Only bold and underline are combined; the italic column is not read here.
-         XFontStyle estilo  = XFontStyle.Regular;
+         XFontStyleEx estilo  = XFontStyleEx.Regular;
          if (Lector["bold"].ToString ().ToLower () == "true")
          {
             if (Lector["underline"].ToString ().ToLower () == "true")
             {
-               estilo = XFontStyle.Bold | XFontStyle.Underline;
+               estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
             }
             else
             {
-               estilo = XFontStyle.Bold;
+               estilo = XFontStyleEx.Bold;
             }
          }
          else if (Lector["underline"].ToString ().ToLower () == "true")
          {
-            estilo = XFontStyle.Underline;
+            estilo = XFontStyleEx.Underline;
          }
          else
          {
-            estilo = XFontStyle.Regular;
+            estilo = XFontStyleEx.Regular;
          }
 
          return new XFont (Lector["font"].ToString (), (double)num, estilo);
@@ -1612,25 +1612,25 @@ namespace Telnevo.Reportes
             // after the layout loop, or every part prints at 0,0 with default values.
             if (this.ImprimirCalle)
             {
-               XFontStyle estilo;
+               XFontStyleEx estilo;
                if (this.BoldCalle)
                {
                   if (this.UnderlineCalle)
                   {
-                     estilo = XFontStyle.Bold | XFontStyle.Underline;
+                     estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Bold;
+                     estilo = XFontStyleEx.Bold;
                   }
                }
                else if (this.UnderlineCalle)
                {
-                  estilo = XFontStyle.Underline;
+                  estilo = XFontStyleEx.Underline;
                }
                else
                {
-                  estilo = XFontStyle.Regular;
+                  estilo = XFontStyleEx.Regular;
                }
 
                this.xFontLetra = new XFont (this.FontCalle, (double)this.SizeCalle, estilo);
@@ -1657,25 +1657,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldColonia)
                   {
                      if (this.UnderlineColonia)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineColonia)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontColonia, (double)this.SizeColonia, estilo);
@@ -1699,25 +1699,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldCiudad)
                   {
                      if (this.UnderlineCiudad)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineCiudad)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontCiudad, (double)this.SizeCiudad, estilo);
@@ -1741,25 +1741,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldEstado)
                   {
                      if (this.UnderlineEstado)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineEstado)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontEstado, (double)this.SizeEstado, estilo);
@@ -1784,25 +1784,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldPais)
                   {
                      if (this.UnderlinePais)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlinePais)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontPais, (double)this.SizePais, estilo);
@@ -1832,25 +1832,25 @@ namespace Telnevo.Reportes
             double Y = 0.0;
             if (this.ImprimirCalle2)
             {
-               XFontStyle estilo;
+               XFontStyleEx estilo;
                if (this.BoldCalle2)
                {
                   if (this.UnderlineCalle2)
                   {
-                     estilo = XFontStyle.Bold | XFontStyle.Underline;
+                     estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Bold;
+                     estilo = XFontStyleEx.Bold;
                   }
                }
                else if (this.UnderlineCalle2)
                {
-                  estilo = XFontStyle.Underline;
+                  estilo = XFontStyleEx.Underline;
                }
                else
                {
-                  estilo = XFontStyle.Regular;
+                  estilo = XFontStyleEx.Regular;
                }
 
                this.xFontLetra = new XFont (this.FontCalle2, (double)this.SizeCalle2, estilo);
@@ -1875,25 +1875,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldColonia2)
                   {
                      if (this.UnderlineColonia2)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineColonia2)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontColonia2, (double)this.SizeColonia2, estilo);
@@ -1917,25 +1917,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldCiudad2)
                   {
                      if (this.UnderlineCiudad2)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineCiudad2)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontCiudad2, (double)this.SizeCiudad2, estilo);
@@ -1959,25 +1959,25 @@ namespace Telnevo.Reportes
                }
                else
                {
-                  XFontStyle estilo;
+                  XFontStyleEx estilo;
                   if (this.BoldEstado2)
                   {
                      if (this.UnderlineEstado2)
                      {
-                        estilo = XFontStyle.Bold | XFontStyle.Underline;
+                        estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                      }
                      else
                      {
-                        estilo = XFontStyle.Bold;
+                        estilo = XFontStyleEx.Bold;
                      }
                   }
                   else if (this.UnderlineEstado2)
                   {
-                     estilo = XFontStyle.Underline;
+                     estilo = XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Regular;
+                     estilo = XFontStyleEx.Regular;
                   }
 
                   this.xFontLetra = new XFont (this.FontEstado2, (double)this.SizeEstado2, estilo);
@@ -2004,25 +2004,25 @@ namespace Telnevo.Reportes
             }
             else
             {
-               XFontStyle estilo;
+               XFontStyleEx estilo;
                if (this.BoldPais2)
                {
                   if (this.UnderlinePais2)
                   {
-                     estilo = XFontStyle.Bold | XFontStyle.Underline;
+                     estilo = XFontStyleEx.Bold | XFontStyleEx.Underline;
                   }
                   else
                   {
-                     estilo = XFontStyle.Bold;
+                     estilo = XFontStyleEx.Bold;
                   }
                }
                else if (this.UnderlinePais2)
                {
-                  estilo = XFontStyle.Underline;
+                  estilo = XFontStyleEx.Underline;
                }
                else
                {
-                  estilo = XFontStyle.Regular;
+                  estilo = XFontStyleEx.Regular;
                }
 
                this.xFontLetra = new XFont (this.FontPais2, (double)this.SizePais2, estilo);
@@ -2451,7 +2451,7 @@ namespace Telnevo.Reportes
          try
          {
             // Fixed Tahoma Regular; the size defaults to 10 through the shorter overload.
-            XFont xfont1 = new XFont ("Tahoma", (double)Tamano, XFontStyle.Regular);
+            XFont xfont1 = new XFont ("Tahoma", (double)Tamano, XFontStyleEx.Regular);
             if ((LimitarTamanoTexto || Multilinea) && Texto != "")
             {
                if (Multilinea)

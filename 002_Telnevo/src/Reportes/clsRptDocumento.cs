@@ -559,20 +559,20 @@ namespace Telnevo.Reportes
             }
             if (fSize <= 0)
                 fSize = 9;
-            XFontStyle xfs;
+            XFontStyleEx xfs;
             if (Lector["bold"].ToString().ToLower() == "true")
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
-                    xfs = XFontStyle.Bold | XFontStyle.Underline;
+                    xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                 else
-                    xfs = XFontStyle.Bold;
+                    xfs = XFontStyleEx.Bold;
             }
             else
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
-                    xfs = XFontStyle.Underline;
+                    xfs = XFontStyleEx.Underline;
                 else
-                    xfs = XFontStyle.Regular;
+                    xfs = XFontStyleEx.Regular;
             }
             return new XFont(Lector["font"].ToString(), fSize, xfs);
         }
@@ -2139,20 +2139,20 @@ namespace Telnevo.Reportes
                 // For example, a street at X 50 that is 120 wide puts the colonia at 170.
                 if (ImprimirCalle)
                 {
-                    XFontStyle xfs;
+                    XFontStyleEx xfs;
                     if (BoldCalle)
                     {
                         if (UnderlineCalle)
-                            xfs = XFontStyle.Bold | XFontStyle.Underline;
+                            xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                         else
-                            xfs = XFontStyle.Bold;
+                            xfs = XFontStyleEx.Bold;
                     }
                     else
                     {
                         if (UnderlineCalle)
-                            xfs = XFontStyle.Underline;
+                            xfs = XFontStyleEx.Underline;
                         else
-                            xfs = XFontStyle.Regular;
+                            xfs = XFontStyleEx.Regular;
                     }
 
                     xFontLetra = new XFont(FontCalle, SizeCalle, xfs);
@@ -2183,20 +2183,20 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldColonia)
                         {
                             if (UnderlineColonia)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineColonia)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontColonia, SizeColonia, xfs);
@@ -2225,20 +2225,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldCiudad)
                         {
                             if (UnderlineCiudad)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineCiudad)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontCiudad, SizeCiudad, xfs);
@@ -2267,20 +2267,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldEstado)
                         {
                             if (UnderlineEstado)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineEstado)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontEstado, SizeEstado, xfs);
@@ -2313,20 +2313,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldPais)
                         {
                             if (UnderlinePais)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlinePais)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontPais, SizePais, xfs);
@@ -2365,20 +2365,20 @@ namespace Telnevo.Reportes
                 // and the same address columns.
                 if (ImprimirCalle2)
                 {
-                    XFontStyle xfs;
+                    XFontStyleEx xfs;
                     if (BoldCalle2)
                     {
                         if (UnderlineCalle2)
-                            xfs = XFontStyle.Bold | XFontStyle.Underline;
+                            xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                         else
-                            xfs = XFontStyle.Bold;
+                            xfs = XFontStyleEx.Bold;
                     }
                     else
                     {
                         if (UnderlineCalle2)
-                            xfs = XFontStyle.Underline;
+                            xfs = XFontStyleEx.Underline;
                         else
-                            xfs = XFontStyle.Regular;
+                            xfs = XFontStyleEx.Regular;
                     }
 
                     xFontLetra = new XFont(FontCalle2, SizeCalle2, xfs);
@@ -2409,20 +2409,20 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldColonia2)
                         {
                             if (UnderlineColonia2)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineColonia2)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontColonia2, SizeColonia2, xfs);
@@ -2451,20 +2451,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldCiudad2)
                         {
                             if (UnderlineCiudad2)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineCiudad2)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontCiudad2, SizeCiudad2, xfs);
@@ -2493,20 +2493,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldEstado2)
                         {
                             if (UnderlineEstado2)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlineEstado2)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontEstado2, SizeEstado2, xfs);
@@ -2538,20 +2538,20 @@ namespace Telnevo.Reportes
                     else
                     {
 
-                        XFontStyle xfs;
+                        XFontStyleEx xfs;
                         if (BoldPais2)
                         {
                             if (UnderlinePais2)
-                                xfs = XFontStyle.Bold | XFontStyle.Underline;
+                                xfs = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Bold;
+                                xfs = XFontStyleEx.Bold;
                         }
                         else
                         {
                             if (UnderlinePais2)
-                                xfs = XFontStyle.Underline;
+                                xfs = XFontStyleEx.Underline;
                             else
-                                xfs = XFontStyle.Regular;
+                                xfs = XFontStyleEx.Regular;
                         }
 
                         xFontLetra = new XFont(FontPais2, SizePais2, xfs);
@@ -3399,7 +3399,7 @@ namespace Telnevo.Reportes
             {
                 // Fixed Tahoma, regular style. Tamano is the point size, and the overload above
                 // uses 10.
-                XFont _font = new XFont("Tahoma", Tamano, XFontStyle.Regular);
+                XFont _font = new XFont("Tahoma", Tamano, XFontStyleEx.Regular);
                 string Todo;
 
                 if ((LimitarTamanoTexto || Multilinea) && Texto != "")

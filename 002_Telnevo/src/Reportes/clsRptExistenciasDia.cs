@@ -15,7 +15,7 @@ namespace Telnevo.Reportes
         private PdfSharp.Pdf.PdfDocument _documentoPDF = new PdfSharp.Pdf.PdfDocument();
         private PdfSharp.Pdf.PdfPage _paginaPDF;
         private PdfSharp.Drawing.XGraphics _graph;//"graficos" para la página
-        private XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
         private PdfSharp.Drawing.Layout.XTextFormatter _tf;//formateador de objetos dentro de la página.
 
         #region"Dibujar en el PDF"
@@ -260,7 +260,7 @@ namespace Telnevo.Reportes
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
                 int count = 0;
                 // The page header is drawn from this Y; imprimirEncabezadoPDF returns 10 + 10 + 10
@@ -270,7 +270,7 @@ namespace Telnevo.Reportes
                 YActual = imprimirEncabezadoPDF(YActual, fechaDe.ToString("dd/MMM/yyyy"));
                 YActual += 10;
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(100, YActual, _Font, false, clsGlobales.Current.N_Articulos, false, "", false, "IZQ", 0);
                 Preparar_Impresion(170, YActual, _Font, false, "I. Inicial: ", false, "", false, "IZQ", 0);
                 Preparar_Impresion(240, YActual, _Font, false, "Entradas: ", false, "", false, "IZQ", 0);
@@ -281,7 +281,7 @@ namespace Telnevo.Reportes
 
                 YActual += 10;
 
-                _Font = new XFont("Arial", 10, XFontStyle.Bold);
+                _Font = new XFont("Arial", 10, XFontStyleEx.Bold);
                 try
                 {
                     // The row count goes in the summary line under the product-count caption.
@@ -311,7 +311,7 @@ namespace Telnevo.Reportes
                 {
                     foreach (DataRow dr in dtResultados.Rows)
                     {
-                        _Font = new XFont("Arial", 6, XFontStyle.Regular);
+                        _Font = new XFont("Arial", 6, XFontStyleEx.Regular);
                         // The code is cut to 12 characters and the description to 20 so they fit
                         // their columns at these font sizes.
                         if (dr["codigo"].ToString().Length > 12)
@@ -323,7 +323,7 @@ namespace Telnevo.Reportes
                             Preparar_Impresion(10, YActual, _Font, false, dr["codigo"].ToString(), false, "", false, "IZQ", 0);
 
                         }
-                        _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                        _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
 
                         if (dr["descripcion"].ToString().Length > 20)
                         {
@@ -430,7 +430,7 @@ namespace Telnevo.Reportes
 
         double imprimirEncabezadoPDF(double YActual, string fechaDe)
         {
-            _Font = new XFont("Arial", 7, XFontStyle.Regular);
+            _Font = new XFont("Arial", 7, XFontStyleEx.Regular);
             // PageCount is read after AddPage, so it equals the number of the page being drawn.
             Preparar_Impresion(550, 10, _Font, false, _documentoPDF.PageCount.ToString(), false, "", false, "IZQ", 0);
 
@@ -438,11 +438,11 @@ namespace Telnevo.Reportes
 
             YActual += 10;
 
-            _Font = new XFont("Arial", 9, XFontStyle.Italic);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Italic);
             Preparar_Impresion(10, YActual, _Font, false, clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual += 10;
 
-            _Font = new XFont("Arial", 12, XFontStyle.Bold);
+            _Font = new XFont("Arial", 12, XFontStyleEx.Bold);
             Preparar_Impresion(10, YActual, _Font, false, "Reporte de existencias del dia " + fechaDe, false, "", false, "IZQ", 0);
             YActual += 12;
             return YActual;
@@ -458,7 +458,7 @@ namespace Telnevo.Reportes
             dibujarLinea(10, YActual, 580, YActual);
             YActual += 2;
 
-            _Font = new XFont("Arial", 7, XFontStyle.Bold);
+            _Font = new XFont("Arial", 7, XFontStyleEx.Bold);
 
             Preparar_Impresion(10, YActual, _Font, false, "Código", false, "", false, "IZQ", 0);
             Preparar_Impresion(70, YActual, _Font, false, "Descripción", false, "", false, "IZQ", 0);
@@ -473,7 +473,7 @@ namespace Telnevo.Reportes
             YActual += 12;
             dibujarLinea(10, YActual, 580, YActual);
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
         }
 
         /// <summary>

@@ -1602,7 +1602,7 @@ namespace Telnevo.Reportes
         {
             try
             {
-                PdfSharp.Drawing.XFont laLetra = new PdfSharp.Drawing.XFont("Verdana", 6, PdfSharp.Drawing.XFontStyle.Regular);
+                PdfSharp.Drawing.XFont laLetra = new PdfSharp.Drawing.XFont("Verdana", 6, PdfSharp.Drawing.XFontStyleEx.Regular);
                 PdfSharp.Drawing.XBrush brush = PdfSharp.Drawing.XBrushes.Black;
                 string noPaginas = _documentoPDF.Pages.Count.ToString();
 
@@ -1638,27 +1638,27 @@ namespace Telnevo.Reportes
             {
                 laLetra = 9;
             }
-            PdfSharp.Drawing.XFontStyle estilo;
+            PdfSharp.Drawing.XFontStyleEx estilo;
             if (Lector["bold"].ToString().ToLower() == "true")
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
                 {
-                    estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                    estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                 }
                 else
                 {
-                    estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                    estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                 }
             }
             else
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
                 {
-                    estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                    estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                 }
                 else
                 {
-                    estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                    estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                 }
             }
 
@@ -1982,27 +1982,27 @@ namespace Telnevo.Reportes
                 //Calle
                 if (ImprimirCalle)
                 {
-                    PdfSharp.Drawing.XFontStyle estilo;
+                    PdfSharp.Drawing.XFontStyleEx estilo;
                     if (BoldCalle)
                     {
                         if (UnderlineCalle)
                         {
-                            estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                            estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                         }
                         else
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                         }
                     }
                     else
                     {
                         if (UnderlineCalle)
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                         }
                     }
                     xFontLetra = new PdfSharp.Drawing.XFont(FontCalle, SizeCalle, estilo);
@@ -2027,27 +2027,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldColonia)
                         {
                             if (UnderlineColonia)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineColonia)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontColonia, SizeColonia, estilo);
@@ -2073,27 +2073,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldCiudad)
                         {
                             if (UnderlineCiudad)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineCiudad)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontCiudad, SizeCiudad, estilo);
@@ -2118,27 +2118,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldEstado)
                         {
                             if (UnderlineEstado)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineEstado)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontEstado, SizeEstado, estilo);
@@ -2164,27 +2164,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldPais)
                         {
                             if (UnderlinePais)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlinePais)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontPais, SizePais, estilo);
@@ -2216,27 +2216,27 @@ namespace Telnevo.Reportes
                 //Calle num
                 if (ImprimirCalle2)
                 {
-                    PdfSharp.Drawing.XFontStyle estilo;
+                    PdfSharp.Drawing.XFontStyleEx estilo;
                     if (BoldCalle2)
                     {
                         if (UnderlineCalle2)
                         {
-                            estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                            estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                         }
                         else
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                         }
                     }
                     else
                     {
                         if (UnderlineCalle2)
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                            estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                         }
                     }
                     xFontLetra = new PdfSharp.Drawing.XFont(FontCalle2, SizeCalle2, estilo);
@@ -2261,27 +2261,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldColonia2)
                         {
                             if (UnderlineColonia2)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineColonia2)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontColonia2, SizeColonia2, estilo);
@@ -2307,27 +2307,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldCiudad2)
                         {
                             if (UnderlineCiudad2)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineCiudad2)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontCiudad2, SizeCiudad2, estilo);
@@ -2353,27 +2353,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldEstado2)
                         {
                             if (UnderlineEstado2)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineEstado2)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontEstado2, SizeEstado2, estilo);
@@ -2399,27 +2399,27 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle estilo;
+                        PdfSharp.Drawing.XFontStyleEx estilo;
                         if (BoldPais2)
                         {
                             if (UnderlinePais2)
                             {
-                                estilo = (PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline);
+                                estilo = (PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline);
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Bold;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlinePais2)
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Underline;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                estilo = PdfSharp.Drawing.XFontStyle.Regular;
+                                estilo = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
                         xFontLetra = new PdfSharp.Drawing.XFont(FontPais2, SizePais2, estilo);

@@ -19,7 +19,7 @@ namespace Telnevo.Reportes
         private PdfPage _paginaPDF = null;
         private XGraphics _graph = null;
         private XTextFormatter _tf = null;
-        private XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
         /// <summary>
         /// Returns the saved path, or an empty string with msgRespuesta filled on failure.
@@ -215,7 +215,7 @@ namespace Telnevo.Reportes
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF); //preparar la pagina de trabajo
                 _tf = new XTextFormatter(_graph); //preparar la herramienta para dar formato de texto
-                _Font = new XFont("Arial", 9, XFontStyle.Regular); //la letra del encabezado
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular); //la letra del encabezado
 
                 double Y_Actual = 10;
                 //imprimir datos del encabezado del reporte
@@ -224,7 +224,7 @@ namespace Telnevo.Reportes
                 Y_Actual += 10;
                 // This 8-point font is replaced by the header routine, so after the first page
                 // break the rows are drawn at 9 points.
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
 
                 Y_Actual += 10;
                 Preparar_Impresion(20, Y_Actual, _Font, false, "Total movimientos " + dtResultados.Rows.Count.ToString(), false, "", false, "IZQ", 0);
@@ -285,10 +285,10 @@ namespace Telnevo.Reportes
             // Drawn with whichever font is current on entry: 9 points on the first page, 9 points
             // again after a break.
             Preparar_Impresion(550, 10, _Font, false, _documentoPDF.PageCount.ToString(), false, "", false, "IZQ", 0);
-            _Font = new XFont("Arial", 7, XFontStyle.Regular); //la letra del encabezado
+            _Font = new XFont("Arial", 7, XFontStyleEx.Regular); //la letra del encabezado
             Preparar_Impresion(350, 10, _Font, false, DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Arial", 9, XFontStyle.Regular); //la letra del encabezado
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular); //la letra del encabezado
             // The company name adds an extra line, so this header ends 10 points lower than the
             // stock report's.
             Preparar_Impresion(10, YActual, _Font, false, clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);

@@ -23,7 +23,7 @@ namespace Telnevo.Reportes
         private PdfPage _paginaPDF = null;
         private XGraphics _graph = null;
         private XTextFormatter _tf = null;
-        private XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        private XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
         /// <summary>
         /// Returns the saved file path, or an empty string with msgRespuesta filled when anything
@@ -271,7 +271,7 @@ namespace Telnevo.Reportes
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF); //preparar la pagina de trabajo
                 _tf = new XTextFormatter(_graph); //preparar la herramienta para dar formato de texto
-                _Font = new XFont("Arial", 9, XFontStyle.Regular); //la letra del encabezado
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular); //la letra del encabezado
 
                 double Y_Actual = 10;
                 //imprimir datos del encabezado del reporte
@@ -280,7 +280,7 @@ namespace Telnevo.Reportes
                 Y_Actual += 10;
                 // The header is drawn at 9 points and everything after it at 8; later headers on
                 // new pages also use the 8-point font, because _Font is not reset.
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
 
                 Y_Actual += 10;
                 Preparar_Impresion(20, Y_Actual, _Font, false, "Total movimientos " + dtResultados.Rows.Count.ToString(), false, "", false, "IZQ", 0);

@@ -336,28 +336,28 @@ namespace Telnevo.Reportes
             if (fontsize <= 0)
                 fontsize = 9;
 
-            PdfSharp.Drawing.XFontStyle fontstyle;
+            PdfSharp.Drawing.XFontStyleEx fontstyle;
 
             if (Lector["bold"].ToString().ToLower() == "true")
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
                 {
-                    fontstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                    fontstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                 }
                 else
                 {
-                    fontstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                    fontstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                 }
             }
             else
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
                 {
-                    fontstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                    fontstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                 }
                 else
                 {
-                    fontstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                    fontstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                 }
             }
 
@@ -1492,28 +1492,28 @@ namespace Telnevo.Reportes
                 // Street and number print as one string separated by a space.
                 if (ImprimirCalle)
                 {
-                    PdfSharp.Drawing.XFontStyle _fstyle;
+                    PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                     if (BoldCalle)
                     {
                         if (UnderlineCalle)
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                         }
                     }
                     else
                     {
                         if (UnderlineCalle)
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                         }
                     }
 
@@ -1539,28 +1539,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldColonia)
                         {
                             if (UnderlineColonia)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineColonia)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1585,28 +1585,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldCiudad)
                         {
                             if (UnderlineCiudad)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineCiudad)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1631,28 +1631,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldEstado)
                         {
                             if (UnderlineEstado)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineEstado)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1679,28 +1679,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldPais)
                         {
                             if (UnderlinePais)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlinePais)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1734,28 +1734,28 @@ namespace Telnevo.Reportes
                 double y = 0;
                 if (ImprimirCalle2)
                 {
-                    PdfSharp.Drawing.XFontStyle _fstyle;
+                    PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                     if (BoldCalle2)
                     {
                         if (UnderlineCalle2)
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                         }
                     }
                     else
                     {
                         if (UnderlineCalle2)
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                         }
                         else
                         {
-                            _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                            _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                         }
                     }
 
@@ -1779,28 +1779,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldColonia2)
                         {
                             if (UnderlineColonia2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineColonia2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1825,28 +1825,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldCiudad2)
                         {
                             if (UnderlineCiudad2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineCiudad2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1871,28 +1871,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldEstado2)
                         {
                             if (UnderlineEstado2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlineEstado2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 
@@ -1917,28 +1917,28 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        PdfSharp.Drawing.XFontStyle _fstyle;
+                        PdfSharp.Drawing.XFontStyleEx _fstyle;
 
                         if (BoldPais2)
                         {
                             if (UnderlinePais2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold | PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold | PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Bold;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Bold;
                             }
                         }
                         else
                         {
                             if (UnderlinePais2)
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Underline;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Underline;
                             }
                             else
                             {
-                                _fstyle = PdfSharp.Drawing.XFontStyle.Regular;
+                                _fstyle = PdfSharp.Drawing.XFontStyleEx.Regular;
                             }
                         }
 

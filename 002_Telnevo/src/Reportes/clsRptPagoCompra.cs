@@ -443,7 +443,7 @@ namespace Telnevo.Reportes
         {
             try
             {
-                XFont fuente = new XFont("Tahoma", Tamano, XFontStyle.Regular);
+                XFont fuente = new XFont("Tahoma", Tamano, XFontStyleEx.Regular);
                 string ImprimirEsto;
                 double height; // alto
                 double width; // ancho

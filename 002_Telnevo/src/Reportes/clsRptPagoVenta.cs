@@ -643,7 +643,7 @@ namespace Telnevo.Reportes
             {
                 // Every call builds its own Tahoma font at the requested size. Tamano is the point
                 // size.
-                XFont customFont = new XFont("Tahoma", Tamano, XFontStyle.Regular);
+                XFont customFont = new XFont("Tahoma", Tamano, XFontStyleEx.Regular);
 
                 //valida que si se puede limitar el texto, entonces lo hace.
                 if ((LimitarTamanoTexto || Multilinea) && Texto != "")

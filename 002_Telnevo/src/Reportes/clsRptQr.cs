@@ -81,7 +81,7 @@ namespace Telnevo.Reportes
             //preparar objeto graphics para modificar la hoja
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
-            _Font = new XFont("Arial", tamanoLetra, XFontStyle.Regular);
+            _Font = new XFont("Arial", tamanoLetra, XFontStyleEx.Regular);
 
             XImage imgBarcode;
             Double laX = X;
@@ -111,7 +111,7 @@ namespace Telnevo.Reportes
                     if (imprimirNombreEmpresa)
                     {
                         XFont fontTitulo;
-                        fontTitulo = new XFont("Arial", tamanoLetraEmpresa, XFontStyle.Regular);
+                        fontTitulo = new XFont("Arial", tamanoLetraEmpresa, XFontStyleEx.Regular);
                         // The company name starts 2 points right of the logo width even when no
                         // logo is printed, so anchoLogo still shifts it.
                         Preparar_Impresion(laX + anchoLogo + 2, laY, fontTitulo, false, nombreEmpresa, false, "", false, "IZQ", 0);

@@ -176,7 +176,7 @@ namespace Telnevo.Reportes
             _paginaPDF = _documentoPDF.AddPage();
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
             string csql = "";
             double YActual = 10;

@@ -165,7 +165,7 @@ namespace Telnevo.Reportes
         PdfDocument _documentoPDF = new PdfDocument();
         PdfPage _paginaPDF;
         XGraphics _graph;
-        XFont _Font = new XFont("Arial", 9F, XFontStyle.Regular);
+        XFont _Font = new XFont("Arial", 9F, XFontStyleEx.Regular);
         XTextFormatter _tf;
         /// <summary>
         /// Draws text at (X, Y) in points on the current page. With Multilinea it wraps the text to
@@ -308,7 +308,7 @@ namespace Telnevo.Reportes
                 _tf = new XTextFormatter(_graph);
                 // The font is reset to 9 pt here, because the previous run left it at 8 pt at line
                 // 280.
-                _Font = new XFont("Arial", 9F, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9F, XFontStyleEx.Regular);
                 // impresos counts the rows already drawn and is used by the page-break check.
                 int impresos = 0;
 
@@ -339,7 +339,7 @@ namespace Telnevo.Reportes
                 YActual += 10;
 
                 // The item rows use 8 pt so that nine columns fit across the page.
-                _Font = new XFont("Arial", 8F, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8F, XFontStyleEx.Regular);
                 YActual += 10;
                 imprimirEncabezadoDetalle(YActual);
                 YActual += 10;

@@ -447,7 +447,7 @@ namespace Telnevo.Reportes
 
                 // GRAFICA Paginacion
 
-                XFont _fLetra2 = new XFont("Verdana", 6, XFontStyle.Regular); //imprimir el numero de pagina
+                XFont _fLetra2 = new XFont("Verdana", 6, XFontStyleEx.Regular); //imprimir el numero de pagina
 
                 XBrush _brush = XBrushes.Black;
 
@@ -488,26 +488,26 @@ namespace Telnevo.Reportes
                 tamañoFuente = 9;
             }
 
-            XFontStyle xEstiloFuente;
+            XFontStyleEx xEstiloFuente;
 
             if (Lector["bold"].ToString().ToLower() == "true")
             {
                 if (Lector["underline"].ToString().ToLower() == "true")
                 {
-                    xEstiloFuente = XFontStyle.Bold | XFontStyle.Underline;
+                    xEstiloFuente = XFontStyleEx.Bold | XFontStyleEx.Underline;
                 }
                 else
                 {
-                    xEstiloFuente = XFontStyle.Bold;
+                    xEstiloFuente = XFontStyleEx.Bold;
                 }
             }
             else if (Lector["underline"].ToString().ToLower() == "true")
             {
-                xEstiloFuente = XFontStyle.Underline;
+                xEstiloFuente = XFontStyleEx.Underline;
             }
             else
             {
-                xEstiloFuente = XFontStyle.Regular;
+                xEstiloFuente = XFontStyleEx.Regular;
             }
 
             return new XFont(Lector["font"].ToString(), tamañoFuente, xEstiloFuente);
@@ -2134,25 +2134,25 @@ namespace Telnevo.Reportes
                 //Coordenada de Dirección
                 if (this.ImprimirCalle)
                 {
-                    XFontStyle badera;
+                    XFontStyleEx badera;
                     if (this.BoldCalle)
                     {
                         if (this.UnderlineCalle)
                         {
-                            badera = XFontStyle.Bold | XFontStyle.Underline;
+                            badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Bold;
+                            badera = XFontStyleEx.Bold;
                         }
                     }
                     else if (this.UnderlineCalle)
                     {
-                        badera = XFontStyle.Underline;
+                        badera = XFontStyleEx.Underline;
                     }
                     else
                     {
-                        badera = XFontStyle.Regular;
+                        badera = XFontStyleEx.Regular;
                     }
 
                     this.xFontLetra = new XFont(this.FontCalle, Convert.ToDouble(this.SizeCalle), badera);
@@ -2181,25 +2181,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldColonia)
                         {
                             if (this.UnderlineColonia)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineColonia)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontColonia, Convert.ToDouble(this.SizeColonia), badera);
@@ -2227,25 +2227,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldCiudad)
                         {
                             if (this.UnderlineCiudad)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineCiudad)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontCiudad, Convert.ToDouble(this.SizeCiudad), badera);
@@ -2273,25 +2273,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldEstado)
                         {
                             if (this.UnderlineEstado)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineEstado)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontEstado, Convert.ToDouble(this.SizeEstado), badera);
@@ -2321,25 +2321,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldPais)
                         {
                             if (this.UnderlinePais)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlinePais)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontPais, Convert.ToDouble(this.SizePais), badera);
@@ -2384,25 +2384,25 @@ namespace Telnevo.Reportes
                 //Coordenada de Dirección
                 if (this.ImprimirCalle2)
                 {
-                    XFontStyle badera;
+                    XFontStyleEx badera;
                     if (this.BoldCalle2)
                     {
                         if (this.UnderlineCalle2)
                         {
-                            badera = XFontStyle.Bold | XFontStyle.Underline;
+                            badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Bold;
+                            badera = XFontStyleEx.Bold;
                         }
                     }
                     else if (this.UnderlineCalle2)
                     {
-                        badera = XFontStyle.Underline;
+                        badera = XFontStyleEx.Underline;
                     }
                     else
                     {
-                        badera = XFontStyle.Regular;
+                        badera = XFontStyleEx.Regular;
                     }
 
                     this.xFontLetra = new XFont(this.FontCalle2, Convert.ToDouble(this.SizeCalle2), badera);
@@ -2428,25 +2428,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldColonia2)
                         {
                             if (this.UnderlineColonia2)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineColonia2)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontColonia2, Convert.ToDouble(this.SizeColonia2), badera);
@@ -2474,25 +2474,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldCiudad2)
                         {
                             if (this.UnderlineCiudad2)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineCiudad2)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontCiudad2, Convert.ToDouble(this.SizeCiudad2), badera);
@@ -2520,25 +2520,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldEstado2)
                         {
                             if (this.UnderlineEstado2)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlineEstado2)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontEstado2, Convert.ToDouble(this.SizeEstado2), badera);
@@ -2566,25 +2566,25 @@ namespace Telnevo.Reportes
                     }
                     else
                     {
-                        XFontStyle badera;
+                        XFontStyleEx badera;
                         if (this.BoldPais2)
                         {
                             if (this.UnderlinePais2)
                             {
-                                badera = XFontStyle.Bold | XFontStyle.Underline;
+                                badera = XFontStyleEx.Bold | XFontStyleEx.Underline;
                             }
                             else
                             {
-                                badera = XFontStyle.Bold;
+                                badera = XFontStyleEx.Bold;
                             }
                         }
                         else if (this.UnderlinePais2)
                         {
-                            badera = XFontStyle.Underline;
+                            badera = XFontStyleEx.Underline;
                         }
                         else
                         {
-                            badera = XFontStyle.Regular;
+                            badera = XFontStyleEx.Regular;
                         }
 
                         this.xFontLetra = new XFont(this.FontPais2, Convert.ToDouble(this.SizePais2), badera);
@@ -3522,7 +3522,7 @@ namespace Telnevo.Reportes
             try
             {
                 
-                XFont _XFont = new XFont("Tahoma", Tamano, XFontStyle.Regular);
+                XFont _XFont = new XFont("Tahoma", Tamano, XFontStyleEx.Regular);
                 String _Cadena;
                 double altura; //regresado del calculo
                 double ancho;//regresado del calculo

@@ -17,7 +17,7 @@ namespace Telnevo.Servicios
         PdfPage _paginaPDF;
         XGraphics _graph;
         XTextFormatter _tf;
-        XFont _Font= new XFont("Arial", 9, XFontStyle.Regular);
+        XFont _Font= new XFont("Arial", 9, XFontStyleEx.Regular);
         double YActual = 10;
         public string nombreArchivoDocumento;
         mdlServicio servicio;
@@ -154,7 +154,7 @@ namespace Telnevo.Servicios
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
 
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
      
             if (enumtipoRpt == enumTipoRptServicio.SOLICITUD)
             {
@@ -208,38 +208,38 @@ namespace Telnevo.Servicios
         {
             if (servicio.serv_realizado != "")
             {
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Servicio realizado", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.serv_realizado, false, "", false, "IZQ", 400);
                 YActual += 10;
             }
             if (servicio.observaciones2 != "")
             {
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Observaciones", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.observaciones2, false, "", false, "IZQ", 400);
                 YActual += 10;
             }
             if (servicio.recomendaciones != "")
             {
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Recomendaciones", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.recomendaciones, false, "", false, "IZQ", 400);
                 YActual += 10;
             }
             if (servicio.costo_total != 0)
             {
                 YActual +=10;
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 // Passing Multilinea true here is what makes this single line advance YActual by
                 // its height.
                 Preparar_Impresion(360, YActual, _Font, true, "Costo Total: " + clsUtilerias.fMoneda(servicio.costo_total), false, "", false, "IZQ", 400);
@@ -256,45 +256,45 @@ namespace Telnevo.Servicios
             YActual += 10;
             try
             {
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, clsGlobales.Current.N_Cliente, false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 // A client id of 7 prints as "00007".
                 Preparar_Impresion(20, YActual, _Font, false, servicio.idCliente.ToString("00000")+" "+servicio.nombre, false, "", false, "IZQ", 0);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, false, "Tel: "+servicio.TELEFONO, false, "", false, "IZQ", 0);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, false, "Correo: "+servicio.email, false, "", false, "IZQ", 0);
                 YActual += 20;
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Equipo recibido", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, "Código:" + servicio.CodigoArt + " Serie:" + servicio.SERIE + " Marca: " + servicio.MARCA + " Modelo:" + servicio.MODELO, false, "", false, "IZQ", 400);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.equipo_recibido, false, "", false, "IZQ", 400);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Problema", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.problema , false, "", false, "IZQ", 400);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(20, YActual, _Font, false, "Observaciones", false, "", false, "IZQ", 0);
                 YActual += 10;
                 dibujarLinea(20, YActual, 550, YActual, 0.2);
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(20, YActual, _Font, true, servicio.observaciones1, false, "", false, "IZQ", 400);
                 YActual += 10;
-                _Font = new XFont("Arial", 8, XFontStyle.Bold);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Bold);
                 Preparar_Impresion(360, YActual, _Font, true, "Costo estimado: " + clsUtilerias.fMoneda(servicio.costo_estimado), false, "", false, "IZQ", 400);
                 YActual += 10;
             }
@@ -303,7 +303,7 @@ namespace Telnevo.Servicios
         }
         void imprimirNotaPieCarta()
         {
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             // The footer note may span several lines, and YActual grows with it. The 40-point gap
             // after it leaves room for signatures above the rule.
             Preparar_Impresion(20, YActual, _Font, true, clsGlobales.Current.notaServicios, false, "", false, "IZQ", 400);
@@ -324,50 +324,50 @@ namespace Telnevo.Servicios
             //logo             
             ImprimirLogotipo(10, 10, 50);
 
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             //paginacion
             Preparar_Impresion(550, 10, _Font, false, _documentoPDF.PageCount.ToString(), false, "", false, "IZQ", 0);
             //fecha impresion
             Preparar_Impresion(450, 10, _Font, false, DateTime.Now.ToString("dd/MMM/yyyy HH:mm:ss"), false, "", false, "IZQ", 0);
             //datos empresa
-            _Font = new XFont("Tahoma", 9, XFontStyle.Bold);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Bold);
             Preparar_Impresion(70, YActual, _Font, false, clsGlobales.Current.MiEmpresa, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(70, YActual, _Font, false, clsGlobales.Current.MiCalleNum + " " + clsGlobales.Current.MiColonia, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(70, YActual, _Font, false, clsGlobales.Current.MiCiudad + " " + clsGlobales.Current.MiEstado + " " + clsGlobales.Current.MiPais, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(70, YActual, _Font, false, clsGlobales.Current.MiRFC, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(70, YActual, _Font, false, clsGlobales.Current.MiTelefono, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             // Fixed Y, so it stays at the same place on the page whatever YActual is.
             Preparar_Impresion(450, 40, _Font, false, "Id Servicio "+servicio.idServicio.ToString("000000"), false, "", false, "IZQ", 0);
             YActual += 10;
             //IMPRIMIR CODIGO DE BARRAS
             ImprimirIDBarras(servicio.idServicio.ToString(), 430, 20, 100, 20);
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(360, 60, _Font, false, "Catálogo:"+servicio.catalogo, false, "", false, "IZQ", 0);
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(360, 70, _Font, false, "F. Solicitud:" + servicio.fechaSolicitud.ToString("dd/MMM/yyyy"), false, "", false, "IZQ", 0);
             // Kept in its own try so a failure here loses only the delivery date line.
             try
             {
-                _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+                _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(360, 80, _Font, false, "F. Entrega:" + servicio.fechaEntrega.ToString("dd/MMM/yyyy"), false, "", false, "IZQ", 0);
             }
             catch
             {
             }
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(360, 90, _Font, false, "Referencia:" + servicio.referencia, false, "", false, "IZQ", 0);
             YActual += 10;
-            _Font = new XFont("Tahoma", 9, XFontStyle.Regular);
+            _Font = new XFont("Tahoma", 9, XFontStyleEx.Regular);
             Preparar_Impresion(360, 100, _Font, false, "Estatus:" + servicio.estatus.ToString(), false, "", false, "IZQ", 0);
             YActual += 10;
 
@@ -411,7 +411,7 @@ namespace Telnevo.Servicios
         }
         void imprimirEncabezadoDetalle(double YActual)
         {
-            _Font = new XFont("Arial", 8, XFontStyle.Regular);
+            _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
             dibujarLinea(20, YActual, 550, YActual, 0.05);
             Preparar_Impresion(20, YActual, _Font, false, "Catálogo", false, "", false, "IZQ", 0);
             Preparar_Impresion(200, YActual, _Font, false, "Impresión", false, "", false, "IZQ", 0);

@@ -10,7 +10,7 @@ namespace Telnevo.Ventas
         PdfDocument _documentoPDF = new PdfDocument();
         PdfPage _paginaPDF;
         XGraphics _graph;
-        XFont _Font = new XFont("Arial", 9, XFontStyle.Regular);
+        XFont _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
         XTextFormatter _tf;
 
         /// <summary>
@@ -156,7 +156,7 @@ namespace Telnevo.Ventas
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
                 _tf = new XTextFormatter(_graph);
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
 
                 int impresos = 0; //cuantos ya fueron impresos
@@ -166,19 +166,19 @@ namespace Telnevo.Ventas
                 Renglon = imprimirEncabezadoPDF(Renglon);
                 Renglon = Renglon + 10;
 
-                _Font = new XFont("Arial", 8, XFontStyle.Regular);
+                _Font = new XFont("Arial", 8, XFontStyleEx.Regular);
                 Preparar_Impresion(10 + 10, Renglon, _Font, false, "Id Reparto: " + rc.id.ToString("00000"), false, "", false, "IZQ", 0);
                 Preparar_Impresion(150, Renglon, _Font, false, "Fecha alta: " + rc.fAlta, false, "", false, "IZQ", 0);
                 Preparar_Impresion(300, Renglon, _Font, false, "Moneda: " + rc.moneda, false, "", false, "IZQ", 0);
                 Preparar_Impresion(400, Renglon, _Font, false, "Id empleado: " + rc.uComision.ToString("000"), false, "", false, "IZQ", 0);
                 Renglon = Renglon + 12;
 
-                _Font = new XFont("Arial", 14, XFontStyle.Regular);
+                _Font = new XFont("Arial", 14, XFontStyleEx.Regular);
                 Preparar_Impresion(10 + 10, Renglon, _Font, false, "Total " + Globales.clsGlobales.Current.N_Venta + ": " + Utilerias.clsUtilerias.fTotales(rc.totalVentas), false, "", false, "IZQ", 0);
                 Preparar_Impresion(200, Renglon, _Font, false, "Total comisión: " + Utilerias.clsUtilerias.fTotales(rc.totalComision), false, "", false, "IZQ", 0);
                 Renglon = Renglon + 20;
 
-                _Font = new XFont("Arial", 9, XFontStyle.Regular);
+                _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
                 Preparar_Impresion(10 + 10, Renglon, _Font, false, "Total movimientos " + rc.detalle.Count.ToString(), false, "", false, "IZQ", 0);
                 Renglon = Renglon + 10;
                 imprimirEncabezadoDetalle(Renglon);

@@ -776,16 +776,16 @@ namespace nsEnviar
         XFont _Font(float Tamano, bool Negrita, bool conRaya, string tipoLetra)
         {
             if (Tamano <= 0) { Tamano = 9; }
-            XFontStyle miEstilo;
+            XFontStyleEx miEstilo;
             if (Negrita)
             {
-                if (conRaya) { miEstilo = XFontStyle.Bold | XFontStyle.Underline; }
-                else { miEstilo = XFontStyle.Bold; }
+                if (conRaya) { miEstilo = XFontStyleEx.Bold | XFontStyleEx.Underline; }
+                else { miEstilo = XFontStyleEx.Bold; }
             }
             else
             {
-                if (conRaya) { miEstilo = XFontStyle.Underline; }
-                else { miEstilo = XFontStyle.Regular; }
+                if (conRaya) { miEstilo = XFontStyleEx.Underline; }
+                else { miEstilo = XFontStyleEx.Regular; }
             }
             return new XFont(tipoLetra, Tamano, miEstilo);
         }

@@ -624,7 +624,7 @@ namespace nsEnviar
         /// crearPDF runs, so the drawing helpers can only be used after it.
         /// </summary>
         private PdfSharp.Pdf.PdfDocument _documentoPDF = new PdfSharp.Pdf.PdfDocument();
-        PdfSharp.Drawing.XFont _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyle.Regular);
+        PdfSharp.Drawing.XFont _Font = new PdfSharp.Drawing.XFont("Arial", 9, XFontStyleEx.Regular);
         private PdfSharp.Pdf.PdfPage _paginaPDF;
         private PdfSharp.Drawing.XGraphics _graph;
         private PdfSharp.Drawing.Layout.XTextFormatter _tf;
@@ -777,7 +777,7 @@ namespace nsEnviar
             _paginaPDF = _documentoPDF.AddPage();
             _graph = XGraphics.FromPdfPage(_paginaPDF);
             _tf = new XTextFormatter(_graph);
-            _Font = new XFont("Arial", 9, XFontStyle.Regular);
+            _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
 
             int impresos = 0;
             // Positions are in points from the top of the page. Each line steps 10 points, and 20
