@@ -125,7 +125,7 @@ namespace Telnevo.Articulos
 				}
 				// With an empty list the trim removes the "s" of "values", so the command fails
 				// and the method returns false after the delete.
-				return clsConexion.EjecutarComando(sqlCommand.Substring(0, sqlCommand.Length - 1), useParameters: true);
+				return clsConexion.EjecutarComando(sqlCommand.Substring(0, sqlCommand.Length - 1));
 			}
 			catch
 			{

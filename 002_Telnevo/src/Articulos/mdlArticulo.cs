@@ -1,6 +1,4 @@
 using DevExpress.XtraEditors;
-using Telnevo.Almacen_Inventarios;
-using Telnevo.Catalogos;
 using Telnevo.Conexiones;
 using Telnevo.Globales;
 using Telnevo.Utilerias;

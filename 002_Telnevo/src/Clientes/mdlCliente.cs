@@ -1,13 +1,8 @@
 using Telnevo.Articulos;
-using Telnevo.Configuraciones.Class;
 using Telnevo.Conexiones;
-using Telnevo.Documentos.Ventas;
-using Telnevo.Documentos.Ventas.Pos.TicketFactura.Class;
-using Telnevo.Documentos.Ventas.Reportes;
 using Telnevo.Globales;
 using Telnevo.Integraciones;
 using Telnevo.Pagos;
-using Telnevo.Pagos.MovimientosBanco;
 using Telnevo.Utilerias;
 using System;
 using System.Data.OleDb;

@@ -1,4 +1,3 @@
-using Telnevo.Buscar;
 using System;
 using System.Data;
 using System.Linq;

@@ -1,5 +1,4 @@
 using Telnevo.Clientes;
-using Telnevo.Usuarios;
 using Telnevo.Utilerias;
 using System;
 

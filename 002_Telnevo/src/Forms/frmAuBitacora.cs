@@ -9,7 +9,6 @@ using System.Data.Odbc;
 using System.Data.SqlClient;
 using Microsoft.VisualBasic;
 using System.Security.Principal;
-using Telnevo.CadenaDeConexion;
 
 namespace Telnevo.Forms
 {

@@ -14,7 +14,7 @@ using Telnevo.Compras;
 using Telnevo.Conexiones;
 using Telnevo.Facturas;
 using Telnevo.Globales;
-using Telnevo.Globales.Modulos;
+using static Telnevo.Globales.Modulos;
 using Telnevo.Pagos;
 using Telnevo.Reportes;
 using Telnevo.Utilerias;

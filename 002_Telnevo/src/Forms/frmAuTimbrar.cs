@@ -17,15 +17,10 @@ using Telnevo.Clientes;
 using Telnevo.Conexiones;
 using Telnevo.Articulos;
 using Telnevo.Pagos;
-using Telnevo.Reportes.VisorPDF;
+using nsEnviar;
 
 namespace Telnevo.Forms
 {
-	/// <summary>
-	/// Callback signature the AUPAGOS caller assigns to AddItemCallback. It takes no arguments and
-	/// is invoked after payment stamping and when the form closes.
-	/// </summary>
-	public delegate void AddItemDelegateTimbrado();
 	public partial class frmAuTimbrar : Form
 	{		
 		public clsSolicitudModulo laSolicitud = new clsSolicitudModulo();		

@@ -6,7 +6,7 @@ using Telnevo.Articulos;
 using Telnevo.Conexiones;
 using Telnevo.Configuraciones;
 using Telnevo.Globales;
-using Telnevo.Globales.Modulos;
+using static Telnevo.Globales.Modulos;
 using Telnevo.Usuario;
 
 namespace Telnevo.Forms

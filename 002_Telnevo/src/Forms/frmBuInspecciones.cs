@@ -1,7 +1,6 @@
 using DevExpress.XtraEditors;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using Telnevo.Conexiones;
-using Telnevo.Description;
 using Telnevo.Globales;
 using Telnevo.Utilerias;
 using System;

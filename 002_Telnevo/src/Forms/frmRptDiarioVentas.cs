@@ -10,7 +10,6 @@ using ClosedXML.Excel;
 using Telnevo.Utilerias;
 using Telnevo.Globales;
 using Telnevo.Conexiones;
-using Telnevo.Clases;
 using PdfSharp.Drawing;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing.Layout;

@@ -37,9 +37,9 @@ public class clsGlobalesApp
         Bitacora(Mensaje, false, true, Generales.enumTipoOperacion.Indefinida, "", "");
     } // Fin Bitacora
 
-    public static void Bitacora(string Mensaje, bool MostrarMsg)
+    public static void Bitacora(string Mensaje, bool Visible)
     {
-        Bitacora(Mensaje, MostrarMsg, true, Generales.enumTipoOperacion.Indefinida, "", "");
+        Bitacora(Mensaje, Visible, true, Generales.enumTipoOperacion.Indefinida, "", "");
     } // Fin Bitacora
 
     public static void Bitacora(string elMensaje, bool elMostrarMsg, bool elGuardarenTabla, Generales.enumTipoOperacion laOperacion, string elModulo, string laTabla)

@@ -1,6 +1,4 @@
 using Telnevo.Conexiones;
-using Telnevo.Productos;
-using Telnevo.Usuarios;
 
 namespace Telnevo.Licencia
 {

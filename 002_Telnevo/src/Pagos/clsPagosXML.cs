@@ -10,7 +10,6 @@ using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Security.Cryptography.X509Certificates;
 using Telnevo.Globales;
-using Telnevo.Preferencias;
 using Telnevo.Utilerias;
 using Telnevo.Conexiones;
 using Telnevo.Facturas;

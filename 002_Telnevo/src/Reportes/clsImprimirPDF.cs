@@ -30,7 +30,7 @@ namespace Telnevo.Reportes
         /// <param name="copias">COPIAS A IMPRIMIR</param>
         /// <param name="losParametros">LOS PARAMETROS</param>
         /// <param name="timpoEspera">TIEMPO DE ESPERA EN cada impresión</param>
-        public void imprimir(string elArchivo, string laImpresora, short copias, string losParametros, int timpoEspera = 10000)
+        public void imprimir(string elArchivo, string laImpresora, short copias, string losParametros = "", int timpoEspera = 10000)
         {
             //iMPRIMIENDO EL NÚMERO DE COPIAS
             for (short i = 0; i < copias; i++)

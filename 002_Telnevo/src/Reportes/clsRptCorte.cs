@@ -6,7 +6,6 @@ using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using System.Drawing.Imaging;
 using PdfSharp.Drawing.Layout;
-using Telnevo.Conexión;
 
 namespace Telnevo.Reportes
 {

@@ -1,5 +1,4 @@
 using Telnevo.Articulos;
-using Telnevo.Catalogos;
 using Telnevo.Conexiones;
 using Telnevo.Utilerias;
 using System;

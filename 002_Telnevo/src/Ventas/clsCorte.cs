@@ -1,9 +1,7 @@
 using System;
 using System.Data; 
 using System.Linq;
-using Telnevo.Facturacion;
 using Telnevo.Globales;
-using Telnevo.Administracion;
 using Telnevo.Conexiones;
 
 namespace Telnevo.Ventas

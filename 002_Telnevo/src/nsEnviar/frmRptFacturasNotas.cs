@@ -1,4 +1,4 @@
-using Telnevo.Globales.Modulos;
+using static Telnevo.Globales.Modulos;
 using Telnevo.Clientes;
 using System;
 using System.Data;

@@ -81,6 +81,23 @@ namespace Telnevo.Utilerias
             return false;            
         }
         
+        public static bool urlFileExists(string url)
+        {
+            try
+            {
+                System.Net.HttpWebRequest solicitud = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+                solicitud.Method = "HEAD";
+                using (System.Net.HttpWebResponse respuesta = (System.Net.HttpWebResponse)solicitud.GetResponse())
+                {
+                    return respuesta.StatusCode == System.Net.HttpStatusCode.OK;
+                }
+            }
+            catch
+            {
+                return false;
+            }
+        }
+
         public static bool crearDirectorio(string ruta)
         {
             if (existeDirectorio(ruta))

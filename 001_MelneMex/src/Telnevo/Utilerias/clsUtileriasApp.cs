@@ -24,7 +24,7 @@ namespace Telnevo.Utilerias
 
 
 
-        public static bool abrirPDF(string archivoRuta, bool imprimir)
+        public static bool abrirPDF(string archivoRuta, bool imprimir = false)
         {
             try
             {
