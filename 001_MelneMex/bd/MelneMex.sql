@@ -1,0 +1,41 @@
+-- bd\MelneMex.accdb: the top-up point of sale's own database (001_MelneMex/src/MelneMex/ClaseBD.cs,
+-- FrmPricipal.cs, FrmPricipal.2.cs). Load with: sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
+
+CREATE TABLE tblbitacora (
+    id INTEGER PRIMARY KEY AUTOINCREMENT,
+    FAlta DATETIME,
+    ualta INTEGER,
+    folio INTEGER,
+    telefono TEXT COLLATE NOCASE,
+    monto DECIMAL,
+    operadora TEXT COLLATE NOCASE,
+    proveedor TEXT COLLATE NOCASE,
+    tipoTransaccion TEXT COLLATE NOCASE,
+    referenciaServicio TEXT COLLATE NOCASE,
+    ftransaccion DATETIME,
+    rexito BIT DEFAULT 0,
+    Rmensaje TEXT COLLATE NOCASE,
+    Rfolio TEXT COLLATE NOCASE,
+    Rautorizacion TEXT COLLATE NOCASE,
+    Rusuario TEXT COLLATE NOCASE
+);
+
+CREATE TABLE tblgenerales (
+    licencia TEXT COLLATE NOCASE
+);
+
+CREATE TABLE tblOperadora (
+    nombre TEXT COLLATE NOCASE,
+    mensaje TEXT COLLATE NOCASE,
+    imagen IMAGE
+);
+
+CREATE TABLE tblProductos (
+    id INTEGER PRIMARY KEY AUTOINCREMENT,
+    codigo TEXT COLLATE NOCASE,
+    operadora TEXT COLLATE NOCASE,
+    concepto TEXT COLLATE NOCASE,
+    monto DECIMAL
+);
+
+INSERT INTO tblgenerales (licencia) VALUES ('');
