@@ -13,7 +13,7 @@ public class clsGlobales
     public string nombreSistema = "Telnevo";
     public string sitioWeb = "http://sistema.example";
     public string logoSistema = @"../recursos/iconos/logoSistema.ico";
-    public string dominioWebService = "http://ws.sistema.example";
+    public string dominioWebService = System.Configuration.ConfigurationManager.AppSettings["dominioWebService"] ?? "http://ws.sistema.example";
 
     // VARIABLES INICIALIZADAS EN MODULO TELNEVO    
     public string rutaArchivosCompartidos;

@@ -135,10 +135,10 @@ namespace Telnevo.Utilerias
         {
             Byte[] Data_Arch;
             Bitacora("Descargando actualizador...");
-            if (!descargar("http://updates-primary.example/actualizar/actualizador.exe", "", out Data_Arch))
+            if (!descargar((System.Configuration.ConfigurationManager.AppSettings["servidorActualizaciones"] ?? "http://updates-primary.example") + "/actualizar/actualizador.exe", "", out Data_Arch))
             {
                 Bitacora("Cambiando de servidor...");
-                if (!descargar("http://updates-secondary.example/actualizar/actualizador.exe", "", out Data_Arch))
+                if (!descargar((System.Configuration.ConfigurationManager.AppSettings["servidorActualizacionesAlterno"] ?? "http://updates-secondary.example") + "/actualizar/actualizador.exe", "", out Data_Arch))
                 {
                     return false;
                 }

@@ -189,7 +189,7 @@ namespace nsEnviar
                 string textoDesencriptado = clsConexion.idEL + "|" + clsConexion.contrasenaEL + "|" + fechaActual;
                 string textoEncriptado = miseg.Encriptar(textoDesencriptado);
 
-                System.Diagnostics.Process.Start("http://portal.example/paginas/pgLogIn.aspx?" +
+                System.Diagnostics.Process.Start((System.Configuration.ConfigurationManager.AppSettings["portalWeb"] ?? "http://portal.example") + "/paginas/pgLogIn.aspx?" +
                                                   "operacion=ABRIREMPRESA" +
                                                   "&empresa=" + textoEncriptado);
 
