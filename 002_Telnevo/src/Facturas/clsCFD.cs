@@ -178,12 +178,12 @@ namespace Telnevo.Facturas
                 StringWriter salida = new StringWriter();
                 XML_CFD.LoadXml(xmlCFD);
                 navegador = XML_CFD.CreateNavigator();
-                if (!File.Exists(clsGlobales.Current.rutaAplicacion + "\\xslt\\cadenaoriginal.xslt"))
+                if (!File.Exists(clsGlobales.Current.rutaAplicacion + "/xslt/cadenaoriginal.xslt"))
                 {
                     msgRespuesta = "No existe archivo cadenaoriginal.xslt 4";
                     return null;
                 }
-                transformador.Load(clsGlobales.Current.rutaAplicacion + "\\xslt\\cadenaoriginal.xslt");
+                transformador.Load(clsGlobales.Current.rutaAplicacion + "/xslt/cadenaoriginal.xslt");
                 transformador.Transform(navegador, null, salida);
 
                 return salida.ToString();

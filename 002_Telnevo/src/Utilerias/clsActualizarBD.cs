@@ -19,9 +19,9 @@ namespace Telnevo.Utilerias
         public Boolean actualizarBD()
         {
             if (clsConexion.miConexion.controlador == "MS Access")
-                return LeerXml_Actualizador(clsGlobales.Current.rutaAplicacion + "\\bd\\msaccess.xml");
+                return LeerXml_Actualizador(clsGlobales.Current.rutaAplicacion + "/bd/msaccess.xml");
 
-            return LeerXml_Actualizador(clsGlobales.Current.rutaAplicacion + "\\bd\\mssqlserver.xml");
+            return LeerXml_Actualizador(clsGlobales.Current.rutaAplicacion + "/bd/mssqlserver.xml");
 
         }
 
