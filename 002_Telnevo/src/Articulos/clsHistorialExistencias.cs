@@ -106,7 +106,7 @@ namespace Telnevo.Articulos
                 // Decimals use the current culture's ToString, so a comma decimal separator would
                 // break the numeric list.
                 sql = "INSERT INTO HIST_EXISTENCIA(IDDOCTO,CODIGOART,OLDEXISTENCIA,CONCEPTO,IDEMPLEADOA,PRECIOCOMPRA,newexistencia,cantidad) values(" + IdDocto.ToString() + ",'" + sqlTexto(Codigo) + "'," + mdlArt.existencia.ToString() + ",'" + sqlTexto(Concepto) + "'," + idUsuario + "," + precio.ToString();
-                if (tipo_op == enumTipoOperacionAfectarExistencia.eliminarExistencia)
+                if (tipo_op == enumTipoOperacionAfectarExistencia.SALIDA)
                 {
                     // A removal is stored with a negative quantity. Example: stock 10, remove 3
                     // gives new 7 and quantity -3.
@@ -120,7 +120,7 @@ namespace Telnevo.Articulos
                 // update.
                 clsConexion.EjecutarComando(sql, conexionBD.cadenaConexionBD);
             }
-            if (tipo_op == enumTipoOperacionAfectarExistencia.eliminarExistencia)
+            if (tipo_op == enumTipoOperacionAfectarExistencia.SALIDA)
             {
                 sql = "update articulos set existencia = existencia - " + CANTIDAD.ToString();
             }
@@ -153,7 +153,7 @@ namespace Telnevo.Articulos
                     sql += ", fechac =  getdate()";
                 }
             }
-            else if (afectarFecha == enumFechasArticulo.Inventarios)
+            else if (afectarFecha == enumFechasArticulo.fechaInventario)
             {                
                 sql += ", idEmpleadoInv = " + idUsuario;
                 if (clsConexion.miConexion.controlador == "MS Access")

@@ -626,7 +626,7 @@ namespace Telnevo.Clientes
                 miSQL += " or Id = " + filtro;
             }
 
-            if (estatus == enumEstatusCliente.Activos) { miSQL += ") and (Baja = 0)"; }
+            if (estatus == enumEstatusCliente.Activo) { miSQL += ") and (Baja = 0)"; }
             else if (estatus == enumEstatusCliente.Baja) { miSQL += ") and (Baja = 1)"; }
             else { miSQL += ")"; }
 

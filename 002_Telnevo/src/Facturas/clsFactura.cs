@@ -414,7 +414,7 @@ namespace Telnevo.Facturas
             // Rows with id -2 are always left out. The fixed first condition lets every later
             // filter start with " and".
             string where = " where (tblfacturas.id <> -2)";
-            if(estatus == enumEstatusFactura.ACTIVA)
+            if(estatus == enumEstatusFactura.OK)
             {
                 where = where + " and (tblfacturas.baja = 0 or tblfacturas.baja is null)";
             }else if(estatus == enumEstatusFactura.CANCELADA)
@@ -476,7 +476,7 @@ namespace Telnevo.Facturas
         public DataTable topNuevasFacturas(string filtro, enumEstatusFactura estatus = enumEstatusFactura.TODAS)
         {
             string filtroEstatus;
-            if (estatus == enumEstatusFactura.ACTIVA)
+            if (estatus == enumEstatusFactura.OK)
             {
                 filtroEstatus = " where (tblfacturas.baja = 0)";
             }

@@ -300,7 +300,7 @@ namespace Telnevo.Pagos
             YActual += 5;
 
             _Font = new XFont("Arial", 11, XFontStyleEx.Regular);
-            if (cie.tipo == enumTipoRegistroCaja.regCajaIngreso)
+            if (cie.tipo == enumTipoRegistroCaja.ingreso)
             { Preparar_Impresion(10, YActual, _Font, false, "RECIBO DE INGRESO", false, "", false, "IZQ", 0); }
             else
             { Preparar_Impresion(10, YActual, _Font, false, "RECIBO DE EGRESO", false, "", false, "IZQ", 0); }

@@ -169,7 +169,7 @@ namespace Telnevo.Servicios
                 YActual=imprimirEncabezadoCarta(YActual);
                 imprimirRalizadoCarta();
                 imprimirNotaPieCarta();
-            }else if (enumtipoRpt ==enumTipoRptServicio.AMBOS)
+            }else if (enumtipoRpt ==enumTipoRptServicio.TODO)
             {
                 YActual=imprimirEncabezadoCarta(YActual);
                 imprimirSolicitudCarta();

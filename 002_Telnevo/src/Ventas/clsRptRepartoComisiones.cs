@@ -188,7 +188,7 @@ namespace Telnevo.Ventas
                 // points past its heading at 300/370/440/510.
                 foreach (mdlDetalleRepartoComisiones prod in rc.detalle)
                 {
-                    double porcentajeComisionAmostrar = prod.porcentajeComision;
+                    double porcentajeComisionAmostrar = (double)prod.porcentajeComision;
 
                     // Only the first 10 characters of the reference date are printed, so the text
                     // does not run into the Id Docto column at 80.
