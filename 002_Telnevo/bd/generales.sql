@@ -25,6 +25,6 @@ CREATE TABLE tblopciones (
 );
 
 INSERT INTO tblempresas (empresa, controlador, servidor, instancia, puerto, bd, usuario, contraseña, autenticacion, ruta, enLinea, idEL, contrasenaEL, requiereLicencia)
-VALUES ('EMPRESA DEMO', 'MS Access', '', '', '0', 'bd\empresa.mdb', '', '', 0, 'archivos', 0, '', '', 1);
+VALUES ('EMPRESA DEMO', 'MS Access', '', '', '0', 'bd/empresa.mdb', '', '', 0, 'archivos', 0, '', '', 1);
 
 INSERT INTO tblopciones (principal) VALUES ('EMPRESA DEMO');

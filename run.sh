@@ -1,0 +1,38 @@
+#!/usr/bin/env bash
+# The start: ./run.sh nsEnviar <command> <serie> <id> <idUsuario> <corte> <caja> <adj1> <adj2> <adj3> <automatico>
+#            ./run.sh MelneMex
+# Lays the databases beside the exe when missing, starts the local stand-ins (server on 127.0.0.1:8089,
+# SMTP on 127.0.0.1:2525) when not running, points the settings at them and runs the exe with mono.
+set -euo pipefail
+raiz="$(cd "$(dirname "$0")" && pwd)"
+programa="${1:?nsEnviar o MelneMex}"; shift
+case "$programa" in
+  nsEnviar) dir="$raiz/002_Telnevo/bin/Debug/net48" ;;
+  MelneMex) dir="$raiz/001_MelneMex/bin/Debug/net48" ;;
+  *) echo "programa desconocido: $programa" >&2; exit 2 ;;
+esac
+[ -f "$dir/$programa.exe" ] || dotnet build "$raiz/Enterprise.sln" -v q -nologo >/dev/null
+servidor="$raiz/stubs/Servidor/bin/Debug/net48/Servidor.exe"
+escuchando() { (exec 3<>"/dev/tcp/127.0.0.1/$1") 2>/dev/null; }
+if ! escuchando 8089; then
+  mono "$servidor" 8089 > "$raiz/servidor.log" 2>&1 &
+  for _ in $(seq 50); do escuchando 8089 && break; sleep 0.1; done
+fi
+if ! escuchando 2525; then
+  mkdir -p "$raiz/correo"
+  /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$raiz/correo" > /dev/null 2>&1 &
+fi
+# Every host the code names points at the local server.
+sed -i -E 's#(key="(dominioWebService|servidorActualizaciones|servidorActualizacionesAlterno|portalWeb)" value=")[^"]*#\1http://127.0.0.1:8089#' "$dir/$programa.exe.config" 2>/dev/null || true
+cd "$dir"
+if [ "$programa" = nsEnviar ]; then
+  [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
+  if [ ! -f bd/empresa.mdb ]; then
+    sqlite3 bd/empresa.mdb "VACUUM;"
+    MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
+  fi
+else
+  [ -f bd/MelneMex.accdb ] || sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
+fi
+if [ -n "${DISPLAY:-}" ]; then exec env MONO_IOMAP=all mono "$programa.exe" "$@"; fi
+exec env MONO_IOMAP=all xvfb-run -a mono "$programa.exe" "$@"
