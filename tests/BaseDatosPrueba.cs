@@ -1,0 +1,40 @@
+using System;
+using System.Data.SQLite;
+using System.IO;
+using Telnevo.Conexiones;
+using Telnevo.Globales;
+using Telnevo.Utilerias;
+
+// The program keeps its connection and paths in static fields, so tests run one at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// A company database built as ACTUALIZARBD builds it: bd/msaccess.xml through clsActualizarBD, in a
+    /// folder of its own that stands for the program's folder (rutaAplicacion).
+    /// </summary>
+    public class BaseDatosPrueba : IDisposable
+    {
+        public readonly string carpeta = Path.Combine(Path.GetTempPath(), "empresa" + Guid.NewGuid().ToString("N"));
+        public string mensajes = "";
+
+        public BaseDatosPrueba()
+        {
+            Directory.CreateDirectory(Path.Combine(carpeta, "bd"));
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "msaccess.xml"), Path.Combine(carpeta, "bd", "msaccess.xml"));
+            SQLiteConnection.CreateFile(Path.Combine(carpeta, "bd", "empresa.mdb"));
+            clsGlobales.Current.rutaAplicacion = carpeta;
+            clsConexion.miConexion = new mdlConexionBD { controlador = "MS Access", baseDatos = carpeta + "\\bd\\empresa.mdb" };
+            clsConexion.crearCadenaConexionEmpresa(clsConexion.miConexion);
+            clsActualizarBD actualizador = new clsActualizarBD();
+            actualizador.enviarMsg = (mensaje, avance) => mensajes += mensaje + "\n";
+            actualizador.actualizarBD();
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(carpeta, true);
+        }
+    }
+}
