@@ -1,0 +1,137 @@
+namespace Telnevo.Forms
+{
+    partial class frmOpnClientes
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblTitulo = new System.Windows.Forms.Label();
+            this.pnlEdicion = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.cboPrecioBase = new System.Windows.Forms.ComboBox();
+            this.btnGuardar = new System.Windows.Forms.Button();
+            this.btnCerrar = new System.Windows.Forms.Button();
+            this.lblBitacora = new System.Windows.Forms.Label();
+            this.pnlEdicion.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // lblTitulo
+            // 
+            this.lblTitulo.Font = new System.Drawing.Font("Tahoma", 14.25F);
+            this.lblTitulo.ForeColor = System.Drawing.Color.CadetBlue;
+            this.lblTitulo.Location = new System.Drawing.Point(12, 9);
+            this.lblTitulo.Name = "lblTitulo";
+            this.lblTitulo.Size = new System.Drawing.Size(316, 26);
+            this.lblTitulo.TabIndex = 0;
+            this.lblTitulo.Text = "Opciones de Clientes";
+            // 
+            // pnlEdicion
+            // 
+            this.pnlEdicion.BackColor = System.Drawing.Color.Beige;
+            this.pnlEdicion.Controls.Add(this.label1);
+            this.pnlEdicion.Controls.Add(this.cboPrecioBase);
+            this.pnlEdicion.Location = new System.Drawing.Point(12, 45);
+            this.pnlEdicion.Name = "pnlEdicion";
+            this.pnlEdicion.Size = new System.Drawing.Size(316, 64);
+            this.pnlEdicion.TabIndex = 1;
+            // 
+            // label1
+            // 
+            this.label1.ForeColor = System.Drawing.Color.Gray;
+            this.label1.Location = new System.Drawing.Point(10, 10);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(200, 18);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Precio base de nuevos clientes";
+            // 
+            // cboPrecioBase
+            // 
+            this.cboPrecioBase.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.cboPrecioBase.FormattingEnabled = true;
+            this.cboPrecioBase.Location = new System.Drawing.Point(10, 28);
+            this.cboPrecioBase.Name = "cboPrecioBase";
+            this.cboPrecioBase.Size = new System.Drawing.Size(100, 21);
+            this.cboPrecioBase.TabIndex = 1;
+            // 
+            // btnGuardar
+            // 
+            this.btnGuardar.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnGuardar.FlatAppearance.BorderColor = System.Drawing.Color.Gold;
+            this.btnGuardar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnGuardar.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnGuardar.ForeColor = System.Drawing.Color.Gold;
+            this.btnGuardar.Location = new System.Drawing.Point(146, 120);
+            this.btnGuardar.Name = "btnGuardar";
+            this.btnGuardar.Size = new System.Drawing.Size(88, 32);
+            this.btnGuardar.TabIndex = 2;
+            this.btnGuardar.Text = "Guardar";
+            this.btnGuardar.UseVisualStyleBackColor = false;
+            this.btnGuardar.Click += new System.EventHandler(this.btnGuardar_Click);
+            // 
+            // btnCerrar
+            // 
+            this.btnCerrar.BackColor = System.Drawing.Color.BurlyWood;
+            this.btnCerrar.FlatAppearance.BorderSize = 0;
+            this.btnCerrar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCerrar.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnCerrar.ForeColor = System.Drawing.Color.Brown;
+            this.btnCerrar.Location = new System.Drawing.Point(240, 120);
+            this.btnCerrar.Name = "btnCerrar";
+            this.btnCerrar.Size = new System.Drawing.Size(88, 32);
+            this.btnCerrar.TabIndex = 3;
+            this.btnCerrar.Text = "Cerrar";
+            this.btnCerrar.UseVisualStyleBackColor = false;
+            this.btnCerrar.Click += new System.EventHandler(this.btnCerrar_Click);
+            // 
+            // lblBitacora
+            // 
+            this.lblBitacora.Font = new System.Drawing.Font("Tahoma", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBitacora.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.lblBitacora.Location = new System.Drawing.Point(12, 160);
+            this.lblBitacora.Name = "lblBitacora";
+            this.lblBitacora.Size = new System.Drawing.Size(316, 30);
+            this.lblBitacora.TabIndex = 4;
+            this.lblBitacora.Text = "Bitacora";
+            this.lblBitacora.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // frmOpnClientes
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(340, 200);
+            this.Controls.Add(this.lblBitacora);
+            this.Controls.Add(this.btnCerrar);
+            this.Controls.Add(this.btnGuardar);
+            this.Controls.Add(this.pnlEdicion);
+            this.Controls.Add(this.lblTitulo);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "frmOpnClientes";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Opciones de Clientes";
+            this.Load += new System.EventHandler(this.frmOpnClientes_Load);
+            this.pnlEdicion.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        private System.Windows.Forms.Label lblTitulo;
+        private System.Windows.Forms.Panel pnlEdicion;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.ComboBox cboPrecioBase;
+        private System.Windows.Forms.Button btnGuardar;
+        private System.Windows.Forms.Button btnCerrar;
+        private System.Windows.Forms.Label lblBitacora;
+    }
+}
