@@ -31,6 +31,7 @@ namespace Telnevo.Forms
             this.txtDistribuidor.ReadOnly = true;
             this.txtDistribuidor.Size = new System.Drawing.Size(278, 170);
             this.txtDistribuidor.TabIndex = 0;
+            this.txtDistribuidor.TabStop = false;
             this.txtDistribuidor.TextAlign = System.Windows.Forms.HorizontalAlignment.Center;
             // 
             // btnCerrar

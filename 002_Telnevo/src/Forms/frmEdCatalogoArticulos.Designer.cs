@@ -64,16 +64,16 @@ namespace Telnevo.Forms
             this.grvCatalogos.Name = "grvCatalogos";
             this.grvCatalogos.Size = new System.Drawing.Size(330, 330);
             this.grvCatalogos.TabIndex = 1;
-            this.grvCatalogos.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvCatalogos};
+            this.grvCatalogos.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvCatalogos});
             // 
             // gvCatalogos
             // 
-            this.gvCatalogos.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvCatalogos.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colNombre,
             this.colImpresion,
             this.colArts,
-            this.colFechaA};
+            this.colFechaA});
             this.gvCatalogos.GridControl = this.grvCatalogos;
             this.gvCatalogos.Name = "gvCatalogos";
             this.gvCatalogos.OptionsBehavior.Editable = false;

@@ -37,9 +37,15 @@ namespace Telnevo.Forms
             }
         }
 
-        private void cargarCatalogos()
+        /// <summary>
+        /// Reloads the list and shows the row of catalogo, when given, or the focused one.
+        /// </summary>
+        private void cargarCatalogos(string catalogo = "")
         {
             grvCatalogos.DataSource = new clsCatalogoArticulo().cargarCatalogosCompleto();
+            for (int i = 0; i < gvCatalogos.DataRowCount; i++)
+                if (Convert.ToString(gvCatalogos.GetRowCellValue(i, "nombre")) == catalogo)
+                    gvCatalogos.FocusedRowHandle = i;
             mostrarCatalogo();
         }
 
@@ -110,7 +116,7 @@ namespace Telnevo.Forms
                 return;
             }
             Bitacora("Se ha guardado catálogo " + nuevo);
-            cargarCatalogos();
+            cargarCatalogos(nuevo);
         }
 
         private void btnEliminar_Click(object sender, EventArgs e)

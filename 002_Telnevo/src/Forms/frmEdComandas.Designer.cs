@@ -65,16 +65,16 @@ namespace Telnevo.Forms
             this.grvComandas.Name = "grvComandas";
             this.grvComandas.Size = new System.Drawing.Size(340, 300);
             this.grvComandas.TabIndex = 1;
-            this.grvComandas.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvComandas};
+            this.grvComandas.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvComandas});
             // 
             // gvComandas
             // 
-            this.gvComandas.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvComandas.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colId,
             this.colNombre,
             this.colUbicacion,
-            this.colColor};
+            this.colColor});
             this.gvComandas.GridControl = this.grvComandas;
             this.gvComandas.Name = "gvComandas";
             this.gvComandas.OptionsBehavior.Editable = false;

@@ -37,9 +37,15 @@ namespace Telnevo.Forms
             }
         }
 
-        private void cargarComandas()
+        /// <summary>
+        /// Reloads the list and shows the row of idComanda, when given, or the focused one.
+        /// </summary>
+        private void cargarComandas(string idComanda = "")
         {
             grvComandas.DataSource = new clsComanda().cargarComandas();
+            for (int i = 0; i < gvComandas.DataRowCount; i++)
+                if (Convert.ToString(gvComandas.GetRowCellValue(i, "id")) == idComanda)
+                    gvComandas.FocusedRowHandle = i;
             mostrarComanda();
         }
 
@@ -103,7 +109,7 @@ namespace Telnevo.Forms
                 return;
             }
             Bitacora("Se ha guardado " + clsGlobales.Current.N_Comanda + " " + co.id.ToString());
-            cargarComandas();
+            cargarComandas(co.id.ToString());
         }
 
         private void btnEliminar_Click(object sender, EventArgs e)

@@ -66,15 +66,15 @@ namespace Telnevo.Forms
             this.grvOfertas.Name = "grvOfertas";
             this.grvOfertas.Size = new System.Drawing.Size(320, 330);
             this.grvOfertas.TabIndex = 1;
-            this.grvOfertas.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvOfertas};
+            this.grvOfertas.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvOfertas});
             // 
             // gvOfertas
             // 
-            this.gvOfertas.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvOfertas.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colOferta,
             this.colActivo,
-            this.colFAlta};
+            this.colFAlta});
             this.gvOfertas.GridControl = this.grvOfertas;
             this.gvOfertas.Name = "gvOfertas";
             this.gvOfertas.OptionsBehavior.Editable = false;
@@ -210,14 +210,14 @@ namespace Telnevo.Forms
             this.grvArticulos.Name = "grvArticulos";
             this.grvArticulos.Size = new System.Drawing.Size(304, 212);
             this.grvArticulos.TabIndex = 4;
-            this.grvArticulos.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvArticulos};
+            this.grvArticulos.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvArticulos});
             // 
             // gvArticulos
             // 
-            this.gvArticulos.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvArticulos.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colCodigoArt,
-            this.colDescripcion};
+            this.colDescripcion});
             this.gvArticulos.GridControl = this.grvArticulos;
             this.gvArticulos.Name = "gvArticulos";
             this.gvArticulos.OptionsBehavior.Editable = false;

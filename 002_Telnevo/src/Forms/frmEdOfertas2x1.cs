@@ -37,9 +37,15 @@ namespace Telnevo.Forms
             }
         }
 
-        private void cargarOfertas()
+        /// <summary>
+        /// Reloads the list and shows the row of oferta, when given, or the focused one.
+        /// </summary>
+        private void cargarOfertas(string oferta = "")
         {
             grvOfertas.DataSource = new clsOferta2x1().obtenerOfertas();
+            for (int i = 0; i < gvOfertas.DataRowCount; i++)
+                if (Convert.ToString(gvOfertas.GetRowCellValue(i, "oferta")) == oferta)
+                    gvOfertas.FocusedRowHandle = i;
             mostrarOferta();
         }
 
@@ -116,7 +122,7 @@ namespace Telnevo.Forms
                 }
             }
             Bitacora("Se ha guardado oferta " + nueva);
-            cargarOfertas();
+            cargarOfertas(nueva);
         }
 
         private void btnEliminar_Click(object sender, EventArgs e)

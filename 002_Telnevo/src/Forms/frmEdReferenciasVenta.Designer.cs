@@ -54,15 +54,15 @@ namespace Telnevo.Forms
             this.grvReferencias.Name = "grvReferencias";
             this.grvReferencias.Size = new System.Drawing.Size(300, 290);
             this.grvReferencias.TabIndex = 1;
-            this.grvReferencias.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvReferencias};
+            this.grvReferencias.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvReferencias});
             // 
             // gvReferencias
             // 
-            this.gvReferencias.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvReferencias.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colReferencia,
             this.colFAlta,
-            this.colUAlta};
+            this.colUAlta});
             this.gvReferencias.GridControl = this.grvReferencias;
             this.gvReferencias.Name = "gvReferencias";
             this.gvReferencias.OptionsBehavior.Editable = false;

@@ -35,9 +35,15 @@ namespace Telnevo.Forms
             }
         }
 
-        private void cargarReferencias()
+        /// <summary>
+        /// Reloads the list and shows the row of referencia, when given, or the focused one.
+        /// </summary>
+        private void cargarReferencias(string referencia = "")
         {
             grvReferencias.DataSource = new clsReferenciasVenta().cargarRegistros();
+            for (int i = 0; i < gvReferencias.DataRowCount; i++)
+                if (Convert.ToString(gvReferencias.GetRowCellValue(i, "referencia")) == referencia)
+                    gvReferencias.FocusedRowHandle = i;
             mostrarReferencia();
         }
 
@@ -82,7 +88,7 @@ namespace Telnevo.Forms
                 guardado = miReferencia.cargarRegistro(vieja) && miReferencia.guardarModificado(nueva);
             Bitacora(miReferencia.respuesta);
             if (guardado)
-                cargarReferencias();
+                cargarReferencias(nueva);
         }
 
         private void btnEliminar_Click(object sender, EventArgs e)

@@ -55,14 +55,14 @@ namespace Telnevo.Forms
             this.grvRegimenes.Name = "grvRegimenes";
             this.grvRegimenes.Size = new System.Drawing.Size(360, 290);
             this.grvRegimenes.TabIndex = 1;
-            this.grvRegimenes.ViewCollection.AddRange = new DevExpress.XtraGrid.Views.Base.BaseView[] {
-            this.gvRegimenes};
+            this.grvRegimenes.ViewCollection.AddRange(new DevExpress.XtraGrid.Views.Base.BaseView[] {
+            this.gvRegimenes});
             // 
             // gvRegimenes
             // 
-            this.gvRegimenes.Columns.AddRange = new DevExpress.XtraGrid.Columns.GridColumn[] {
+            this.gvRegimenes.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.colId,
-            this.colRegimenFiscal};
+            this.colRegimenFiscal});
             this.gvRegimenes.GridControl = this.grvRegimenes;
             this.gvRegimenes.Name = "gvRegimenes";
             this.gvRegimenes.OptionsBehavior.Editable = false;

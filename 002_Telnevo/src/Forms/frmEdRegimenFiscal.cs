@@ -35,9 +35,15 @@ namespace Telnevo.Forms
             }
         }
 
-        private void cargarRegimenes()
+        /// <summary>
+        /// Reloads the list and shows the row of idRegimen, when given, or the focused one.
+        /// </summary>
+        private void cargarRegimenes(string idRegimen = "")
         {
             grvRegimenes.DataSource = new clsRegimenFiscal().cargarRegimenFiscales();
+            for (int i = 0; i < gvRegimenes.DataRowCount; i++)
+                if (Convert.ToString(gvRegimenes.GetRowCellValue(i, "id")) == idRegimen)
+                    gvRegimenes.FocusedRowHandle = i;
             mostrarRegimen();
         }
 
@@ -77,7 +83,7 @@ namespace Telnevo.Forms
                 return;
             }
             Bitacora("Se ha guardado régimen fiscal " + rf.idRegimen);
-            cargarRegimenes();
+            cargarRegimenes(rf.idRegimen);
         }
 
         private void btnEliminar_Click(object sender, EventArgs e)
