@@ -194,6 +194,31 @@ namespace Telnevo.Articulos
             if (!clsConexion.EjecutarComando(miComando, false, true, misParametros, "")) { return false; }
             return true;
         }
+        /// <summary>
+        /// Rows whose file is kept only on disk (binArchivo empty), for IMPORTARARCHIVOSBD.
+        /// </summary>
+        public DataTable obtenerArchivosSinBinario()
+        {
+            return clsConexion.GetData("SELECT id, ruta from fotosarts where binArchivo is null order by id");
+        }
+        /// <summary>
+        /// Reads the image at ruta as guardarArchivo does and stores its bytes in the row.
+        /// </summary>
+        public bool guardarArchivoEnBD(string id, string ruta)
+        {
+            if (!esEntero(id) || !File.Exists(ruta)) { return false; }
+            byte[] binArchivo;
+            try
+            {
+                using (Bitmap imagen = new Bitmap(ruta)) { binArchivo = clsUtilerias.imageToByteArray(imagen); }
+            }
+            catch { return false; }
+            if (binArchivo == null) { return false; }
+            List<OleDbParameter> misParametros = new List<OleDbParameter>();
+            misParametros.Add(new OleDbParameter { Value = binArchivo, OleDbType = OleDbType.VarBinary, ParameterName = "@elArchivo" });
+            misParametros.Add(new OleDbParameter { Value = id, ParameterName = "@elId" });
+            return clsConexion.EjecutarComando("update fotosarts set binArchivo = ? where id = ?", misParametros);
+        }
         public bool eliminarArchivoTabla(string id)
         {
             if (!esEntero(id)) { return false; }

@@ -165,6 +165,33 @@ namespace Telnevo.Clientes
             return clsConexion.EjecutarComando(strSQL, parameters);
         }
 
+        /// <summary>
+        /// Rows whose file is kept only on disk (binArchivo empty), for IMPORTARARCHIVOSBD.
+        /// </summary>
+        public DataTable obtenerArchivosSinBinario()
+        {
+            return clsConexion.GetData("SELECT id, ruta from tblArchivos_Ctes where binArchivo is null order by id");
+        }
+
+        /// <summary>
+        /// Reads the image at ruta and stores its bytes in the row.
+        /// </summary>
+        public bool guardarArchivoEnBD(string id, string ruta)
+        {
+            if (!System.IO.File.Exists(ruta)) { return false; }
+            byte[] datos;
+            try
+            {
+                using (Bitmap imagen = new Bitmap(ruta)) { datos = clsUtilerias.imageToByteArray(imagen); }
+            }
+            catch { return false; }
+            if (datos == null) { return false; }
+            List<OleDbParameter> parameters = new List<OleDbParameter>();
+            parameters.Add(new OleDbParameter { Value = datos, OleDbType = System.Data.OleDb.OleDbType.VarBinary, ParameterName = "@elArchivo" });
+            parameters.Add(new OleDbParameter { Value = valorId(id), ParameterName = "@elId" });
+            return clsConexion.EjecutarComando("update tblArchivos_Ctes set binArchivo = ? where id = ?", parameters);
+        }
+
         public bool eliminarArchivo(string id)
         {
             List<OleDbParameter> parameters = new List<OleDbParameter>();

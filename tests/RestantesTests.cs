@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.OleDb;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Telnevo.Articulos;
+using Telnevo.Conexiones;
+using Telnevo.Forms;
+using Telnevo.Globales;
+using Telnevo.Reportes;
+using Telnevo.Utilerias;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    /// <summary>
+    /// IMPORTARARCHIVOSBD (frmAuImportarArchivosBD), the PDF viewer and the print dialog.
+    /// </summary>
+    [Collection("BaseDatos")]
+    public class RestantesTests : IDisposable
+    {
+        readonly string carpeta = BaseDatosPrueba.Crear();
+
+        public void Dispose()
+        {
+            Directory.Delete(carpeta, true);
+        }
+
+        static T Control<T>(Form form, string nombre) where T : Control
+        {
+            return (T)form.Controls.Find(nombre, true).Single();
+        }
+
+        string Imagen(string nombre, int ancho, int alto)
+        {
+            string ruta = Path.Combine(carpeta, nombre);
+            using (Bitmap b = new Bitmap(ancho, alto)) { b.Save(ruta, ImageFormat.Png); }
+            return ruta;
+        }
+
+        static void Ejecutar(string sql, params object[] valores)
+        {
+            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
+            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
+            {
+                conexion.Open();
+                foreach (object valor in valores)
+                    comando.Parameters.AddWithValue("?", valor);
+                comando.ExecuteNonQuery();
+            }
+        }
+
+        [Fact]
+        public void ImportaALaBaseLosArchivosDeDosArticulosYUnCliente()
+        {
+            // Rows as kept when files were only on disk: a path and no bytes.
+            Ejecutar("insert into fotosarts(codigoArt, nombre, ruta) values(?,?,?)", "A1", "frente", Imagen("a1.png", 3, 2));
+            Ejecutar("insert into fotosarts(codigoArt, nombre, ruta) values(?,?,?)", "B2", "lado", Imagen("b2.png", 4, 5));
+            Ejecutar("insert into fotosarts(codigoArt, nombre, ruta) values(?,?,?)", "B2", "perdida", Path.Combine(carpeta, "no.png"));
+            Ejecutar("insert into tblArchivos_Ctes(idCliente, nombre, ruta, principal) values(?,?,?,1)", 1, "fachada", Imagen("c1.png", 6, 1));
+            typeof(clsGlobales).GetField("guardarArchivosEnBD", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clsGlobales.Current, true);
+
+            using (frmAuImportarArchivosBD form = new frmAuImportarArchivosBD())
+            {
+                form.Show();
+                Control<Button>(form, "btnImportar").PerformClick();
+                Assert.Contains("Archivos importados: 3. Sin importar (archivo no encontrado o no válido): 1.", Control<Label>(form, "lblBitacora").Text);
+            }
+            typeof(clsGlobales).GetField("guardarArchivosEnBD", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(clsGlobales.Current, false);
+
+            clsArchivosImagenesArticulo articulos = new clsArchivosImagenesArticulo();
+            Assert.Equal(new Size(3, 2), clsUtilerias.bytetoImage(articulos.obtenerArchivo("1").binArchivo).Size);
+            Assert.Equal(new Size(4, 5), clsUtilerias.bytetoImage(articulos.obtenerArchivo("2").binArchivo).Size);
+            Assert.Null(articulos.obtenerArchivo("3").binArchivo);
+            Assert.Equal(new Size(6, 1), clsUtilerias.bytetoImage((byte[])clsConexion.GetData("select binArchivo from tblArchivos_Ctes where idCliente = 1").Rows[0][0]).Size);
+        }
+
+        [Fact]
+        public void ElVisorMuestraElPdfYElDialogoEntregaImpresoraYCopias()
+        {
+            string pdf = Path.Combine(carpeta, "inventario.pdf");
+            File.WriteAllText(pdf, "%PDF-1.4\n%%EOF\n");
+            using (frmAuVisorPDF visor = new frmAuVisorPDF { rutaArchivo = pdf })
+            {
+                visor.Show();
+                Assert.Equal("PDF: " + pdf, Control<DevExpress.XtraPdfViewer.PdfViewer>(visor, "pdfViewer").Controls[0].Text);
+            }
+
+            // As frmAuAgregarInventario opens it; the option goes to clsPDFViewer.imprimirDirecto.
+            List<mdlOpnImpresora> opciones = new List<mdlOpnImpresora>();
+            using (frmAuImprimir dialogo = new frmAuImprimir { impresora = "POS-58C", aidRetornoLlamadaImpresora = opciones.Add })
+            {
+                dialogo.Show();
+                Assert.Equal("POS-58C", Control<ComboBox>(dialogo, "cboImpresora").Text);
+                Control<TextBox>(dialogo, "txtCopias").Text = "0";
+                Control<Button>(dialogo, "btnAceptar").PerformClick();
+                Assert.Empty(opciones);
+                Control<TextBox>(dialogo, "txtCopias").Text = "2";
+                Control<Button>(dialogo, "btnAceptar").PerformClick();
+            }
+            Assert.Equal("POS-58C", opciones.Single().impresora);
+            Assert.Equal(2, opciones.Single().copias);
+        }
+    }
+}
