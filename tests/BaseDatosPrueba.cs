@@ -1,6 +1,7 @@
 using System;
 using System.Data.SQLite;
 using System.IO;
+using System.Linq;
 using Telnevo.Conexiones;
 using Telnevo.Globales;
 using Telnevo.Utilerias;
@@ -34,6 +35,8 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
+            foreach (System.Windows.Forms.Form forma in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())
+                forma.Dispose();
             Directory.Delete(carpeta, true);
         }
     }

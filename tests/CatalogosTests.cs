@@ -17,28 +17,11 @@ namespace Enterprise.Tests
     /// The catalogue and option screens (issue 10), each driven through its controls on a company
     /// database built from bd/msaccess.xml.
     /// </summary>
-    [Collection("Empresa")]
-    public class CatalogosTests : IDisposable
+    public class CatalogosTests : BaseDatosPrueba
     {
-        readonly string archivo = Path.Combine(Path.GetTempPath(), "catalogos" + Guid.NewGuid().ToString("N") + ".mdb");
-
         public CatalogosTests()
         {
-            File.WriteAllBytes(archivo, new byte[0]);
-            clsConexion.miConexion = new mdlConexionBD { controlador = "MS Access", baseDatos = archivo };
-            clsConexion.crearCadenaConexionEmpresa(clsConexion.miConexion);
-            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "msaccess.xml");
-            using (XmlReader r = XmlReader.Create(xml))
-                while (r.ReadToFollowing("sql"))
-                    Assert.True(clsConexion.EjecutarComando(r.GetAttribute("cadena"), false, false), r.GetAttribute("cadena"));
             clsGlobales.Current.s_Usuario = new Telnevo.Usuario.mdlUsuario { idUsuario = 1, nivelAcceso = 5, permisoOpciones = true, permisoArticulos = true, permisoClientes = true };
-        }
-
-        public void Dispose()
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                f.Dispose();
-            File.Delete(archivo);
         }
 
         static T Abrir<T>() where T : Form, new()
