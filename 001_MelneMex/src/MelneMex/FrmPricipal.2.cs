@@ -1,9 +1,3 @@
-using DevExpress.Utils;
-using DevExpress.XtraEditors;
-using DevExpress.XtraGrid;
-using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Layout;
 using Telnevo.Globales;
 using Telnevo.webService;
 using Newtonsoft.Json;
@@ -103,7 +97,7 @@ namespace MelneMex
         private void lblBitacora_Click(object sender, EventArgs e)
         {
             // Each click replaces the label with a newly obtained quote.
-            lblBitacora.Text = clsGlobales.citasBibilicas.obtenerCita();
+            lblBitacora.Text = clsGlobales.citaBiblica.obtenerCita();
         }
 
 

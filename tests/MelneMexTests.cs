@@ -1,0 +1,144 @@
+using System;
+using System.Configuration;
+using System.Data;
+using System.Data.OleDb;
+using System.Data.SQLite;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using MelneMex;
+using Telnevo.Globales;
+using Xunit;
+
+namespace Enterprise.Tests
+{
+    [CollectionDefinition("MelneMex", DisableParallelization = true)]
+    public class MelneMexColeccion { }
+
+    /// <summary>
+    /// FrmPricipal shown and driven through its handlers, on bd\MelneMex.accdb built from bd/MelneMex.sql beside
+    /// Application.StartupPath (under dotnet test, the test host's folder) and the stand-in server.
+    /// </summary>
+    [Collection("MelneMex")]
+    public class MelneMexTests : IClassFixture<ServidorLocal>, IDisposable
+    {
+        static readonly string archivo = Path.Combine(Application.StartupPath, "bd", "MelneMex.accdb");
+        readonly FrmPricipal forma = new FrmPricipal();
+
+        public MelneMexTests()
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(archivo));
+            File.Delete(archivo);
+            using (SQLiteConnection c = new SQLiteConnection("Data Source=" + archivo))
+            {
+                c.Open();
+                new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "MelneMex.sql")), c).ExecuteNonQuery();
+            }
+            clsGlobales.Current.dominioWebService = ConfigurationManager.AppSettings["dominioWebService"];
+        }
+
+        public void Dispose()
+        {
+            forma.Dispose();
+            File.Delete(archivo);
+            if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(archivo)).Any())
+                Directory.Delete(Path.GetDirectoryName(archivo));
+        }
+
+        // Runs a step, closing every message box it opens; returns how many it opened.
+        static int ConMensajes(Action paso)
+        {
+            int mensajes = 0;
+            using (Timer t = new Timer { Interval = 200 })
+            {
+                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); mensajes++; } };
+                t.Start();
+                paso();
+            }
+            return mensajes;
+        }
+
+        T Campo<T>(string nombre) => (T)typeof(FrmPricipal).GetField(nombre, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(forma);
+
+        void Llamar(string metodo, object sender = null) => typeof(FrmPricipal).GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, new[] { sender, EventArgs.Empty });
+
+        static DataTable Datos(string sql) => new ClaseBD().GetData(sql);
+
+        static void Bitacora(DateTime alta, string telefono, decimal monto, bool exito, string rfolio, string proveedor)
+        {
+            using (OleDbConnection c = new OleDbConnection("Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + archivo))
+            using (OleDbCommand cmd = new OleDbCommand("insert into tblbitacora(falta, telefono, monto, operadora, rexito, rfolio, folio, proveedor, tipoTransaccion) values(?,?,?,'Telcel',?,?,1,?,'RECARGA')", c))
+            {
+                foreach (object v in new object[] { alta, telefono, monto, exito, rfolio, proveedor })
+                    cmd.Parameters.AddWithValue("", v);
+                c.Open();
+                cmd.ExecuteNonQuery();
+            }
+        }
+
+        string[] Telefonos() => Campo<ListView>("LvRegistros").Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray();
+
+        [Fact]
+        public void BitacoraFiltraPorFechaExitoYProveedorYConciliaLosExitosos()
+        {
+            Bitacora(DateTime.Now, "5511111111", 50, true, "123", "Red Total");
+            Bitacora(DateTime.Now, "5522222222", 20, false, "", "Sitae");
+            Bitacora(DateTime.Now.AddDays(-10), "5533333333", 100, true, "77", "Red Total");
+            ConMensajes(forma.Show);
+            Campo<DateTimePicker>("dtpDe").Value = DateTime.Today.AddDays(-1);
+
+            forma.Consultar_Bitacora();
+            Assert.Equal(new[] { "5511111111", "5522222222" }, Telefonos());
+            Campo<ComboBox>("cboExito").SelectedItem = "Si";
+            forma.Consultar_Bitacora();
+            Assert.Equal(new[] { "5511111111" }, Telefonos());
+            Campo<ComboBox>("cboExito").SelectedItem = "(Todos)";
+            Campo<ComboBox>("cboProvBitacora").SelectedItem = "Sitae";
+            forma.Consultar_Bitacora();
+            Assert.Equal(new[] { "5522222222" }, Telefonos());
+
+            Campo<ComboBox>("cboProvBitacora").SelectedItem = "(Todos)";
+            Campo<DateTimePicker>("dtpDe").Value = DateTime.Today.AddDays(-11);
+            forma.Consultar_Bitacora();
+            Campo<TextBox>("txtUsuario").Text = "pv01";
+            ConMensajes(() => Llamar("button1_Click"));
+            string hoy = DateTime.Now.ToString("ddMMyyyy");
+            string conciliacion = Application.StartupPath + "\\pv01_" + hoy + "_TAE_+1.txt";
+            Assert.Equal(new[] { "HDR" + hoy, "5511111111" + "0000000123" + hoy + "0050", "5533333333" + "0000000077" + hoy + "0100" }, File.ReadAllLines(conciliacion));
+            File.Delete(conciliacion);
+        }
+
+        [Fact]
+        public void CatalogosSeDescarganALasTablasYDanLosBotones()
+        {
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerOperadorasRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerProductosRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
+            Assert.Equal(4, Datos("select * from tblOperadora").Rows.Count);
+            Assert.Equal(50m, Convert.ToDecimal(Datos("select monto from tblProductos where codigo = 'TEL_050'").Rows[0]["monto"]));
+
+            ConMensajes(forma.Show);
+            Llamar("btnMenuRecargas_Click");
+            Control.ControlCollection botones = Campo<Panel>("pnlBtns").Controls;
+            Assert.Equal(new[] { "Telcel", "Movistar", "AT&T", "Unefon" }, botones.Cast<Button>().Select(b => b.Text));
+            Llamar("btnElemento_Click", botones[0]);
+            Assert.Equal(3, botones.Count);
+            Assert.StartsWith("Telcel 50", botones[1].Text);
+        }
+
+        [Fact]
+        public void LicenciaRechazadaNoSeGuardaNiPermiteRecargar()
+        {
+            ConMensajes(forma.Show);
+            Assert.True(Campo<Panel>("pnlAcerca").Visible);
+            Campo<TextBox>("txtLicencia").Text = "AAAA-BBBB-CCCC";
+            ConMensajes(() => Llamar("btnContinuarAcerca_Click"));
+            Assert.False(Campo<bool>("Licenciado"));
+            Assert.Equal("", Datos("select licencia from tblgenerales").Rows[0]["licencia"]);
+
+            Assert.Equal(1, ConMensajes(() => Llamar("btnRealizarRecarga_Click")));
+            Assert.True(Campo<Panel>("pnlAcerca").Visible);
+            Assert.Equal(0, Datos("select * from tblbitacora").Rows.Count);
+        }
+    }
+}
