@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using Telnevo.Utilerias;
 using Telnevo.Conexiones;
 using Telnevo.Globales;
@@ -1136,6 +1137,42 @@ namespace Telnevo.Pagos
             {
                 msgRespuesta = "Al intentar revisar si el pago es timbrado." + campo + ". " + ex.Message;
             }
+            return false;
+        }
+
+        /// <summary>
+        /// Cambia los datos de un pago sin timbrar (o de todos los de un pago masivo, con idPago como
+        /// id masivo). Montos y saldos no cambian.
+        /// </summary>
+        public bool actualizarDatosPago(mdlPago pg)
+        {
+            string campo = "id";
+            if (pg.masivo)
+                campo = "idpagoMasivo";
+
+            DateTime fecha = DateTime.ParseExact(pg.fechaExpedicion + " " + pg.horaExpedicion, "dd/MM/yyyy HH:mm:ss", null);
+            string sql = "update pagos_ventas set tipo_pago = ?, referencia = ?, fecha_dep_cheq = ?, ctaOrigen = ?, bancoOrigen = ?, RFCEmisorCtaOrd = ?, num_cuenta = ?, banco = ?, RFCEmisorCtaBen = ? where " + campo + " = ? and serie like ?";
+            List<OleDbParameter> parametros = new List<OleDbParameter>
+            {
+                new OleDbParameter("@tipo_pago", pg.formaPago.nombreFormaPago),
+                new OleDbParameter("@referencia", pg.referencia),
+                new OleDbParameter("@fecha", fecha),
+                new OleDbParameter("@ctaOrigen", pg.cuentaOrigen.numeroCuenta),
+                new OleDbParameter("@bancoOrigen", pg.cuentaOrigen.banco.nombreBanco),
+                new OleDbParameter("@RFCEmisorCtaOrd", pg.cuentaOrigen.banco.RFC),
+                new OleDbParameter("@num_cuenta", pg.cuentaDestino.numeroCuenta),
+                new OleDbParameter("@banco", pg.cuentaDestino.banco.nombreBanco),
+                new OleDbParameter("@RFCEmisorCtaBen", pg.cuentaDestino.banco.RFC),
+                new OleDbParameter("@id", Convert.ToInt32(pg.idPago)),
+                new OleDbParameter("@serie", pg.seriePago)
+            };
+            if (clsConexion.EjecutarComando(sql, parametros))
+            {
+                msgRespuesta = "Se ha guardado pago " + pg.seriePago + pg.idPago + " satisfactoriamente.";
+                return true;
+            }
+
+            msgRespuesta = "No se pudo guardar pago " + pg.seriePago + pg.idPago + ".";
             return false;
         }
 

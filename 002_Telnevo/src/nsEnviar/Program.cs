@@ -615,7 +615,7 @@ namespace nsEnviar
 
                 miOpc.laSolicitud.operacion = clsGlobales.Argumentos[1].ToString();
                 miOpc.laSolicitud.idDocto = clsGlobales.Argumentos[2].ToString();
-                miOpc.laSolicitud.caja = clsGlobales.Argumentos[3].ToString();
+                miOpc.laSolicitud.caja = clsGlobales.Argumentos[6].ToString();
                 miOpc.laSolicitud.corte = clsGlobales.Argumentos[5].ToString();
                 miOpc.laSolicitud.usuario.idUsuario = Convert.ToInt32(clsGlobales.Argumentos[4]);
 
@@ -628,7 +628,7 @@ namespace nsEnviar
 
                 miOpc.laSolicitud.operacion = clsGlobales.Argumentos[1].ToString();
                 miOpc.laSolicitud.idDocto = clsGlobales.Argumentos[2].ToString();
-                miOpc.laSolicitud.caja = clsGlobales.Argumentos[3].ToString();
+                miOpc.laSolicitud.caja = clsGlobales.Argumentos[6].ToString();
                 miOpc.laSolicitud.corte = clsGlobales.Argumentos[5].ToString();
                 miOpc.laSolicitud.usuario.idUsuario = Convert.ToInt32(clsGlobales.Argumentos[4]);
 
