@@ -1,6 +1,7 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
@@ -37,12 +38,18 @@ namespace Enterprise.Tests
 
             // Mono keeps the configuration it loaded first (read here) and its RefreshSection reloads nothing, so the values go into that one.
             Assert.NotNull(ConfigurationManager.AppSettings);
-            object sistema = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+            FieldInfo campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object sistema = campo.GetValue(null);
+            // The first web-service client (the stamping provider's) puts System.Web's configuration in its place: put this one back.
+            Activator.CreateInstance(Type.GetType("Telnevo.FHConsultar2023.WsServicios, nsEnviar", true));
+            campo.SetValue(null, sistema);
             Configuration config = (Configuration)sistema.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(sistema);
-            foreach (string clave in new[] { "dominioWebService", "servidorActualizaciones", "servidorActualizacionesAlterno", "portalWeb" })
+            foreach (string clave in new[] { "dominioWebService", "servidorActualizaciones", "servidorActualizacionesAlterno", "portalWeb",
+                "Telnevo_FHTimbrar2022_WsEmisionTimbrado40", "Telnevo_FHCancelar2019_WsCancelacionCFDI33", "Telnevo_FHVerificacion_WsVerificacionService", "Telnevo_FHConsultar2023_WsServicios" })
             {
                 config.AppSettings.Settings.Remove(clave);
-                config.AppSettings.Settings.Add(clave, "http://127.0.0.1:" + puerto);
+                // The stamping provider's services each have their path: the setting's last part.
+                config.AppSettings.Settings.Add(clave, "http://127.0.0.1:" + puerto + (clave.StartsWith("Telnevo_") ? "/" + clave.Split('_').Last() : ""));
             }
         }
 

@@ -1,6 +1,6 @@
 // Stand-in for the remote hosts the program calls: one HttpListener on 127.0.0.1 that answers from the
 // data files in datos/. Each area of services lives in its own file (Vendedor.cs: the vendor's web service,
-// portal and updater download) and is reached by the path prefix in the table below.
+// portal and updater download; Timbrado.cs: the stamping providers) and is reached by the path prefix in the table below.
 // Start: mono Servidor.exe [puerto, 8089] [carpeta de datos, datos/ beside the exe]
 using System;
 using System.Collections.Generic;
@@ -21,6 +21,11 @@ namespace Servidor
             { "/recursosPublicos.asmx/", Vendedor.Servicio },
             { "/paginas/", Vendedor.Portal },
             { "/actualizar/", Vendedor.Actualizador },
+            { "/WsEmisionTimbrado40", Timbrado.Soap },
+            { "/WsCancelacionCFDI33", Timbrado.Soap },
+            { "/WsVerificacionService", Timbrado.Soap },
+            { "/WsServicios", Timbrado.Soap },
+            { "/timbrado", Timbrado.FormPost },
         };
 
         static void Main(string[] args)

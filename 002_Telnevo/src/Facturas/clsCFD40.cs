@@ -301,10 +301,9 @@ namespace Telnevo.Facturas
 
                 byte[] bytCertificado = new clsCFD().obtenerArchivoCER(opnFactura.ArchivoSQLCer);
 
-                X509Certificate2 oX509 = new X509Certificate2();
                 // The certificate bytes are loaded twice in effect: once to read the serial number
                 // for NoCertificado and once, as base64, for Certificado.
-                oX509.Import(bytCertificado);
+                X509Certificate2 oX509 = new X509Certificate2(bytCertificado);
 
                 //NoCertificado
                 Nodo.SetAttribute("NoCertificado", new clsCFD().FormatearSerieCert(oX509.SerialNumber));

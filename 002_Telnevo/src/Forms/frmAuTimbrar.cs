@@ -880,7 +880,8 @@ namespace Telnevo.Forms
 		{
 			try {
 				XmlTextReader objXMLReader = null;
-				objXMLReader = new XmlTextReader(archivoRuta);
+				// Read from the file's text, not from a URI: on Mono a URI reads each backslash of the path as "/".
+				objXMLReader = new XmlTextReader(new StringReader(File.ReadAllText(archivoRuta)));
 				objXMLReader.WhitespaceHandling = WhitespaceHandling.None;
 				while (objXMLReader.Read()) {
 					if (objXMLReader.NodeType == XmlNodeType.Element) {
@@ -940,7 +941,7 @@ namespace Telnevo.Forms
 		{
 			try {
 				XmlTextReader objXMLReader = null;
-				objXMLReader = new XmlTextReader(RutaArchivoXML);
+				objXMLReader = new XmlTextReader(new StringReader(File.ReadAllText(RutaArchivoXML)));
 				objXMLReader.WhitespaceHandling = WhitespaceHandling.None;
 				while (objXMLReader.Read()) {
 					if (objXMLReader.NodeType == XmlNodeType.Element) {
@@ -1158,7 +1159,7 @@ namespace Telnevo.Forms
 			string Fecha = "";			
 			XmlTextReader objXMLReader;
 			try {				
-				objXMLReader = new XmlTextReader(Telnevo.Globales.clsGlobales.Current.rutaArchivosCompartidos + "\\facturas\\Cancelacion" + rdDocumento["uuid"].ToString() + ".xml");				
+				objXMLReader = new XmlTextReader(new StringReader(File.ReadAllText(Telnevo.Globales.clsGlobales.Current.rutaArchivosCompartidos + "\\facturas\\Cancelacion" + rdDocumento["uuid"].ToString() + ".xml")));				
 				objXMLReader.WhitespaceHandling = WhitespaceHandling.None;
 			}
 			catch (Exception ex) {

@@ -1687,8 +1687,7 @@ namespace Telnevo.Pagos
             {
                 byte[] serCertificadoBase64 = (new Telnevo.Facturas.clsCFD()).obtenerArchivoCER(opnFactura.ArchivoSQLCer);
 
-                X509Certificate2 cert2 = new X509Certificate2();
-                cert2.Import(serCertificadoBase64);
+                X509Certificate2 cert2 = new X509Certificate2(serCertificadoBase64);
 
                 NodoComprobante.SetAttribute("NoCertificado", (new Telnevo.Facturas.clsCFD()).FormatearSerieCert(cert2.SerialNumber));
                 NodoComprobante.SetAttribute("Certificado", System.Convert.ToBase64String(serCertificadoBase64));
