@@ -24,6 +24,7 @@ if ! escuchando 2525; then
 fi
 # Every host the code names points at the local server.
 sed -i -E 's#(key="(dominioWebService|servidorActualizaciones|servidorActualizacionesAlterno|portalWeb)" value=")[^"]*#\1http://127.0.0.1:8089#' "$dir/$programa.exe.config" 2>/dev/null || true
+sed -i -E 's#(key="graphFacebook" value=")[^"]*#\1http://127.0.0.1:8089/tienda/graph#' "$dir/$programa.exe.config" 2>/dev/null || true
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
   [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql

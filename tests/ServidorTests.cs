@@ -44,6 +44,8 @@ namespace Enterprise.Tests
                 config.AppSettings.Settings.Remove(clave);
                 config.AppSettings.Settings.Add(clave, "http://127.0.0.1:" + puerto);
             }
+            config.AppSettings.Settings.Remove("graphFacebook");
+            config.AppSettings.Settings.Add("graphFacebook", "http://127.0.0.1:" + puerto + "/tienda/graph");
         }
 
         public void Dispose()

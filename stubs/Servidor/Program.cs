@@ -21,6 +21,7 @@ namespace Servidor
             { "/recursosPublicos.asmx/", Vendedor.Servicio },
             { "/paginas/", Vendedor.Portal },
             { "/actualizar/", Vendedor.Actualizador },
+            { "/tienda/", Tienda.Atender },
         };
 
         static void Main(string[] args)
