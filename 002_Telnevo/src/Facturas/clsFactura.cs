@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Globalization;
 using Telnevo.Conexiones;
 using Telnevo.Utilerias;
@@ -180,6 +182,25 @@ namespace Telnevo.Facturas
             }
             catch (Exception ex) { string msg = ex.Message; }
             return null;
+        }
+        /// <summary>
+        /// Writes the options into tblopnfacturas. The stamping account goes to the columns of the
+        /// provider chosen, the same ones obtenerOpcionesFactura reads it from.
+        /// </summary>
+        public bool guardarOpcionesFactura(mdlOpnFacturas opn)
+        {
+            limpiarRespuesta();
+            string sql = "update tblopnfacturas set lugarExp = ?, afectarSaldoFactura = ?, archivoCer = ?, archivokey = ?, clavekey = ?, PAC = ?, versionCFDI = ?, ";
+            if (opn.PAC == "Facture Hoy") sql += "usuarioFactureHoy = ?, contrasenaFactureHoy = ?, servicioFactureHoy = ?";
+            else sql += "usuariopac = ?, contrasenapac = ?, direccionpac = ?, contrasenacancelacion = ?";
+            List<OleDbParameter> parametros = new List<OleDbParameter>();
+            foreach (object valor in new object[] { opn.LugarExp, opn.afectarSaldoFactura, opn.archivoCer, opn.archivoKey, opn.claveKey, opn.PAC, opn.versionCFDI,
+                opn.usuarioTimbrado, opn.contrasenaTimbrado, opn.direccionPAC, opn.contrasenaCancelacion })
+                parametros.Add(new OleDbParameter("?", valor ?? ""));
+            if (opn.PAC == "Facture Hoy") parametros.RemoveAt(parametros.Count - 1);
+            if (clsConexion.EjecutarComando(sql, parametros)) return true;
+            msgRespuesta = "No se pudo guardar opciones de factura.";
+            return false;
         }
         /// <summary>
         /// Always returns a model, never null. satisfactorio tells the caller whether the data was
