@@ -61,9 +61,11 @@ namespace Telnevo.Forms
                 return;
             }
             double alto = esQR ? 60 : 30, ancho = esQR ? 60 : 120;
+            // Each label moves the next one down only by its text lines, and by the code too when the text goes below it.
+            double entreDistanciaY = cboAlineacion.Text == "Abajo" ? 10 : alto + 10;
             clsRptQr rpt = new clsRptQr();
             if (!rpt.crearPDFQR(cboOrientacion.Text, imgCodigo, articulo.codigo, 20, 20, alto, ancho, columnas, renglones,
-                ancho + 120, 20, cboAlineacion.Text, 5, 10, true, chkDescripcion.Checked, articulo.descripcion,
+                ancho + 120, entreDistanciaY, cboAlineacion.Text, 5, 10, true, chkDescripcion.Checked, articulo.descripcion,
                 chkPrecio.Checked, articulo.precioA, 8, false, 0, 0, false, "", 10, 0, false, false))
             {
                 clsGlobalesApp.Bitacora("No se pudo crear PDF de códigos.", true);
