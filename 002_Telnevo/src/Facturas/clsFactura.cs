@@ -191,13 +191,15 @@ namespace Telnevo.Facturas
         {
             limpiarRespuesta();
             string sql = "update tblopnfacturas set lugarExp = ?, afectarSaldoFactura = ?, archivoCer = ?, archivokey = ?, clavekey = ?, PAC = ?, versionCFDI = ?, ";
+            List<object> valores = new List<object> { opn.LugarExp, opn.afectarSaldoFactura, opn.archivoCer, opn.archivoKey, opn.claveKey, opn.PAC, opn.versionCFDI,
+                opn.usuarioTimbrado, opn.contrasenaTimbrado, opn.direccionPAC };
             if (opn.PAC == "Facture Hoy") sql += "usuarioFactureHoy = ?, contrasenaFactureHoy = ?, servicioFactureHoy = ?";
-            else sql += "usuariopac = ?, contrasenapac = ?, direccionpac = ?, contrasenacancelacion = ?";
-            List<OleDbParameter> parametros = new List<OleDbParameter>();
-            foreach (object valor in new object[] { opn.LugarExp, opn.afectarSaldoFactura, opn.archivoCer, opn.archivoKey, opn.claveKey, opn.PAC, opn.versionCFDI,
-                opn.usuarioTimbrado, opn.contrasenaTimbrado, opn.direccionPAC, opn.contrasenaCancelacion })
-                parametros.Add(new OleDbParameter("?", valor ?? ""));
-            if (opn.PAC == "Facture Hoy") parametros.RemoveAt(parametros.Count - 1);
+            else
+            {
+                sql += "usuariopac = ?, contrasenapac = ?, direccionpac = ?, contrasenacancelacion = ?";
+                valores.Add(opn.contrasenaCancelacion);
+            }
+            List<OleDbParameter> parametros = valores.ConvertAll(valor => new OleDbParameter("?", valor ?? ""));
             if (clsConexion.EjecutarComando(sql, parametros)) return true;
             msgRespuesta = "No se pudo guardar opciones de factura.";
             return false;
