@@ -1,12 +1,10 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
-using System.Data.SQLite;
 using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using System.Xml.Linq;
 using Telnevo.Conexiones;
 using Telnevo.Forms;
 using Telnevo.Globales;
@@ -18,33 +16,24 @@ namespace Enterprise.Tests
 {
     /// <summary>
     /// Invoice-side screens (issue 11) driven through their controls under Xvfb, on a company database
-    /// built from bd/msaccess.xml with invoice A1 (total 1000) and article ART-001.
+    /// built from bd/msaccess.xml (BaseDatosPrueba) with invoice A1 (total 1000) and article ART-001.
     /// </summary>
-    [Collection("BaseEmpresa")]
     public class FacturaFormsTests : IDisposable
     {
-        readonly string carpeta = Path.Combine(Path.GetTempPath(), "factura" + Guid.NewGuid().ToString("N"));
+        readonly BaseDatosPrueba bd = new BaseDatosPrueba();
 
         public FacturaFormsTests()
         {
-            Directory.CreateDirectory(carpeta);
-            SQLiteConnection.CreateFile(Path.Combine(carpeta, "empresa.mdb"));
-            clsConexion.miConexion.controlador = "MS Access";
-            clsConexion.miConexion.baseDatos = carpeta + "\\empresa.mdb";
-            clsConexion.crearCadenaConexionEmpresa(clsConexion.miConexion);
-            string xml = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "msaccess.xml");
-            foreach (XElement sql in XDocument.Load(xml).Descendants("sql"))
-                Assert.True(clsConexion.EjecutarComando((string)sql.Attribute("cadena"), false, false), (string)sql.Attribute("cadena"));
             Ejecutar("insert into tblFacturas(serie, id, total, totalBruto, timbrado, tipoRelacion) values(?,?,?,?,?,?)", "A", 1, 1000m, 862.07m, false, "");
             Ejecutar("insert into articulos(codigo, descripcion, precio) values(?,?,?)", "ART-001", "Tornillo hexagonal", 12.5m);
             clsGlobales.Current.s_Usuario = new clsUsuario().cargarUsuario(1);
-            clsGlobales.Current.rutaArchivosCompartidos = carpeta;
+            clsGlobales.Current.rutaArchivosCompartidos = bd.carpeta;
             clsFuentesPdf.registrar();
         }
 
         public void Dispose()
         {
-            Directory.Delete(carpeta, true);
+            bd.Dispose();
         }
 
         static void Ejecutar(string sql, params object[] valores)
