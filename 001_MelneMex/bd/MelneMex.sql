@@ -21,7 +21,24 @@ CREATE TABLE tblbitacora (
 );
 
 CREATE TABLE tblgenerales (
-    licencia TEXT COLLATE NOCASE
+    licencia TEXT COLLATE NOCASE,
+    tienda TEXT COLLATE NOCASE,
+    empleado TEXT COLLATE NOCASE,
+    proveedor TEXT COLLATE NOCASE,
+    usuario TEXT COLLATE NOCASE,
+    contrasena TEXT COLLATE NOCASE,
+    proveedorTelcel TEXT COLLATE NOCASE,
+    usuarioTelcel TEXT COLLATE NOCASE,
+    contrasenaTelcel TEXT COLLATE NOCASE,
+    proveedorServicios TEXT COLLATE NOCASE,
+    usuarioServicios TEXT COLLATE NOCASE,
+    contrasenaServicios TEXT COLLATE NOCASE,
+    impresora TEXT COLLATE NOCASE,
+    codigoCajon TEXT COLLATE NOCASE,
+    dividirTelcel BIT DEFAULT 0,
+    abrirCajon BIT DEFAULT 0,
+    credencial BIT DEFAULT 0,
+    cerrarRecargar BIT DEFAULT 0
 );
 
 CREATE TABLE tblOperadora (
