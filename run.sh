@@ -4,6 +4,8 @@
 # Lays the databases beside the exe when missing, starts the local stand-ins (server on 127.0.0.1:8089,
 # SMTP on 127.0.0.1:2525) when not running, points the settings at them and runs the exe with mono.
 set -euo pipefail
+# The program formats and reads amounts as on its Windows machines (es-MX: "$1,234.50").
+export LANG=es_MX.UTF-8
 raiz="$(cd "$(dirname "$0")" && pwd)"
 programa="${1:?nsEnviar o MelneMex}"; shift
 case "$programa" in

@@ -1,5 +1,6 @@
 using System;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using Telnevo.Conexiones;
@@ -22,6 +23,8 @@ namespace Enterprise.Tests
 
         public BaseDatosPrueba()
         {
+            // Amounts are written and read back as on the program's machines ("$1,234.50").
+            CultureInfo.CurrentCulture = CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("es-MX");
             Directory.CreateDirectory(Path.Combine(carpeta, "bd"));
             File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "msaccess.xml"), Path.Combine(carpeta, "bd", "msaccess.xml"));
             SQLiteConnection.CreateFile(Path.Combine(carpeta, "bd", "empresa.mdb"));
