@@ -1139,6 +1139,14 @@ namespace Telnevo.Pagos
             return false;
         }
 
+        /// <summary>
+        /// Payments charged on the bank terminal (those with its folio), the newest first.
+        /// </summary>
+        public DataTable cargarPagosTerminal()
+        {
+            return clsConexion.GetData("select id, serie, idVenta, tipo_pago, importe, moneda, fecha_dep_cheq, idSolicitudElectronico, folioElectronico, pagoTerminalAceptado, cancelado from pagos_ventas where folioElectronico <> '' order by id desc");
+        }
+
         public bool guardarResultadosTerminal(string seriePago, string idPago, string idSolicitud, string folioElectronico)
         {
             if (clsConexion.EjecutarComando("update pagos_ventas set idSolicitud = '" + idSolicitud + "', folioElectronico = '" + folioElectronico + "' where (id = " + idPago + ") and (serie like '" + seriePago + "')", true))

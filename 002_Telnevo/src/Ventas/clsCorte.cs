@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data; 
+using System.Data.OleDb;
 using System.Linq;
 using Telnevo.Globales;
 using Telnevo.Conexiones;
@@ -69,6 +71,20 @@ namespace Telnevo.Ventas
             }
             return false;
 
+        }
+
+        /// <summary>
+        /// Eliminar Corte Pendiente: only the open cut of that register is deleted.
+        /// </summary>
+        public bool eliminarCortePendiente(String idCorte, String caja)
+        {
+            if (!Utilerias.clsUtilerias.esNumerico(idCorte) || !Utilerias.clsUtilerias.esNumerico(caja))
+            {
+                return false;
+            }
+
+            return Conexiones.clsConexion.EjecutarComando("delete from tblcortes where id = ? and caja = ? and status LIKE 'PENDIENTE'",
+                new List<OleDbParameter> { new OleDbParameter("@id", Convert.ToInt64(idCorte)), new OleDbParameter("@caja", Convert.ToInt64(caja)) });
         }
 
         /// <summary>
