@@ -35,6 +35,7 @@ namespace nsEnviar
         static void Main()
         {
             Application.EnableVisualStyles();
+            clsFuentesPdf.registrar();
 
             clsConexionMultiempresas laConMultiempresas;
             clsUsuario elUsuario;
