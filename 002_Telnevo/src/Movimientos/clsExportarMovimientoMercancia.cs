@@ -123,7 +123,7 @@ namespace Telnevo.Movimientos
                     ws.Cell(currentRow, 1).Value = det.cantidad;
                     // The code goes in as text for the same reason as the column-wide setting
                     // above.
-                    ws.Cell(currentRow, 2).SetDataType(XLDataType.Text).Value = det.codigoArticulo.ToString();
+                    ws.Cell(currentRow, 2).SetDataType(XLDataType.Text).SetValue(det.codigoArticulo.ToString());
                     ws.Cell(currentRow, 3).Value = det.unidad;
                     ws.Range(currentRow, 4, currentRow, 5).Merge();
                     ws.Cell(currentRow, 4).Value = det.descripcion;

@@ -372,11 +372,6 @@ namespace Telnevo.Reportes
         /// </summary>
         private void imprimirHojaCompra(System.Data.DataTableReader rdDocto)
         {
-            // A null or unreadable column leaves the earlier value unchanged. Otherwise the total
-            // is reset to the stored header value each time this runs.
-            try { totalDescuento = Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalDescuento"].ToString(), "0")); } catch { }
-            try { totalIVA1 = Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalIVAACREDITABLE"].ToString(), "0")); } catch { }
-            try { totalIVA2 = Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalIVAACREDITABLE2"].ToString(), "0")); } catch { }
             try
             {
                 using (rdCoordendas = new System.Data.DataTableReader(dtCoordendas))
