@@ -24,7 +24,7 @@ namespace Telnevo.Articulos
             string miComando;
             // On Access the image bytes are not selected, and an empty text column stands in their
             // place.
-            if (clsConexion.miConexion.controlador == "MS Access")
+            if (clsConexion.miConexion.controlador == "Ms Access")
             {
                 miComando = "SELECT id, ruta, nombre, descripcion, '' as binArchivo, idWP, rutaWP, esPrincipal from fotosarts where codigoArt like '" + sinComillas(codigoArt) + "' order by id";
             }
@@ -36,7 +36,7 @@ namespace Telnevo.Articulos
             // The id is concatenated into the SQL, so only integer text is accepted.
             if (!esEntero(id)) { return null; }
             string miComando;
-            if(clsConexion.miConexion.controlador == "MS Access")
+            if(clsConexion.miConexion.controlador == "Ms Access")
             {
                 miComando = "SELECT id, ruta, nombre, descripcion, codigoArt, '' as binArchivo, idWP, rutaWP, esPrincipal from fotosarts where id = " + id;
             }
@@ -172,7 +172,7 @@ namespace Telnevo.Articulos
             string miComando;
             List<OleDbParameter> misParametros = new List<OleDbParameter>();
             // Access rows never receive image bytes.
-            if (clsConexion.miConexion.controlador == "MS Access")
+            if (clsConexion.miConexion.controlador == "Ms Access")
             {
                 miComando = "INSERT INTO [fotosarts]([ruta],[codigoArt], [descripcion], [nombre],[idWP],[rutaWP]) VALUES " +
                         "('" + sinComillas(aa.ruta) + "','" + sinComillas(aa.codigoArt) + "','" + sinComillas(aa.descripcion) + "','" + sinComillas(aa.nombre) + "','" + aa.idWP.ToString() + "','" + sinComillas(aa.rutaWP) + "')";
@@ -185,7 +185,9 @@ namespace Telnevo.Articulos
                         "(?,'" + sinComillas(aa.ruta) + "','" + sinComillas(aa.codigoArt) + "','" + sinComillas(aa.descripcion) + "','" + sinComillas(aa.nombre) + "','" + aa.idWP.ToString() + "','" + sinComillas(aa.rutaWP) + "')";
                 OleDbParameter p = new OleDbParameter
                 {
-                    Value = aa.binArchivo,
+                    // Without bytes (files not kept in the database) the column gets NULL: OLE DB takes no
+                    // parameter without a value.
+                    Value = (object)aa.binArchivo ?? DBNull.Value,
                     OleDbType = OleDbType.VarBinary,
                     ParameterName = "@elArchivo"
                 };
