@@ -201,7 +201,7 @@ namespace Enterprise.Tests
             Escribir(f, "txtNombre", "JUAN P.");
             Escribir(f, "txtTelefono", "5512345678");
             Clic(f, "btnGuardar");
-            Assert.Equal("Ya existe Cliente con teléfono 5512345678", C(f, "lblBitacora").Text);
+            Assert.Equal("Ya existe " + clsGlobales.Current.N_Cliente + " con teléfono 5512345678", C(f, "lblBitacora").Text);
             Assert.Equal("1;2", Filas("select id from clientes order by id"));
         }
 
