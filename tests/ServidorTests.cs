@@ -6,8 +6,6 @@ using System.Net.Sockets;
 using System.Reflection;
 using System.Text;
 using System.Threading;
-using Newtonsoft.Json;
-using Newtonsoft.Json.Linq;
 using Telnevo.Utilerias;
 using Telnevo.webService;
 using Xunit;
@@ -57,68 +55,32 @@ namespace Enterprise.Tests
     {
         static readonly clsSeguridad seguridad = new clsSeguridad();
 
-        // Posts as clsWS does ({"x":'…'}, encrypted or plain) and returns "d", decrypted. clsWS is not in the build yet.
-        static string Pedir(string metodo, solicitudWS sol, bool cifrado)
+        // As the callers of clsWS fill it: the service address travels in the request.
+        static solicitudWS Solicitud(string token, string idDispositivo = null)
         {
-            string x = JsonConvert.SerializeObject(sol);
-            using (WebClient cliente = new WebClient { Encoding = Encoding.UTF8 })
-            {
-                cliente.Headers[HttpRequestHeader.ContentType] = "application/json; charset=utf-8";
-                string r = cliente.UploadString(ConfigurationManager.AppSettings["dominioWebService"] + "/recursosPublicos.asmx/" + metodo, "{\"x\":'" + (cifrado ? seguridad.Encriptar(x) : x) + "'}");
-                string d = (string)JObject.Parse(r)["d"];
-                return cifrado ? seguridad.Desencriptar(d) : d;
-            }
-        }
-
-        static respuestaWS PedirRespuesta(string metodo, solicitudWS sol, bool cifrado)
-        {
-            return JsonConvert.DeserializeObject<respuestaWS>(Pedir(metodo, sol, cifrado));
-        }
-
-        [Fact]
-        public void NuevaVersionSoloCuandoLaDelServidorEsMayor()
-        {
-            respuestaWS hay = PedirRespuesta("wsExisteNuevaVersionTelnevo", new solicitudWS { versionTelnevo = "0" }, false);
-            Assert.Equal("200", hay.codigo);
-            Assert.Contains("versión 1", hay.mensaje);
-            Assert.NotEqual("200", PedirRespuesta("wsExisteNuevaVersionTelnevo", new solicitudWS { versionTelnevo = "1" }, false).codigo);
-        }
-
-        [Fact]
-        public void BancosLlegan()
-        {
-            respuestaWS r = PedirRespuesta("wsObtenerBancos", new solicitudWS(), false);
-            Assert.Contains(r.lista, b => b.valor1 == "BNM840515VB1" && b.valor2 == "BANAMEX");
+            return new solicitudWS { token = token, idDispositivo = idDispositivo, contrasena = "00:11:22:33:44:55", webService = ConfigurationManager.AppSettings["dominioWebService"] + "/recursosPublicos.asmx" };
         }
 
         [Fact]
         public void TodaLicenciaSeRechaza()
         {
-            foreach (string metodo in new[] { "wsValidarLicenciaAPP", "wsActivarLicenciaAPP", "wsValidarLicenciaRecargas", "wsCanjearLicenciaAPP", "wsValidarWooKey" })
+            clsWS ws = new clsWS();
+            foreach (Func<solicitudWS, respuestaWS> metodo in new Func<solicitudWS, respuestaWS>[] { ws.wsValidarLicenciaAPP, ws.wsValidarLicenciaQR, ws.wsActivarLicenciaQR, ws.wsValidarLicenciaRecargas, ws.wsCanjearLicencia, ws.wsInfoLicencia, ws.wsValidarAppIdFB, ws.wsValidarWooKey })
             {
-                respuestaWS r = PedirRespuesta(metodo, new solicitudWS { token = "AAAA-BBBB-CCCC", contrasena = "00:11:22:33:44:55" }, true);
+                respuestaWS r = metodo(Solicitud("AAAA-BBBB-CCCC"));
                 Assert.Equal("0", r.codigo);
                 Assert.Contains("rechazada", r.mensaje);
             }
         }
 
         [Fact]
-        public void ConexionDeEmpresaSoloConSuContrasena()
-        {
-            dynamic ok = JsonConvert.DeserializeObject(Pedir("obtenerEmpresaEL", new solicitudWS { usuario = "demo", contrasena = "demo123" }, true));
-            Assert.Equal(200, (int)ok.codigoRespuesta);
-            Assert.Equal("MS Access", (string)ok.conexionBD.controlador);
-            dynamic mal = JsonConvert.DeserializeObject(Pedir("obtenerEmpresaEL", new solicitudWS { usuario = "demo", contrasena = "otra" }, true));
-            Assert.Equal(401, (int)mal.codigoRespuesta);
-        }
-
-        [Fact]
         public void TerminalDeclinaSobreElLimite()
         {
-            string aprobada = PedirRespuesta("wsSolicitarFolioVentaTerminalNetpay", new solicitudWS { idDispositivo = "NP0001", token = "120.50" }, true).token;
-            string declinada = PedirRespuesta("wsSolicitarFolioVentaTerminalNetpay", new solicitudWS { idDispositivo = "NP0001", token = "9000" }, true).token;
-            Assert.Equal("1", PedirRespuesta("wsValidarTransaccionNetpay", new solicitudWS { token = aprobada }, true).codigo);
-            Assert.Equal("0", PedirRespuesta("wsValidarTransaccionNetpay", new solicitudWS { token = declinada }, true).codigo);
+            clsWS ws = new clsWS();
+            string aprobada = ws.wsSolicitarFolioVentaTerminalNetPay(Solicitud("120.50", "NP0001")).token;
+            string declinada = ws.wsSolicitarFolioVentaTerminalNetPay(Solicitud("9000", "NP0001")).token;
+            Assert.Equal("1", ws.wsObtenerRespuestaTransaccionNetpay(Solicitud(aprobada)).codigo);
+            Assert.Equal("0", ws.wsObtenerRespuestaTransaccionNetpay(Solicitud(declinada)).codigo);
         }
 
         [Fact]

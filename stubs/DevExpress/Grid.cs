@@ -567,6 +567,8 @@ namespace DevExpress.XtraGrid.Views.Grid
                 d.Columns.Add(selector);
             }
             foreach (var c in Columns) c.column = null;
+            // Painted with a skin (or the WindowsXP/Office2003 styles) the headers keep their own background.
+            bool skin = PaintStyleName == "Skin" || PaintStyleName == "WindowsXP" || PaintStyleName == "Office2003";
             foreach (var c in Columns.Where(c => c.Visible).OrderBy(c => c.VisibleIndex).ToList())
             {
                 var p = fields?.Find(c.FieldName, true);
@@ -580,6 +582,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 dc.Tag = c;
                 c.AppearanceCell.ApplyTo(dc.DefaultCellStyle);
                 c.AppearanceHeader.ApplyTo(dc.HeaderCell.Style);
+                if (skin) dc.HeaderCell.Style.BackColor = Color.Empty;
                 d.Columns.Add(dc);
                 c.column = dc;
             }
@@ -589,6 +592,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             d.MultiSelect = OptionsSelection.MultiSelect && selector == null;
             d.EnableHeadersVisualStyles = false;
             Appearance.HeaderPanel.ApplyTo(d.ColumnHeadersDefaultCellStyle);
+            if (skin) d.ColumnHeadersDefaultCellStyle.BackColor = SystemColors.Control;
             if (!Appearance.Empty.BackColor.IsEmpty) d.BackgroundColor = Appearance.Empty.BackColor;
             d.RowTemplate.Height = RowHeight > 0 ? RowHeight : Appearance.Row.Font.Height + 8;
             d.DataSource = source;

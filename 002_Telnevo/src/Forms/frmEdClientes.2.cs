@@ -309,8 +309,96 @@ namespace Telnevo.Forms
             txtInteresMoratorio.Text = (clsGlobales.Current.s_interesMoratorio * 100).ToString();
             txtNombreCliente.Focus();
         }
+        /// <summary>
+        /// The name is required. An id already in the table is changed, any other is created; the
+        /// fields the screen does not show keep what the table holds.
+        /// </summary>
         private void btnGuardarCliente_Click(object sender, EventArgs e)
         {
+            if (txtNombreCliente.Text.Trim() == "")
+            {
+                lblBitacora.Text = "Introduzca nombre de " + clsGlobales.Current.N_Cliente + " e intente de nuevo.";
+                return;
+            }
+            clsCliente miCliente = new clsCliente();
+            string msg;
+            bool existe = miCliente.existeCliente(txtIdCliente.Text, out msg);
+            mdlCliente cte = miCliente.cargarClienteId(txtIdCliente.Text) ?? new mdlCliente();
+
+            cte.idCliente = txtIdCliente.Text;
+            if (!existe) cte.idUsuarioAlta = clsGlobales.Current.s_Usuario.idUsuario;
+            cte.nombreCompleto = txtNombreCliente.Text.Trim();
+            cte.nombreCorto = txtNombreCorto.Text;
+            cte.RFC = txtRFC.Text;
+            cte.referencia = txtReferenciaNIT.Text;
+            if (cboUsuarioResponsable.SelectedValue != null) cte.idUsuarioResponsable = Convert.ToInt32(cboUsuarioResponsable.SelectedValue);
+            cte.Catalogo = cboCatalogo.Text;
+            cte.giroComercial = txtGiroComercial.Text;
+            cte.direccion.pais = cboPais.Text;
+            cte.direccion.estadoProvincia = cboEstado.Text;
+            cte.direccion.ciudad = cboCiudad.Text;
+            cte.direccion.colonia = cboColonia.Text;
+            cte.direccion.calle = cboCalle.Text;
+            cte.direccion.numeroPredio = txtNumero.Text;
+            cte.direccion.codigoPostal = txtCodigoPostal.Text;
+            cte.numTel1 = txtNumTel1.Text;
+            cte.numTel2 = txtNumTel2.Text;
+            cte.numFax = txtNumTelFax.Text;
+            cte.ext1 = txtExt1.Text;
+            cte.ext2 = txtExt2.Text;
+            cte.extFax = txtExtFax.Text;
+            cte.telMovil1 = txtTelMovil1.Text;
+            cte.telMovil2 = txtTelMovil2.Text;
+            cte.departamento = txtDepartamento.Text;
+            cte.Contacto = txtContactoPrincipal.Text;
+            cte.Puesto = txtPuesto.Text;
+            cte.correoPrincipal = txtCorreoElectronico.Text;
+            cte.correoCotizacion = txtCorreoCotizacion.Text;
+            cte.correoVenta = txtCorreoVenta.Text;
+            cte.correoFactura = txtCorreoFactura.Text;
+            cte.sitioWeb = txtSitioWeb.Text;
+            cte.Ruta = cboRuta.Text;
+            cte.formaEntrega = cboFormaEntrega.Text;
+            Articulos.enumPrecioBase precio;
+            if (Enum.TryParse(cboPrecioBase.Text, out precio)) cte.precioBase = precio;
+            cte.credito = chkCredito.Checked;
+            cte.limiteCredito = numero(txtLimiteDeCredito.Text);
+            cte.diasLimitePago = (int)numero(txtDiasCredito.Text);
+            cte.descuentoCredito = numero(txtDescuentoCredito.Text);
+            cte.diasProntoPago = (int)numero(txtDiasProntoPago.Text);
+            cte.descuentoProntoPago = numero(txtDescuentoProntoPago.Text);
+            cte.interesMoratorio = numero(txtInteresMoratorio.Text);
+            cte.saldoMoneda1 = numero(txtSaldo1.Text);
+            cte.saldoMoneda2 = numero(txtSaldo2.Text);
+            cte.tipoVenta = cboTipoVenta.Text;
+            cte.IVARetenido = numero(txtPorcentajeRetencion.Text);
+            cte.formaPago.nombreFormaPago = cboFormaPago.Text;
+            cte.metodoPago = cboMetodoPago.Text;
+            cte.ctaBancaria.numeroCuenta = txtNumCtaPago.Text;
+            cte.ctaBancaria.banco.nombreBanco = cboBanco.Text;
+            cte.usoCFDI = cboUsoCFDI.Text;
+            cte.solicitaFactura = chkAvisoDeFacturarVentas.Checked;
+            cte.notas = txtNotas.Text;
+            cte.notasEmergentes = txtNotasEmergentes.Text;
+            cte.fechaIngreso = dtpFechaInicio.Value;
+            cte.expira = chkExpira.Checked;
+            cte.fechaExpiracion = dtpExpira.Value;
+
+            if (existe ? !miCliente.modificarCliente(cte, out msg) : !miCliente.crearCliente(cte, out msg))
+            {
+                lblBitacora.Text = msg;
+                return;
+            }
+            lblBitacora.Text = msg;
+            mostrarClienteEdicion(false);
+            cargarCliente(cte.idCliente);
+        }
+
+        // Amounts are shown with the currency mask ("$1,000.00"); empty or unreadable text is 0.
+        static decimal numero(string texto)
+        {
+            decimal valor;
+            return decimal.TryParse(texto, System.Globalization.NumberStyles.Currency, null, out valor) ? valor : 0;
         }
 
         private void txtDepartamento_TextChanged(object sender, EventArgs e)

@@ -1625,7 +1625,6 @@ namespace Telnevo.Forms
             // 
             this.txtDescuentoProntoPago.Location = new System.Drawing.Point(6, 177);
             this.txtDescuentoProntoPago.Name = "txtDescuentoProntoPago";
-            this.txtDescuentoProntoPago.ReadOnly = true;
             this.txtDescuentoProntoPago.Size = new System.Drawing.Size(64, 23);
             this.txtDescuentoProntoPago.TabIndex = 12;
             this.txtDescuentoProntoPago.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
