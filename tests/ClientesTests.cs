@@ -28,7 +28,7 @@ namespace Enterprise.Tests
         [Fact]
         public void ClienteAbiertoSeEditaYSeGuardaConSuCreditoYLimite()
         {
-            mdlCliente c = new mdlCliente { idCliente = "7", nombreCompleto = "Ferretería López", RFC = "LOFE800101AB1", numTel1 = "5512345678", saldoMoneda1 = -600, fechaIngreso = DateTime.Today, fechaExpiracion = DateTime.Today };
+            mdlCliente c = new mdlCliente { idCliente = "7", nombreCompleto = "Ferretería López", nombreCorto = "López", RFC = "LOFE800101AB1", numTel1 = "5512345678", saldoMoneda1 = -600, fechaIngreso = DateTime.Today, fechaExpiracion = DateTime.Today };
             Assert.True(new clsCliente().crearCliente(c, out string msg), msg);
 
             var f = new frmEdClientes { idCliente = "7" };
@@ -50,7 +50,7 @@ namespace Enterprise.Tests
                 Assert.True(C(f, "pnlComandos").Visible, C(f, "lblBitacora").Text);
 
                 mdlCliente guardado = new clsCliente().cargarClienteId("7");
-                Assert.Equal("Ferretería López e Hijos", guardado.nombreCompleto);
+                Assert.Equal("Ferretería López e Hijos|López", guardado.nombreCompleto + "|" + guardado.nombreCorto);
                 Assert.True(guardado.credito);
                 Assert.Equal(vende, new clsCliente().validarClienteVenta(guardado, false, out msg));
                 Assert.Equal(vende ? "$1,000.00" : "$500.00", C(f, "txtLimiteDeCredito").Text);

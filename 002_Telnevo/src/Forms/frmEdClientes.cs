@@ -652,6 +652,7 @@ namespace Telnevo.Forms
 
             txtIdCliente.Text = mdlCliente.idCliente;
             txtNombreCliente.Text = mdlCliente.nombreCompleto;
+            txtNombreCorto.Text = mdlCliente.nombreCorto;
             txtRFC.Text = mdlCliente.RFC;
             txtReferenciaNIT.Text = mdlCliente.referencia;
             // Setting SelectedValue to an id not in the active-employee list can fail; the error
