@@ -70,6 +70,6 @@ namespace Telnevo.Compras
         public string CONTACTO { get; set; }
         public int corte { get; set; }
         public string email { get; set; }
-        public string metodoPago { get; set; }
+        public string metodoPago { get; set; } = "";
     }
 }

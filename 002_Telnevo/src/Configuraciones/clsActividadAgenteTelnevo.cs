@@ -127,7 +127,7 @@ namespace Telnevo.Configuraciones
                 return false;
             }
             
-            envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\ventas\\" + rptDocumento.nombreArchivoDocumento);
+            envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\Ventas\\" + rptDocumento.nombreArchivoDocumento);
             clsConfiguracion Configuracion = new clsConfiguracion();
             if (!Configuracion.cargarCredencialCorreoSistema())
             {
@@ -175,7 +175,7 @@ namespace Telnevo.Configuraciones
                 msgRespuesta = rptDocumento.msgRespuesta;
                 return false;
             }
-            envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\ventas\\" + rptDocumento.nombreArchivoDocumento);
+            envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\Ventas\\" + rptDocumento.nombreArchivoDocumento);
             clsConfiguracion Configuracion = new clsConfiguracion();
             if (!Configuracion.cargarCredencialCorreoSistema())
             {
@@ -249,7 +249,7 @@ namespace Telnevo.Configuraciones
                 msgRespuesta = rptDocumento.msgRespuesta;
                 return false;
             }
-            if (!envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\ventas\\" + rptDocumento.nombreArchivoDocumento))
+            if (!envCorreo.agregarAdjunto(clsGlobales.Current.rutaArchivosEmpresa + "\\Ventas\\" + rptDocumento.nombreArchivoDocumento))
             {
                 msgRespuesta = rptDocumento.msgRespuesta;
             }

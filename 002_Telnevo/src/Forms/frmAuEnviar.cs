@@ -292,7 +292,7 @@ public class frmAuEnviar : Form
 			{
 				clsRptPagoCompra clsRptPagoCompra = new clsRptPagoCompra();
 				clsRptPagoCompra.init(laSolicitud.operacion, laSolicitud.serie, laSolicitud.idDocto, clsGlobales.Current.rutaArchivosCompartidos);
-				if (!prepararEnvioPagoCompra(clsRptPagoCompra.nombreArchivoDocumento, clsRptPagoCompra.laCompra.nombreProveedor, clsRptPagoCompra.laCompra.email))
+				if (!prepararEnvioPagoCompra(clsRptPagoCompra.nombreArchivoDocumento, clsRptPagoCompra.laCompra.nombreProveedor, clsRptPagoCompra.laCompra.email, clsRptPagoCompra.laCompra.Referencia))
 				{
 					Cursor.Current = Cursors.Default;
 				}
@@ -954,14 +954,14 @@ public class frmAuEnviar : Form
 		}
 	}
 
-	private bool prepararEnvioPagoCompra(string nombrePagoCompra, string nombreProveedorDR, string emailDR)
+	private bool prepararEnvioPagoCompra(string nombrePagoCompra, string nombreProveedorDR, string emailDR, string referenciaDR)
 	{
 		try
 		{
 			txtTitulo.Text = nombrePagoCompra;
 			lblCliente.Text = nombreProveedorDR;
 			txtCorreoPara.Text = emailDR;
-			txtTitulo.Text = rdDocumento["referencia"].ToString() + " " + txtTitulo.Text;
+			txtTitulo.Text = referenciaDR + " " + txtTitulo.Text;
 			lblDocumento.Text = nombrePagoCompra;
 			return true;
 		}
@@ -1276,6 +1276,10 @@ public class frmAuEnviar : Form
 			{
 				text = clsGlobales.Current.rutaArchivosCompartidos + "\\PAGOS\\" + nombreArchivoDocumento;
 			}
+			else if (laSolicitud.operacion == "ENVIARPAGOCOMPRA" || laSolicitud.operacion == "ENVIARPAGOMASIVOCOMPRA")
+			{
+				text = clsGlobales.Current.rutaArchivosCompartidos + "\\PagosCompra\\" + lblDocumento.Text;
+			}
 			else if (laSolicitud.operacion == "ENVIARRPTFACTURANOTAS")
 			{
 				text = laSolicitud.adjunto2;
@@ -1386,6 +1390,8 @@ public class frmAuEnviar : Form
 		List<Attachment> list = new List<Attachment>();
 		try
 		{
+			// Each folder is spelled as the report class that wrote the file spells it, so the
+			// names also meet where file names are case-sensitive.
 			if (laSolicitud.operacion == "ENVIARCOTIZACION")
 			{
 				// Building an Attachment from a path opens the file at once. A missing or locked
@@ -1395,36 +1401,36 @@ public class frmAuEnviar : Form
 			}
 			else if (laSolicitud.operacion == "ENVIARVENTA")
 			{
-				Attachment item2 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\VENTAS\\" + nombreArchivoDocumento);
+				Attachment item2 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Ventas\\" + nombreArchivoDocumento);
 				list.Add(item2);
 			}
 			else if (laSolicitud.operacion == "ENVIARCOMPRA")
 			{
-				Attachment item3 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\COMPRAS\\" + lblDocumento.Text);
+				Attachment item3 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Compras\\" + lblDocumento.Text);
 				list.Add(item3);
 			}
 			else if (laSolicitud.operacion == "ENVIARORDENCOMPRA")
 			{
-				Attachment item4 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\ORDENES\\" + lblDocumento.Text);
+				Attachment item4 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Ordenes\\" + lblDocumento.Text);
 				list.Add(item4);
 			}
 			else if (laSolicitud.operacion == "ENVIARNOTACREDITO")
 			{
-				Attachment item5 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\NOTASCREDITO\\" + nombreArchivoDocumento);
+				Attachment item5 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Notascredito\\" + nombreArchivoDocumento);
 				list.Add(item5);
-				item5 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\NOTASCREDITO\\" + nombreArchivoXML);
+				item5 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\notascredito\\" + nombreArchivoXML);
 				list.Add(item5);
 			}
 			else if (laSolicitud.operacion == "ENVIARFACTURA")
 			{
-				Attachment item6 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\facturas\\" + nombreArchivoDocumento);
+				Attachment item6 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Facturas\\" + nombreArchivoDocumento);
 				list.Add(item6);
 				item6 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\facturas\\" + nombreArchivoXML);
 				list.Add(item6);
 			}
 			else if (laSolicitud.operacion == "ENVIARPAGOVENTA" || laSolicitud.operacion == "ENVIARPAGOFACTURA")
 			{
-				Attachment item7 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\pagos\\" + lblDocumento.Text);
+				Attachment item7 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Pagos\\" + lblDocumento.Text);
 				list.Add(item7);
 				// For payments only the XML is optional. If it cannot be opened the mail still
 				// goes with the PDF alone.
@@ -1440,10 +1446,15 @@ public class frmAuEnviar : Form
 			}
 			else if (laSolicitud.operacion == "ENVIARPAGOMASIVOVENTA" || laSolicitud.operacion == "ENVIARPAGOMASIVOFACTURA")
 			{
-				Attachment item8 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\pagos\\" + nombreArchivoDocumento);
+				Attachment item8 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\Pagos\\" + nombreArchivoDocumento);
 				list.Add(item8);
 				item8 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\pagos\\" + nombreArchivoXML);
 				list.Add(item8);
+			}
+			else if (laSolicitud.operacion == "ENVIARPAGOCOMPRA" || laSolicitud.operacion == "ENVIARPAGOMASIVOCOMPRA")
+			{
+				Attachment item14 = new Attachment(clsGlobales.Current.rutaArchivosCompartidos + "\\PagosCompra\\" + lblDocumento.Text);
+				list.Add(item14);
 			}
 			else if (laSolicitud.operacion == "ENVIARSOPORTE")
 			{
@@ -1857,6 +1868,10 @@ public class frmAuEnviar : Form
 			else if (laSolicitud.operacion == "ENVIARPAGOMASIVOVENTA" || laSolicitud.operacion == "ENVIARPAGOMASIVOFACTURA")
 			{
 				text = clsGlobales.Current.rutaArchivosCompartidos + "\\PAGOS\\";
+			}
+			else if (laSolicitud.operacion == "ENVIARPAGOCOMPRA" || laSolicitud.operacion == "ENVIARPAGOMASIVOCOMPRA")
+			{
+				text = clsGlobales.Current.rutaArchivosCompartidos + "\\PagosCompra\\";
 			}
 			else if (laSolicitud.operacion == "ENVIARRPTFACTURANOTAS")
 			{

@@ -102,6 +102,7 @@ namespace Telnevo.Reportes
             // Every path that reaches this point saves under the "PAGOCOMPRA" branch. It returns
             // true even when saving failed, so callers must check msgRespuesta, not the return
             // value.
+            clsUtilerias.crearDirectorio(rutaArchivo + @"\PagosCompra");
             guardarDocumentoPDF("PAGOCOMPRA");
             return true;
         }
