@@ -2,7 +2,9 @@ using Telnevo.Conexiones;
 using Telnevo.Globales;
 using Telnevo.Utilerias;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Linq;
 
 namespace Telnevo.Articulos
@@ -230,6 +232,22 @@ namespace Telnevo.Articulos
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// The price of the article in the list assigned to the customer; false when the customer
+        /// has no list or the list lacks the article.
+        /// </summary>
+        public bool obtenerPrecioCliente(string idCliente, string codigoArt, out decimal precio)
+        {
+            precio = 0;
+            if (!clsUtilerias.esNumerico(idCliente)) return false;
+            DataTable dt = clsConexion.GetData("select tblLstDinDetalle.precio from tblLstDinDetalle inner join clientes on tblLstDinDetalle.idLstDin = clientes.idLstDin where clientes.id = ? and tblLstDinDetalle.codigoArt = ?",
+                new List<OleDbParameter> { new OleDbParameter("@idCliente", Convert.ToInt32(idCliente)),
+                    new OleDbParameter { Value = codigoArt, OleDbType = OleDbType.VarChar, ParameterName = "@codigoArt" } });
+            if (dt == null || dt.Rows.Count == 0) return false;
+            precio = Convert.ToDecimal(dt.Rows[0]["precio"]);
+            return true;
         }
 
         public bool eliminarArticuloLista(string idLista, string codigoArt)

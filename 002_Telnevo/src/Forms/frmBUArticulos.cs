@@ -585,6 +585,9 @@ namespace Telnevo.Forms
                 case "LSTDINPRECIOS":
                     devolverLlamadaMultiple();
                     break;
+                case "PTOVTA":
+                    devolverLlamada();
+                    break;
 
 
                 default:

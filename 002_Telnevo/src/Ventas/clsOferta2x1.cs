@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using Telnevo.Conexiones;
 using Telnevo.Globales;
 
@@ -135,6 +137,16 @@ namespace Telnevo.Ventas
         {
             return clsConexion.EjecutarComando("delete from tblDetalleOfertas2x1 where oferta like '" + textoSQL(oferta) + "' and codigoArt like '" + textoSQL(codigoArt) +"'", true);
 
+        }
+
+        /// <summary>
+        /// The active offer that covers the article, or "" when none does.
+        /// </summary>
+        public string obtenerOfertaArticulo(string codigoArt)
+        {
+            DataTable dt = clsConexion.GetData("select tblOfertas2x1.oferta from tblOfertas2x1 inner join tblDetalleOfertas2x1 on tblOfertas2x1.oferta = tblDetalleOfertas2x1.oferta where tblDetalleOfertas2x1.codigoArt = ? and tblOfertas2x1.activo <> 0",
+                new List<OleDbParameter> { new OleDbParameter { Value = codigoArt, OleDbType = OleDbType.VarChar, ParameterName = "@codigoArt" } });
+            return dt != null && dt.Rows.Count > 0 ? dt.Rows[0]["oferta"].ToString() : "";
         }
 
         public bool eliminarTodosArticulos(string oferta)
