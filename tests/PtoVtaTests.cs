@@ -28,8 +28,8 @@ namespace Enterprise.Tests
             Thread.CurrentThread.CurrentCulture = new CultureInfo("es-MX");
             Assert.True(new clsConfiguracion().obtenerOpcionesGenerales());
             clsFuentesPdf.registrar();
-            clsGlobales.Current.s_Usuario.idUsuario = 1;
-            clsGlobales.Current.s_Usuario.permisoPuntoVenta = true;
+            // A cashier who may not go past a client's credit limit (a test before may have logged in the administrator).
+            clsGlobales.Current.s_Usuario = new Telnevo.Usuario.mdlUsuario { idUsuario = 1, permisoPuntoVenta = true };
             clsGlobales.Current.rutaArchivosCompartidos = Path.Combine(carpeta, "compartidos");
             clsGlobales.Current.rutaArchivosEmpresa = Path.Combine(carpeta, "empresa");
             // nsEnviar.exe PTOVTA serie id usuario corte caja: cut 0 does not exist, so cash box 2 opens one.
