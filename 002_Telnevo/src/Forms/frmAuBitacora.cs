@@ -93,8 +93,8 @@ namespace Telnevo.Forms
         private void cargarIconos()
         {            
             // Image.FromFile throws if an icon file is missing under rutaAplicacion.
-            btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\correo.ico");
-            btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\CERRAR.ico");
+            btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/correo.ico");
+            btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/CERRAR.ico");
         }
 
         internal void inicializarBarra()
