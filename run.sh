@@ -33,6 +33,9 @@ if [ "$programa" = nsEnviar ]; then
   fi
 else
   [ -f bd/MelneMex.accdb ] || sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
+  # Both top-up providers' endpoints point at the local server, over plain http.
+  sed -i -E -e 's#address="[^"]*/((machine|wsTransactions)\.asmx)"#address="http://127.0.0.1:8089/\1"#' \
+    -e 's#security mode="Transport"#security mode="None"#' MelneMex.exe.config
 fi
 if [ -n "${DISPLAY:-}" ]; then exec env MONO_IOMAP=all mono "$programa.exe" "$@"; fi
 exec env MONO_IOMAP=all xvfb-run -a mono "$programa.exe" "$@"

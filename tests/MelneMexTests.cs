@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.Data.OleDb;
 using System.Data.SQLite;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -40,6 +42,7 @@ namespace Enterprise.Tests
 
         public void Dispose()
         {
+            WindowsFormsSynchronizationContext.AutoInstall = true;
             forma.Dispose();
             File.Delete(archivo);
             if (!Directory.EnumerateFileSystemEntries(Path.GetDirectoryName(archivo)).Any())
@@ -47,12 +50,22 @@ namespace Enterprise.Tests
         }
 
         // Runs a step, closing every message box it opens; returns how many it opened.
-        static int ConMensajes(Action paso)
+        static int ConMensajes(Action paso) => Mensajes(paso).Count;
+
+        // The same, returning the text of each message box (Mono's message box keeps it in msgbox_text).
+        static List<string> Mensajes(Action paso)
         {
-            int mensajes = 0;
+            List<string> mensajes = new List<string>();
             using (Timer t = new Timer { Interval = 200 })
             {
-                t.Tick += (s, e) => { foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { f.Close(); mensajes++; } };
+                t.Tick += (s, e) =>
+                {
+                    foreach (Form f in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                    {
+                        mensajes.Add(f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)?.GetValue(f) as string);
+                        f.Close();
+                    }
+                };
                 t.Start();
                 paso();
             }
@@ -139,6 +152,111 @@ namespace Enterprise.Tests
             Assert.Equal(1, ConMensajes(() => Llamar("btnRealizarRecarga_Click")));
             Assert.True(Campo<Panel>("pnlAcerca").Visible);
             Assert.Equal(0, Datos("select * from tblbitacora").Rows.Count);
+        }
+
+        // A shown window with the vendor's catalogue, reaching the sale screens. The stand-in refuses every licence
+        // (LicenciaRechazadaNoSeGuardaNiPermiteRecargar), so the form's flag is set here as an accepted licence sets it.
+        void Vender()
+        {
+            // As MelneMex's Program.Main: no window synchronization context, which Mono's WCF calls could wait on.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(null);
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerOperadorasRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerProductosRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
+            ConMensajes(forma.Show);
+            typeof(FrmPricipal).GetField("Licenciado", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(forma, true);
+            Campo<ComboBox>("cbProveedorServicios").Text = "Red Total";
+            Campo<TextBox>("txtUsuarioServicios").Text = "pv01";
+            Campo<TextBox>("txtContrasenaServicios").Text = "clave01";
+        }
+
+        void Cuenta(string proveedor, string usuario, string contrasena)
+        {
+            Campo<ComboBox>("cboProveedor").Text = proveedor;
+            Campo<TextBox>("txtUsuario").Text = usuario;
+            Campo<TextBox>("txtContra").Text = contrasena;
+        }
+
+        // Menu → Recargas → the operator → the product.
+        void Producto(string operadora, string codigo)
+        {
+            Llamar("btnMenuRecargas_Click");
+            Llamar("btnElemento_Click", Campo<Panel>("pnlBtns").Controls.Cast<Button>().First(b => ((mdlOperadora)b.Tag).nombre == operadora));
+            Llamar("btnElemento_Click", Campo<Panel>("pnlBtns").Controls.Cast<Button>().First(b => ((mdlProducto)b.Tag).Codigo == codigo));
+        }
+
+        DataRow Recargar(string operadora, string codigo, string telefono)
+        {
+            Producto(operadora, codigo);
+            Campo<TextBox>("txtTelefono").Text = Campo<TextBox>("txtTelefonoConfirmar").Text = telefono;
+            ConMensajes(() => Llamar("btnRealizarRecarga_Click"));
+            return Datos("select * from tblbitacora order by id desc").Rows[0];
+        }
+
+        // The balance the menu's Saldo button shows for the account in the settings.
+        decimal Saldo() => decimal.Parse(Mensajes(() => Llamar("btnSaldo_Click")).Single().Replace("Su saldo es: ", ""), NumberStyles.Currency);
+
+        [Fact]
+        public void RecargaPorCadaProveedorDejaFolioYAutorizacionYBajaElSaldo()
+        {
+            Vender();
+            Cuenta("Red Total", "pv01", "clave01");
+            decimal saldo = Saldo();
+            DataRow r = Recargar("Telcel", "TEL_050", "5511111111");
+            Assert.True((bool)r["rexito"]);
+            Assert.Equal(new object[] { "Red Total", "RECARGA", "00", 50m }, new[] { r["proveedor"], r["tipoTransaccion"], r["Rautorizacion"], r["monto"] });
+            Assert.True(long.Parse((string)r["Rfolio"]) > 0);
+            Assert.Equal(saldo - 50, Saldo());
+
+            Cuenta("Sitae", "sitae01", "clave01");
+            saldo = Saldo();
+            r = Recargar("Movistar", "MOV_100", "5522222222");
+            Assert.True((bool)r["rexito"]);
+            Assert.Equal("Sitae", r["proveedor"]);
+            Assert.Matches("^[0-9]{6}$", (string)r["Rautorizacion"]);
+            Assert.Equal(saldo - 100, Saldo());
+        }
+
+        [Fact]
+        public void RecargaSobreElSaldoSeRechazaYSeAnota()
+        {
+            Vender();
+            Cuenta("Sitae", "sitae02", "clave02");
+            decimal saldo = Saldo();
+            DataRow r = Recargar("Movistar", "MOV_100", "5533333333");
+            Assert.False((bool)r["rexito"]);
+            Assert.Contains("Saldo insuficiente", (string)r["Rmensaje"]);
+            Assert.Equal("", r["Rfolio"].ToString());
+            Assert.Equal(saldo, Saldo());
+        }
+
+        [Fact]
+        public void PagoDeServicioReversoYConsultaDeTransaccion()
+        {
+            Vender();
+            Cuenta("Red Total", "pv01", "clave01");
+            decimal saldo = Saldo();
+            Producto("Movistar", "MOV_FAC");
+            Campo<TextBox>("txtReferenciaServicio").Text = "0123456789";
+            Campo<TextBox>("txtMontoServicio").Text = Campo<TextBox>("txtMonto2Servicio").Text = "350.50";
+            ConMensajes(() => Llamar("btnAplicarServicio_Click"));
+            DataRow pago = Datos("select * from tblbitacora order by id desc").Rows[0];
+            Assert.Equal(new object[] { true, "PAGOSERVICIO", "0123456789", 350.5m }, new[] { pago["rexito"], pago["tipoTransaccion"], pago["referenciaServicio"], pago["monto"] });
+            Assert.Equal(saldo - 350.5m, Saldo());
+
+            DataRow venta = Recargar("Telcel", "TEL_100", "5544444444");
+            Assert.Contains("Reverso aplicado a la venta " + venta["Rfolio"], Mensajes(() => Llamar("btnReverso_Click")).Single());
+            DataRow reverso = Datos("select * from tblbitacora order by id desc").Rows[0];
+            Assert.Equal(new object[] { true, "REVERSO", venta["folio"] }, new[] { reverso["rexito"], reverso["tipoTransaccion"], reverso["folio"] });
+            Assert.Equal(saldo - 350.5m, Saldo());
+
+            // Bitácora → the top-up's row → Consultar transacción.
+            Llamar("button1_Click_1");
+            forma.Consultar_Bitacora();
+            Campo<ListView>("LvRegistros").Items.Cast<ListViewItem>().First(i => i.SubItems[2].Text == "5544444444" && i.SubItems[14].Text == "RECARGA").Selected = true;
+            string consulta = Mensajes(() => Llamar("btnTransaccion_Click")).Single();
+            Assert.Contains("Reversada", consulta);
+            Assert.Contains("Folio: " + venta["Rfolio"], consulta);
         }
     }
 }

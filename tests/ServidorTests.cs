@@ -1,9 +1,11 @@
 using System;
 using System.Configuration;
 using System.Diagnostics;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
+using System.ServiceModel.Configuration;
 using System.Text;
 using System.Threading;
 using Newtonsoft.Json;
@@ -15,7 +17,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// Starts stubs/Servidor on a free 127.0.0.1 port and points the host settings at it.
+    /// Starts stubs/Servidor on a free 127.0.0.1 port and points the host settings and MelneMex's provider endpoints at it.
     /// </summary>
     public class ServidorLocal : IDisposable
     {
@@ -43,6 +45,14 @@ namespace Enterprise.Tests
             {
                 config.AppSettings.Settings.Remove(clave);
                 config.AppSettings.Settings.Add(clave, "http://127.0.0.1:" + puerto);
+            }
+            // MelneMex's two top-up providers, over plain http (basicHttpBinding's default security is None).
+            ClientSection clientes = (ClientSection)config.GetSection("system.serviceModel/client");
+            foreach (string[] e in new[] { new[] { "ServiceReference1.machineSoap", "machine.asmx" }, new[] { "srRedTotal.wsTransactionsSoap", "wsTransactions.asmx" } })
+            {
+                foreach (ChannelEndpointElement viejo in clientes.Endpoints.Cast<ChannelEndpointElement>().Where(x => x.Contract == e[0]).ToList())
+                    clientes.Endpoints.Remove(viejo);
+                clientes.Endpoints.Add(new ChannelEndpointElement { Address = new Uri("http://127.0.0.1:" + puerto + "/" + e[1]), Contract = e[0], Binding = "basicHttpBinding" });
             }
         }
 

@@ -1,6 +1,7 @@
 // Stand-in for the remote hosts the program calls: one HttpListener on 127.0.0.1 that answers from the
 // data files in datos/. Each area of services lives in its own file (Vendedor.cs: the vendor's web service,
-// portal and updater download) and is reached by the path prefix in the table below.
+// portal and updater download; Recargas.cs: the top-up providers) and is reached by the path prefix
+// in the table below.
 // Start: mono Servidor.exe [puerto, 8089] [carpeta de datos, datos/ beside the exe]
 using System;
 using System.Collections.Generic;
@@ -21,6 +22,8 @@ namespace Servidor
             { "/recursosPublicos.asmx/", Vendedor.Servicio },
             { "/paginas/", Vendedor.Portal },
             { "/actualizar/", Vendedor.Actualizador },
+            { "/wsTransactions.asmx", Recargas.RedTotal },
+            { "/machine.asmx", Recargas.Sitae },
         };
 
         static void Main(string[] args)
