@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using PdfSharp.Pdf;
 using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
@@ -6,6 +8,7 @@ using System.Windows.Forms;
 using System.Diagnostics;
 using System.Data;
 using Telnevo.Utilerias;
+using Telnevo.Conexiones;
 
 namespace Telnevo.Pagos
 {
@@ -162,6 +165,26 @@ namespace Telnevo.Pagos
             rect = new XRect(X, Y, width, height);
             _tf.Alignment = XParagraphAlignment.Left;
             _tf.DrawString(Etiketa, LaLetra, XBrushes.Black, rect, XStringFormats.TopLeft);
+        }
+
+        /// <summary>
+        /// The day's payments not cancelled, as the rows crearPDF takes: payments of the same form,
+        /// currency and amount make one row, cantidad of them at denominacion each. An empty caja
+        /// takes every till. Returns null when the query fails.
+        /// </summary>
+        public DataTable obtenerPagosDia(DateTime fecha, string caja)
+        {
+            List<OleDbParameter> parametros = new List<OleDbParameter>();
+            parametros.Add(new OleDbParameter("@fechaDe", fecha.Date));
+            parametros.Add(new OleDbParameter("@fechaA", fecha.Date.AddDays(1)));
+            string sql = "select formapago + ' ' + moneda as formaPago, moneda, count(*) as cantidad, importe as denominacion, sum(importe) as total from pagos_ventas " +
+                "where Fecha_Dep_Cheq >= ? and Fecha_Dep_Cheq < ? and (CANCELADO = 0 or CANCELADO is null)";
+            if (caja != "")
+            {
+                sql += " and caja = ?";
+                parametros.Add(new OleDbParameter("@caja", caja));
+            }
+            return clsConexion.GetData(sql + " group by formapago, moneda, importe order by formapago, moneda, importe", parametros);
         }
 
         /// <summary>

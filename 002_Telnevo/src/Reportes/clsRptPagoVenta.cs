@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using System.Data.OleDb;
 using System.Linq;
 using PdfSharp;
 using System.Data;
@@ -95,6 +97,19 @@ namespace Telnevo.Reportes
                 //no hacemos nada.
             }
             return false;
+        }
+
+        /// <summary>
+        /// Payments not cancelled whose deposit date falls in the range, both days whole, oldest
+        /// first. Returns null when the query fails.
+        /// </summary>
+        public DataTable obtenerPagosVentas(DateTime fechaDe, DateTime fechaA)
+        {
+            List<OleDbParameter> parametros = new List<OleDbParameter>();
+            parametros.Add(new OleDbParameter("@fechaDe", fechaDe.Date));
+            parametros.Add(new OleDbParameter("@fechaA", fechaA.Date.AddDays(1)));
+            return clsConexion.GetData2("select serie, id, Fecha_Dep_Cheq, idVenta, nombre, formapago, moneda, importe from pagos_ventas " +
+                "where Fecha_Dep_Cheq >= ? and Fecha_Dep_Cheq < ? and (CANCELADO = 0 or CANCELADO is null) order by Fecha_Dep_Cheq, serie, id", parametros);
         }
 
         public void imprimirPagoVenta(string seriePago, string idPago, string laRutaArchivo)

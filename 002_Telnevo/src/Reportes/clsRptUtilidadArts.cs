@@ -5,7 +5,10 @@ using PdfSharp.Drawing;
 using PdfSharp.Drawing.Layout;
 using PdfSharp.Pdf;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
+using Telnevo.Conexiones;
 
 namespace Telnevo.Reportes
 {
@@ -16,6 +19,38 @@ namespace Telnevo.Reportes
     /// </summary>
     class clsRptUtilidadArts
     {
+        #region "Consulta"
+        /// <summary>
+        /// One row per item sold in the range (sales with baja = 0, by fechar), with the columns
+        /// crearExcel and crearPDF read. subtotal is the sale before taxes (importe less both taxes,
+        /// plus what was withheld), so montoUtilidad = subtotal - totalCompra and mu is that profit
+        /// over subtotal as a fraction. Returns null when the query fails.
+        /// </summary>
+        public DataTable obtenerUtilidadArts(DateTime fechaDe, DateTime fechaA)
+        {
+            List<OleDbParameter> parametros = new List<OleDbParameter>();
+            parametros.Add(new OleDbParameter("@fechaDe", fechaDe.Date));
+            parametros.Add(new OleDbParameter("@fechaA", fechaA.Date.AddDays(1)));
+            DataTable dt = clsConexion.GetData("select d.codigoart as codigoArt, d.descripcion, d.catalogo, d.iva, d.iva2, sum(d.cantidad) as cant, sum(d.cantidad * d.p_compra) as totalCompra, " +
+                "sum(d.importe - d.montoiva1 - d.montoiva2 + d.montoivaretenido + d.montoISR) as subtotal, sum(d.importe) as importeT " +
+                "from ventas as v inner join detallevtas as d on v.id = d.idventa where v.fechar >= ? and v.fechar < ? and (v.baja = 0 or v.baja is null) " +
+                "group by d.codigoart, d.descripcion, d.catalogo, d.iva, d.iva2 order by d.descripcion", parametros);
+            if (dt == null)
+            {
+                return null;
+            }
+            dt.Columns.Add("montoUtilidad", typeof(decimal));
+            dt.Columns.Add("mu", typeof(decimal));
+            foreach (DataRow row in dt.Rows)
+            {
+                decimal subtotal = Convert.ToDecimal(row["subtotal"]);
+                row["montoUtilidad"] = subtotal - Convert.ToDecimal(row["totalCompra"]);
+                row["mu"] = subtotal == 0 ? 0 : Math.Round((decimal)row["montoUtilidad"] / subtotal, 4);
+            }
+            return dt;
+        }
+        #endregion
+
         #region "Excel"
         /// <summary>
         /// Writes a header, a gray column-title row, one row per result and a totals block. It

@@ -1,0 +1,216 @@
+namespace Telnevo.Forms
+{
+    partial class frmRptPagosVentas
+    {
+        private System.ComponentModel.IContainer components = null;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && (components != null))
+            {
+                components.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+
+        private void InitializeComponent()
+        {
+            this.lblTitulo = new System.Windows.Forms.Label();
+            this.pnlFiltros = new System.Windows.Forms.Panel();
+            this.label1 = new System.Windows.Forms.Label();
+            this.dtpDe = new System.Windows.Forms.DateTimePicker();
+            this.label2 = new System.Windows.Forms.Label();
+            this.dtpA = new System.Windows.Forms.DateTimePicker();
+            this.btnConsultar = new System.Windows.Forms.Button();
+            this.btnExcel = new System.Windows.Forms.Button();
+            this.btnPDF = new System.Windows.Forms.Button();
+            this.btnEnviar = new System.Windows.Forms.Button();
+            this.btnCerrar = new System.Windows.Forms.Button();
+            this.lblBitacora = new System.Windows.Forms.Label();
+            this.pnlFiltros.SuspendLayout();
+            this.SuspendLayout();
+            // 
+            // lblTitulo
+            // 
+            this.lblTitulo.Font = new System.Drawing.Font("Tahoma", 14.25F);
+            this.lblTitulo.ForeColor = System.Drawing.Color.CadetBlue;
+            this.lblTitulo.Location = new System.Drawing.Point(12, 9);
+            this.lblTitulo.Name = "lblTitulo";
+            this.lblTitulo.Size = new System.Drawing.Size(336, 26);
+            this.lblTitulo.TabIndex = 0;
+            this.lblTitulo.Text = "Pagos de ventas";
+            // 
+            // pnlFiltros
+            // 
+            this.pnlFiltros.BackColor = System.Drawing.Color.Beige;
+            this.pnlFiltros.Controls.Add(this.label1);
+            this.pnlFiltros.Controls.Add(this.dtpDe);
+            this.pnlFiltros.Controls.Add(this.label2);
+            this.pnlFiltros.Controls.Add(this.dtpA);
+            this.pnlFiltros.Location = new System.Drawing.Point(12, 45);
+            this.pnlFiltros.Name = "pnlFiltros";
+            this.pnlFiltros.Size = new System.Drawing.Size(336, 58);
+            this.pnlFiltros.TabIndex = 1;
+            // 
+            // label1
+            // 
+            this.label1.ForeColor = System.Drawing.Color.Gray;
+            this.label1.Location = new System.Drawing.Point(10, 10);
+            this.label1.Name = "label1";
+            this.label1.Size = new System.Drawing.Size(150, 16);
+            this.label1.TabIndex = 0;
+            this.label1.Text = "Del";
+            // 
+            // dtpDe
+            // 
+            this.dtpDe.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpDe.Location = new System.Drawing.Point(10, 28);
+            this.dtpDe.Name = "dtpDe";
+            this.dtpDe.Size = new System.Drawing.Size(150, 20);
+            this.dtpDe.TabIndex = 1;
+            // 
+            // label2
+            // 
+            this.label2.ForeColor = System.Drawing.Color.Gray;
+            this.label2.Location = new System.Drawing.Point(176, 10);
+            this.label2.Name = "label2";
+            this.label2.Size = new System.Drawing.Size(150, 16);
+            this.label2.TabIndex = 2;
+            this.label2.Text = "Al";
+            // 
+            // dtpA
+            // 
+            this.dtpA.Format = System.Windows.Forms.DateTimePickerFormat.Short;
+            this.dtpA.Location = new System.Drawing.Point(176, 28);
+            this.dtpA.Name = "dtpA";
+            this.dtpA.Size = new System.Drawing.Size(150, 20);
+            this.dtpA.TabIndex = 3;
+            // 
+            // btnConsultar
+            // 
+            this.btnConsultar.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnConsultar.FlatAppearance.BorderColor = System.Drawing.Color.Gold;
+            this.btnConsultar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnConsultar.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnConsultar.ForeColor = System.Drawing.Color.Gold;
+            this.btnConsultar.Location = new System.Drawing.Point(12, 113);
+            this.btnConsultar.Name = "btnConsultar";
+            this.btnConsultar.Size = new System.Drawing.Size(104, 32);
+            this.btnConsultar.TabIndex = 2;
+            this.btnConsultar.Text = "Consultar";
+            this.btnConsultar.UseVisualStyleBackColor = false;
+            this.btnConsultar.Click += new System.EventHandler(this.btnConsultar_Click);
+            // 
+            // btnExcel
+            // 
+            this.btnExcel.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnExcel.FlatAppearance.BorderColor = System.Drawing.Color.Gold;
+            this.btnExcel.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnExcel.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnExcel.ForeColor = System.Drawing.Color.Gold;
+            this.btnExcel.Enabled = false;
+            this.btnExcel.Location = new System.Drawing.Point(128, 113);
+            this.btnExcel.Name = "btnExcel";
+            this.btnExcel.Size = new System.Drawing.Size(104, 32);
+            this.btnExcel.TabIndex = 3;
+            this.btnExcel.Text = "Excel";
+            this.btnExcel.UseVisualStyleBackColor = false;
+            this.btnExcel.Click += new System.EventHandler(this.btnExcel_Click);
+            // 
+            // btnPDF
+            // 
+            this.btnPDF.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnPDF.FlatAppearance.BorderColor = System.Drawing.Color.Gold;
+            this.btnPDF.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnPDF.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnPDF.ForeColor = System.Drawing.Color.Gold;
+            this.btnPDF.Enabled = false;
+            this.btnPDF.Location = new System.Drawing.Point(244, 113);
+            this.btnPDF.Name = "btnPDF";
+            this.btnPDF.Size = new System.Drawing.Size(104, 32);
+            this.btnPDF.TabIndex = 4;
+            this.btnPDF.Text = "PDF";
+            this.btnPDF.UseVisualStyleBackColor = false;
+            this.btnPDF.Click += new System.EventHandler(this.btnPDF_Click);
+            // 
+            // btnEnviar
+            // 
+            this.btnEnviar.BackColor = System.Drawing.Color.CadetBlue;
+            this.btnEnviar.FlatAppearance.BorderColor = System.Drawing.Color.Gold;
+            this.btnEnviar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnEnviar.Font = new System.Drawing.Font("Tahoma", 9.75F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.btnEnviar.ForeColor = System.Drawing.Color.Gold;
+            this.btnEnviar.Enabled = false;
+            this.btnEnviar.Location = new System.Drawing.Point(244, 153);
+            this.btnEnviar.Name = "btnEnviar";
+            this.btnEnviar.Size = new System.Drawing.Size(104, 32);
+            this.btnEnviar.TabIndex = 5;
+            this.btnEnviar.Text = "Enviar";
+            this.btnEnviar.UseVisualStyleBackColor = false;
+            this.btnEnviar.Click += new System.EventHandler(this.btnEnviar_Click);
+            // 
+            // btnCerrar
+            // 
+            this.btnCerrar.BackColor = System.Drawing.Color.BurlyWood;
+            this.btnCerrar.FlatAppearance.BorderSize = 0;
+            this.btnCerrar.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.btnCerrar.Font = new System.Drawing.Font("Tahoma", 8.25F);
+            this.btnCerrar.ForeColor = System.Drawing.Color.Brown;
+            this.btnCerrar.Location = new System.Drawing.Point(244, 193);
+            this.btnCerrar.Name = "btnCerrar";
+            this.btnCerrar.Size = new System.Drawing.Size(104, 32);
+            this.btnCerrar.TabIndex = 6;
+            this.btnCerrar.Text = "Cerrar";
+            this.btnCerrar.UseVisualStyleBackColor = false;
+            this.btnCerrar.Click += new System.EventHandler(this.btnCerrar_Click);
+            // 
+            // lblBitacora
+            // 
+            this.lblBitacora.Font = new System.Drawing.Font("Tahoma", 6.75F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.lblBitacora.ForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(255)))), ((int)(((byte)(128)))), ((int)(((byte)(0)))));
+            this.lblBitacora.Location = new System.Drawing.Point(12, 153);
+            this.lblBitacora.Name = "lblBitacora";
+            this.lblBitacora.Size = new System.Drawing.Size(226, 72);
+            this.lblBitacora.TabIndex = 7;
+            this.lblBitacora.Text = "Bitacora";
+            this.lblBitacora.TextAlign = System.Drawing.ContentAlignment.MiddleCenter;
+            // 
+            // frmRptPagosVentas
+            // 
+            this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
+            this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
+            this.BackColor = System.Drawing.Color.White;
+            this.ClientSize = new System.Drawing.Size(360, 255);
+            this.Controls.Add(this.lblBitacora);
+            this.Controls.Add(this.btnCerrar);
+            this.Controls.Add(this.btnEnviar);
+            this.Controls.Add(this.btnPDF);
+            this.Controls.Add(this.btnExcel);
+            this.Controls.Add(this.btnConsultar);
+            this.Controls.Add(this.pnlFiltros);
+            this.Controls.Add(this.lblTitulo);
+            this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
+            this.MaximizeBox = false;
+            this.Name = "frmRptPagosVentas";
+            this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
+            this.Text = "Pagos de ventas";
+            this.Load += new System.EventHandler(this.frmRptPagosVentas_Load);
+            this.pnlFiltros.ResumeLayout(false);
+            this.ResumeLayout(false);
+
+        }
+
+        private System.Windows.Forms.Label lblTitulo;
+        private System.Windows.Forms.Panel pnlFiltros;
+        private System.Windows.Forms.Label label1;
+        private System.Windows.Forms.DateTimePicker dtpDe;
+        private System.Windows.Forms.Label label2;
+        private System.Windows.Forms.DateTimePicker dtpA;
+        private System.Windows.Forms.Button btnConsultar;
+        private System.Windows.Forms.Button btnExcel;
+        private System.Windows.Forms.Button btnPDF;
+        private System.Windows.Forms.Button btnEnviar;
+        private System.Windows.Forms.Button btnCerrar;
+        private System.Windows.Forms.Label lblBitacora;
+    }
+}
