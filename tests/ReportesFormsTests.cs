@@ -290,5 +290,44 @@ namespace Enterprise.Tests
             frmBUMultiempresas aplicar = Application.OpenForms.OfType<frmBUMultiempresas>().Single();
             Assert.Equal(new object[] { "APLICARMOVIMIENTODESTINO", 1 }, new object[] { aplicar.moduloOrigen, aplicar.idDocto });
         }
+
+        [Fact]
+        public void VentasYPagosDiariosPorMoneda()
+        {
+            string venta = "insert into ventas(id, fechar, total, moneda, baja) values(?,?,?,?,?)";
+            Ejecutar(venta, 1, new DateTime(2024, 3, 5, 10, 0, 0), 100m, "MXN", false);
+            Ejecutar(venta, 2, new DateTime(2024, 3, 5, 11, 0, 0), 50m, "MXN", true);
+            Ejecutar(venta, 3, new DateTime(2024, 3, 6), 20m, "USD", false);
+            string pago = "insert into pagos_ventas(id, Fecha_Dep_Cheq, importe, moneda, CANCELADO) values(?,?,?,?,?)";
+            Ejecutar(pago, 1, new DateTime(2024, 3, 5, 12, 0, 0), 80m, "MXN", false);
+            Ejecutar(pago, 2, new DateTime(2024, 3, 6), 5m, "USD", true);
+
+            var f = Abrir(new frmRptDiarioVentas());
+            Fechas(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+            Clic(f, "btnConsultar");
+            Assert.Contains("Totales|100|20|80|0", Excel(f));
+            Assert.Matches(@"Totales\s+\$100\.00\s+\$20\.00\s+\$80\.00\s+\$0\.00", Pdf(f));
+        }
+
+        [Fact]
+        public void FacturasDelClienteConSusNotas()
+        {
+            string factura = "insert into tblFacturas(serie, id, idCliente, fechar, total, totalIVAAcreditable, totalIVAretenido, moneda, baja) values('F',?,?,?,?,?,0,'MXN',?)";
+            Ejecutar(factura, 1, 1, new DateTime(2024, 3, 5), 116m, 16m, false);
+            Ejecutar(factura, 2, 1, new DateTime(2024, 3, 6), 58m, 8m, true);
+            Ejecutar(factura, 3, 2, new DateTime(2024, 3, 7), 999m, 0m, false);
+            Ejecutar("insert into tblNotasCredito(serie, id, idFactura, fechar, total, moneda, baja) values('NC', 1, 1, ?, 10, 'MXN', 0)", new DateTime(2024, 3, 8));
+
+            var f = Abrir(new nsEnviar.frmRptFacturasNotas());
+            Fechas(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
+            C(f, "lblIdCliente").Text = "1";
+            Clic(f, "btnConsultar");
+            Assert.EndsWith("2 resultado(s).", C(f, "lblBitacora").Text);
+            string[] hoja = Excel(f);
+            Assert.Contains("Monto facturado:|116", hoja);
+            Assert.Contains("Monto cancelado:|58", hoja);
+            Assert.DoesNotContain(hoja, l => l.Contains("999"));
+            Assert.Contains("NC", Pdf(f));
+        }
     }
 }
