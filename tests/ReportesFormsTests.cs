@@ -179,6 +179,12 @@ namespace Enterprise.Tests
             Assert.Matches(@"Total MXN\s+\$350\.00", pdf);
             Assert.DoesNotContain("999", pdf);
             Assert.DoesNotContain("500", pdf);
+
+            clsGlobales.Argumentos = new[] { "nsEnviar", "RPTPAGOSVENTAS" };
+            ContestarSi();
+            Clic(f, "btnEnviar");
+            frmAuEnviar enviar = Application.OpenForms.OfType<frmAuEnviar>().Single();
+            Assert.Equal(new[] { "ENVIARRPTPAGOSVENTAS", C(f, "btnExcel").Tag, C(f, "btnPDF").Tag }, new[] { enviar.laSolicitud.operacion, enviar.laSolicitud.adjunto1, enviar.laSolicitud.adjunto2 });
         }
 
         [Fact]
@@ -205,6 +211,10 @@ namespace Enterprise.Tests
             ((TextBox)C(f, "txtCaja")).Text = "1";
             Clic(f, "btnConsultar");
             Assert.Matches(@"ARQUEO\s+MXN \$250\.00", Pdf(f));
+            clsGlobales.Argumentos = new[] { "nsEnviar", "RPTPAGOSDIARIO" };
+            ContestarSi();
+            Clic(f, "btnEnviar");
+            Assert.Equal(C(f, "btnExcel").Tag, Application.OpenForms.OfType<frmAuEnviar>().Single().laSolicitud.adjunto2);
 
             ((TextBox)C(f, "txtCaja")).Text = "9";
             Clic(f, "btnConsultar");
