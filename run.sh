@@ -4,6 +4,8 @@
 # Lays the databases beside the exe when missing, starts the local stand-ins (server on 127.0.0.1:8089,
 # SMTP on 127.0.0.1:2525) when not running, points the settings at them and runs the exe with mono.
 set -euo pipefail
+# The program formats and reads amounts as on its Windows machines (es-MX: "$1,234.50").
+export LANG=es_MX.UTF-8
 raiz="$(cd "$(dirname "$0")" && pwd)"
 programa="${1:?nsEnviar o MelneMex}"; shift
 case "$programa" in
@@ -24,6 +26,7 @@ if ! escuchando 2525; then
 fi
 # Every host the code names points at the local server.
 sed -i -E 's#(key="(dominioWebService|servidorActualizaciones|servidorActualizacionesAlterno|portalWeb)" value=")[^"]*#\1http://127.0.0.1:8089#' "$dir/$programa.exe.config" 2>/dev/null || true
+sed -i -E 's#(key="graphFacebook" value=")[^"]*#\1http://127.0.0.1:8089/tienda/graph#' "$dir/$programa.exe.config" 2>/dev/null || true
 sed -i -E 's#(key="Telnevo_FH[A-Za-z0-9]+_(Ws[A-Za-z0-9]+)" value=")[^"]*#\1http://127.0.0.1:8089/\2#' "$dir/$programa.exe.config" 2>/dev/null || true
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
@@ -34,6 +37,9 @@ if [ "$programa" = nsEnviar ]; then
   fi
 else
   [ -f bd/MelneMex.accdb ] || sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
+  # Both top-up providers' endpoints point at the local server, over plain http.
+  sed -i -E -e 's#address="[^"]*/((machine|wsTransactions)\.asmx)"#address="http://127.0.0.1:8089/\1"#' \
+    -e 's#security mode="Transport"#security mode="None"#' MelneMex.exe.config
 fi
 if [ -n "${DISPLAY:-}" ]; then exec env MONO_IOMAP=all mono "$programa.exe" "$@"; fi
 exec env MONO_IOMAP=all xvfb-run -a mono "$programa.exe" "$@"

@@ -185,7 +185,9 @@ namespace Telnevo.Articulos
                         "(?,'" + sinComillas(aa.ruta) + "','" + sinComillas(aa.codigoArt) + "','" + sinComillas(aa.descripcion) + "','" + sinComillas(aa.nombre) + "','" + aa.idWP.ToString() + "','" + sinComillas(aa.rutaWP) + "')";
                 OleDbParameter p = new OleDbParameter
                 {
-                    Value = aa.binArchivo,
+                    // Without bytes (files not kept in the database) the column gets NULL: OLE DB takes no
+                    // parameter without a value.
+                    Value = (object)aa.binArchivo ?? DBNull.Value,
                     OleDbType = OleDbType.VarBinary,
                     ParameterName = "@elArchivo"
                 };
