@@ -29,6 +29,7 @@ namespace Enterprise.Tests
         const string Clave = "12345678a";
         readonly Timer contestar = new Timer { Interval = 100 };
         readonly string compartidos = "";
+        readonly System.Globalization.CultureInfo cultura = System.Threading.Thread.CurrentThread.CurrentCulture;
 
         public TimbradoTests(ServidorLocal servidor)
         {
@@ -60,6 +61,7 @@ namespace Enterprise.Tests
         public new void Dispose()
         {
             contestar.Dispose();
+            System.Threading.Thread.CurrentThread.CurrentCulture = cultura;
             base.Dispose();
         }
 
