@@ -65,14 +65,14 @@ namespace Telnevo.Forms
         }
         void cargarIconos()
         {
-            picTitulo.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\rayo.ico");
-            picEmpresa.Image =System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\multiempresas.ico");            
-            picArticulo.Image =  System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\articulos.ico");            
+            picTitulo.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/rayo.ico");
+            picEmpresa.Image =System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/multiempresas.ico");            
+            picArticulo.Image =  System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/articulos.ico");            
 
-            btnAplicar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\rayo.ico");            
-            btnBuscar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\buscar.ico");            
-            btnBitacora.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\escritorio.ico");            
-            btnCerrar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\CERRAR.ico");            
+            btnAplicar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/rayo.ico");            
+            btnBuscar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/buscar.ico");            
+            btnBitacora.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/escritorio.ico");            
+            btnCerrar.Image = System.Drawing.Image.FromFile(Globales.clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/CERRAR.ico");            
         }
         void cargarEmpresas()
         {
