@@ -21,7 +21,7 @@ if ! escuchando 8089; then
   for _ in $(seq 50); do escuchando 8089 && break; sleep 0.1; done
 fi
 if ! escuchando 2525; then
-  mkdir -p "$raiz/correo/"{tmp,new,cur}
+  mkdir -p "$raiz/correo"
   /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$raiz/correo" > /dev/null 2>&1 &
 fi
 # Every host the code names points at the local server.
