@@ -886,7 +886,7 @@ namespace nsEnviar
             if (clsGlobales.Argumentos[1].ToString() == "IMPRIMIRCOMPRA")
             {
                 //Creamos directorio para guardar compras.
-                clsUtilerias.crearDirectorio(clsGlobales.Current.rutaArchivosCompartidos + "/Compras");
+                clsUtilerias.crearDirectorio(clsGlobales.Current.rutaArchivosCompartidos + "\\Compras");
                 clsRptCompra miOpc = new clsRptCompra();
 
                 miOpc.init(clsGlobales.Argumentos[2].ToString(), clsGlobales.Argumentos[3].ToString(), clsGlobales.Current.rutaArchivosCompartidos);
