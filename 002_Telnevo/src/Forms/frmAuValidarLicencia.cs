@@ -399,7 +399,7 @@ namespace Telnevo.Forms
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\telnevo";
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Telnevo";
             StreamWriter writer;
 
             try
@@ -424,7 +424,7 @@ namespace Telnevo.Forms
         {
             Cursor.Current = Cursors.WaitCursor;
 
-            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\telnevo";
+            string folder = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\Telnevo";
             StreamWriter writer;
 
             try
