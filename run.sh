@@ -30,8 +30,8 @@ sed -i -E 's#(key="graphFacebook" value=")[^"]*#\1http://127.0.0.1:8089/tienda/g
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
   [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
-  # The company's shared files folder (otros.rutafotos) with the folders the documents are saved in.
-  mkdir -p archivos/{Reportes,Pagos,PagosCompra,Facturas,Ventas,Cotizaciones,NotasCredito,Compras,Ordenes,SAT,Temp}
+  # The shared files folder (otros.rutafotos) and the folders the documents are saved in, in each spelling the code uses.
+  mkdir -p archivos/{Reportes,reportes,Pagos,pagos,PagosCompra,Facturas,facturas,Ventas,Cotizaciones,Notascredito,notascredito,Compras,Ordenes,sat}
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
