@@ -31,8 +31,8 @@ sed -i -E 's#(key="Telnevo_FH[A-Za-z0-9]+_(Ws[A-Za-z0-9]+)" value=")[^"]*#\1http
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
   [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
-  # The company's shared files folder (otros.rutafotos) with the folders the documents are saved in.
-  mkdir -p archivos/{Reportes,Pagos,PagosCompra,Facturas,Ventas,Cotizaciones,NotasCredito,Compras,Ordenes,SAT,Temp}
+  # The shared files folder (otros.rutafotos) and the folders the documents are saved in, in each spelling the code uses.
+  mkdir -p archivos/{Reportes,reportes,Pagos,pagos,PagosCompra,Facturas,facturas,Ventas,Cotizaciones,Notascredito,notascredito,Compras,Ordenes,sat,SAT,NotasCredito,Temp}
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
