@@ -655,12 +655,12 @@ public class frmAuEnviar : Form
 	{
 		try
 		{
-			btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\correo.ico");
-			btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\CERRAR.ico");
-			btnConfig.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\herramienta.ico");
-			btnAbrirCarpeta.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\explorar.ico");
-			btnAbrirPDF.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\pdf.ico");
-			base.Icon = new Icon(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\correo.ico");
+			btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/correo.ico");
+			btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/CERRAR.ico");
+			btnConfig.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/herramienta.ico");
+			btnAbrirCarpeta.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/explorar.ico");
+			btnAbrirPDF.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/pdf.ico");
+			base.Icon = new Icon(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/correo.ico");
 		}
 		catch (Exception ex)
 		{
