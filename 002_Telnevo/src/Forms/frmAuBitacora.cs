@@ -191,10 +191,10 @@ namespace Telnevo.Forms
         {
             // This list must match the exit list in btnCerrar_Click. ACTUALIZARBD is left out
             // here, so only the button restarts the main program.
-            if (clsGlobales.Argumentos[1] == "ELIMINARPAGOCOTIZACION" || 
+            if (e.CloseReason != CloseReason.ApplicationExitCall && (clsGlobales.Argumentos[1] == "ELIMINARPAGOCOTIZACION" || 
                 clsGlobales.Argumentos[1] == "ELIMINARPAGOVENTA" || 
                 clsGlobales.Argumentos[1] == "ELIMINARPAGOCOMPRA" ||
-                clsGlobales.Argumentos[1] == "ERROR")
+                clsGlobales.Argumentos[1] == "ERROR"))
             {
                 Application.Exit();
             }
