@@ -21,7 +21,7 @@ if ! escuchando 8089; then
   for _ in $(seq 50); do escuchando 8089 && break; sleep 0.1; done
 fi
 if ! escuchando 2525; then
-  mkdir -p "$raiz/correo"
+  mkdir -p "$raiz/correo"/{cur,new,tmp}
   /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$raiz/correo" > /dev/null 2>&1 &
 fi
 # Every host the code names points at the local server.
@@ -30,6 +30,8 @@ sed -i -E 's#(key="graphFacebook" value=")[^"]*#\1http://127.0.0.1:8089/tienda/g
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
   [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
+  # The company's shared files folder (otros.rutafotos) with the folders the documents are saved in.
+  mkdir -p archivos/{Reportes,Pagos,PagosCompra,Facturas,Ventas,Cotizaciones,NotasCredito,Compras,Ordenes,SAT,Temp}
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
