@@ -1,4 +1,5 @@
 using System;
+using System.Data.OleDb;
 using System.Data.SQLite;
 using System.Globalization;
 using System.IO;
@@ -34,6 +35,19 @@ namespace Enterprise.Tests
             clsActualizarBD actualizador = new clsActualizarBD();
             actualizador.enviarMsg = (mensaje, avance) => mensajes += mensaje + "\n";
             actualizador.actualizarBD();
+        }
+
+        /// <summary>Runs a statement on the test's company database, its values as ? parameters in order.</summary>
+        public static void Ejecutar(string sql, params object[] valores)
+        {
+            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
+            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
+            {
+                conexion.Open();
+                foreach (object valor in valores)
+                    comando.Parameters.AddWithValue("?", valor);
+                comando.ExecuteNonQuery();
+            }
         }
 
         public void Dispose()

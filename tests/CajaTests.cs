@@ -14,6 +14,8 @@ using Telnevo.Globales;
 using Telnevo.Ventas;
 using Xunit;
 
+using static Enterprise.Tests.BaseDatosPrueba;
+
 namespace Enterprise.Tests
 {
     /// <summary>
@@ -64,18 +66,6 @@ namespace Enterprise.Tests
         static void Clic(Form f, string boton) => ((Button)C(f, boton)).PerformClick();
 
         static string Filas(string sql) => string.Join(";", clsConexion.GetData(sql).Rows.Cast<DataRow>().Select(r => string.Join("|", r.ItemArray.Select(v => v is decimal d ? d.ToString("0.##") : v.ToString()))));
-
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
 
         [Fact]
         public void PagosRapidosSeGuardanYSeLeen()

@@ -70,18 +70,6 @@ namespace Enterprise.Tests
             catch (SocketException) { return false; }
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         frmAuEnviar Enviar(string operacion, string serie, string id, string para = null)
         {
             clsGlobales.Argumentos = new[] { "nsEnviar", operacion, serie, id, "1" };

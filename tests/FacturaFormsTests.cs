@@ -12,6 +12,8 @@ using Telnevo.Reportes;
 using Telnevo.Usuario;
 using Xunit;
 
+using static Enterprise.Tests.BaseDatosPrueba;
+
 namespace Enterprise.Tests
 {
     /// <summary>
@@ -34,18 +36,6 @@ namespace Enterprise.Tests
         public void Dispose()
         {
             bd.Dispose();
-        }
-
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
         }
 
         static object Valor(string sql) => clsConexion.GetData(sql).Rows.Cast<DataRow>().Select(r => r[0]).FirstOrDefault();

@@ -37,18 +37,6 @@ namespace Enterprise.Tests
             base.Dispose();
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         static DataTable Datos(string sql)
         {
             return clsConexion.GetData(sql);

@@ -28,18 +28,6 @@ namespace Enterprise.Tests
             clsGlobales.Current.s_Usuario = new Telnevo.Usuario.mdlUsuario { idUsuario = 1, nivelAcceso = 5, permisoArticulos = true, permisoModificarPrecio = true, permisoVenta = true };
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         static T C<T>(Form f, string nombre) where T : Control => (T)f.Controls.Find(nombre, true).Single();
 
         static void Clic(Form f, string boton) => C<Button>(f, boton).PerformClick();

@@ -14,6 +14,8 @@ using Telnevo.Globales;
 using Telnevo.Usuario;
 using Xunit;
 
+using static Enterprise.Tests.BaseDatosPrueba;
+
 namespace Enterprise.Tests
 {
     /// <summary>
@@ -39,19 +41,6 @@ namespace Enterprise.Tests
         public void Dispose()
         {
             bd.Dispose();
-        }
-
-        /// <summary>Runs a statement with its values as ? parameters, in order.</summary>
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
         }
 
         static T Abrir<T>(T f) where T : Form

@@ -15,18 +15,6 @@ namespace Enterprise.Tests
     /// </summary>
     public class RestantesLogInTests : BaseDatosPrueba
     {
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         static string Realizado()
         {
             return clsConexion.GetData("select realizado, urealiza from tblActividadesInspeccion").Rows[0].ItemArray.Aggregate("", (a, v) => a + v + ";");

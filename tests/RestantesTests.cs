@@ -35,18 +35,6 @@ namespace Enterprise.Tests
             return ruta;
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         [Fact]
         public void ImportaALaBaseLosArchivosDeDosArticulosYUnCliente()
         {

@@ -45,18 +45,6 @@ namespace Enterprise.Tests
             base.Dispose();
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         static T Control<T>(Form f, string nombre) where T : Control
         {
             return (T)f.Controls.Find(nombre, true).Single();

@@ -84,18 +84,6 @@ namespace Enterprise.Tests
             return generador.Generate(new Asn1SignatureFactory("SHA256WITHRSA", par.Private)).GetEncoded();
         }
 
-        static void Ejecutar(string sql, params object[] valores)
-        {
-            using (OleDbConnection conexion = new OleDbConnection(clsConexion.miConexion.cadenaConexionBD))
-            using (OleDbCommand comando = new OleDbCommand(sql, conexion))
-            {
-                conexion.Open();
-                foreach (object valor in valores)
-                    comando.Parameters.AddWithValue("?", valor);
-                comando.ExecuteNonQuery();
-            }
-        }
-
         static DataRow Fila(string sql)
         {
             return clsConexion.GetData(sql).Rows[0];
