@@ -103,7 +103,19 @@ namespace Enterprise.Tests
             Clic(f, "btnAgregarVenta");
             Assert.Equal("$1,050.50", C<TextBox>(f, "txtMontoPago").Text);
             Assert.Equal("$40.00", C<TextBox>(f, "txtNuevoSaldo").Text);
-            Assert.Equal(2, C<ListView>(f, "lvPagosATimbrar").Items.Count);
+            ListView pagos = C<ListView>(f, "lvPagosATimbrar");
+            Assert.Equal(2, pagos.Items.Count);
+
+            // Quitar and Agregar todas take every item of the lists they remove from (Mono walks the live list).
+            foreach (ListViewItem pago in pagos.Items)
+                pago.Selected = true;
+            Clic(f, "btnQuitarPago");
+            Assert.Empty(pagos.Items);
+            Clic(f, "btnReiniciar");
+            C<TextBox>(f, "txtPresupuesto").Text = "$1,090.50";
+            Clic(f, "btnAgregarTodasVentas");
+            Assert.Equal(3, pagos.Items.Count);
+            Assert.Empty(ventas.Items);
         }
     }
 }

@@ -258,7 +258,7 @@ namespace Telnevo.Forms
         {
             if (lvVentas.SelectedItems.Count == 0) { return false; }
             clsPago elPago = new clsPago();
-            foreach (ListViewItem item in lvVentas.SelectedItems)
+            foreach (ListViewItem item in new System.Collections.ArrayList(lvVentas.SelectedItems))
             {
                 decimal pagar, preLocal, dif;
                 dif = 0;
@@ -389,7 +389,7 @@ namespace Telnevo.Forms
         {
             // Removed lines do not go back to the pending list; Consultar reloads it.
             if (lvPagosATimbrar.SelectedItems.Count == 0) { return; }
-            foreach (var item in lvPagosATimbrar.SelectedItems)
+            foreach (var item in new System.Collections.ArrayList(lvPagosATimbrar.SelectedItems))
             {
                 ((ListViewItem)item).Remove();
             }
@@ -784,7 +784,7 @@ namespace Telnevo.Forms
             // conPresupuesto is true only when the budget parses above zero. agregarVenta then
             // returns false once the budget is used up, the loop stops, and the remaining
             // documents stay pending.
-            foreach (ListViewItem item in lvVentas.Items)
+            foreach (ListViewItem item in new System.Collections.ArrayList(lvVentas.Items))
             {
                 item.Selected = true;
                 if (!agregarVenta(conPresupuesto))
