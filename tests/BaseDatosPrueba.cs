@@ -50,6 +50,15 @@ namespace Enterprise.Tests
             }
         }
 
+        /// <summary>Lays the program's icons in the test's folder, where the screens read them (IMAGENES/ICONOS).</summary>
+        public void Iconos()
+        {
+            string iconos = Path.Combine(carpeta, "IMAGENES", "ICONOS");
+            Directory.CreateDirectory(iconos);
+            foreach (string icono in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_Telnevo", "IMAGENES", "ICONOS")))
+                File.Copy(icono, Path.Combine(iconos, Path.GetFileName(icono)));
+        }
+
         public void Dispose()
         {
             foreach (System.Windows.Forms.Form forma in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())

@@ -26,6 +26,22 @@ namespace Enterprise.Tests
         static void Clic(Form f, string boton) => ((Button)C(f, boton)).PerformClick();
 
         [Fact]
+        public void BuscadorDeClientesBuscaYDibujaElIconoDeCadaCliente()
+        {
+            Iconos();
+            var f = new frmBuClientes();
+            f.Show();
+            C(f, "txtBuscar").Text = "PUBLICO";
+            Clic(f, "btnBuscar");
+            var rejilla = (DevExpress.XtraGrid.GridControl)C(f, "gvResultados");
+            Assert.Equal(1, ((DevExpress.XtraGrid.Views.Grid.GridView)rejilla.MainView).DataRowCount);
+            // Each row's status cell draws its icon over the cell.
+            Control celdas = rejilla.Controls[0];
+            using (var imagen = new System.Drawing.Bitmap(celdas.Width, celdas.Height))
+                celdas.DrawToBitmap(imagen, new System.Drawing.Rectangle(0, 0, celdas.Width, celdas.Height));
+        }
+
+        [Fact]
         public void ClienteAbiertoSeEditaYSeGuardaConSuCreditoYLimite()
         {
             mdlCliente c = new mdlCliente { idCliente = "7", nombreCompleto = "Ferretería López", nombreCorto = "López", RFC = "LOFE800101AB1", numTel1 = "5512345678", saldoMoneda1 = -600, fechaIngreso = DateTime.Today, fechaExpiracion = DateTime.Today };

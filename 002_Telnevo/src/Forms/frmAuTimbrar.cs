@@ -304,15 +304,15 @@ namespace Telnevo.Forms
 			try {
 				// All icons share one try, so a single missing file leaves the remaining buttons
 				// without icons.
-				btnBitacora.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\escritorio.ico");
-				btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\correo.ico");
-				btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\CERRAR.ico");
-				btnTimbrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\rayo.ico");
-				btnConsultarTimbres.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\buscar.ico");
-				btnPago.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\dinero.ico");
-				btnVerificarClaveProductoSAT.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\foco.ico");
-				btnOpnFactura.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\herramienta.ico");
-				btnOkAcerca.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "\\IMAGENES\\ICONOS\\seleccionar.ico");
+				btnBitacora.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/escritorio.ico");
+				btnEnviar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/correo.ico");
+				btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/CERRAR.ico");
+				btnTimbrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/rayo.ico");
+				btnConsultarTimbres.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/buscar.ico");
+				btnPago.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/dinero.ico");
+				btnVerificarClaveProductoSAT.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/foco.ico");
+				btnOpnFactura.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/herramienta.ico");
+				btnOkAcerca.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/seleccionar.ico");
 			} catch (Exception exIconos) {
 				clsGlobalesApp.Bitacora("Al cargar Iconos, " + exIconos.Message, true);
 			}

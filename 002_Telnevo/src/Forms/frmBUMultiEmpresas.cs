@@ -60,10 +60,10 @@ namespace Telnevo.Forms
 
         private void cargarIconos()        
         {
-            picEmpresa.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\IMAGENES\ICONOS\multiempresas.ico");
-            btnAplicar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\IMAGENES\ICONOS\rayo.ico");
-            btnBitacora.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\IMAGENES\ICONOS\escritorio.ico");
-            btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\IMAGENES\ICONOS\CERRAR.ico");
+            picEmpresa.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/multiempresas.ico");
+            btnAplicar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/rayo.ico");
+            btnBitacora.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/escritorio.ico");
+            btnCerrar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/CERRAR.ico");
         }
 
         /// <summary>

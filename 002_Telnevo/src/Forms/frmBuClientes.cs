@@ -98,8 +98,8 @@ namespace Telnevo.Forms
             // the form icon without images.
             try
             {
-                mas = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\\IMAGENES\ICONOS\mas.ico");
-                menos = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\\IMAGENES\ICONOS\menos.ico");
+                mas = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/mas.ico");
+                menos = Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/menos.ico");
                 btnBuscar.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\\IMAGENES\ICONOS\BUSCAR.ico");
 
                 btnNuevas.Image = Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\\IMAGENES\ICONOS\RAYO.ico");
@@ -214,7 +214,7 @@ namespace Telnevo.Forms
             sb2.Name = "rBtnAlta";
             sb2.Buttons[0].Kind = ButtonPredefines.Glyph;
             sb2.Buttons[0].ImageOptions.Image =
-                Image.FromFile(clsGlobales.Current.rutaAplicacion + @"\\IMAGENES\ICONOS\mas.ico");
+                Image.FromFile(clsGlobales.Current.rutaAplicacion + "/IMAGENES/ICONOS/mas.ico");
             gvResultados.RepositoryItems.Add(sb2);
         }
 
