@@ -21,7 +21,7 @@ namespace Enterprise.Tests
         }
 
         // Returns the screen the command opened (its message loop is then ended), or "" when it ended by itself.
-        static string Direccionar(params string[] argumentos)
+        internal static string Direccionar(params string[] argumentos)
         {
             clsGlobales.Argumentos = new[] { "nsEnviar.exe" }.Concat(argumentos).Concat(Enumerable.Repeat("", 10 - argumentos.Length)).ToArray();
             string pantalla = "";

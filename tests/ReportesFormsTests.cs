@@ -136,6 +136,7 @@ namespace Enterprise.Tests
             Fechas(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
             Clic(f, "btnConsultar");
             Assert.Equal("2 resultado(s).", C(f, "lblBitacora").Text);
+            Assert.StartsWith(clsGlobales.Current.rutaArchivosCompartidos + "\\Reportes\\Reporte de utilidades", C(f, "btnPDF").Tag.ToString());
             string pdf = Pdf(f);
             Assert.Matches(@"Monto utilidad:\s+\$40\.00", pdf);
             Assert.Matches(@"Margen utilidad:\s+44\.44 %", pdf);

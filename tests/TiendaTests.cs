@@ -100,6 +100,22 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void ExistenciaDeArticuloConEspacioDesdeElArranque()
+        {
+            // The host passes the space of "T… 77" as "==".
+            Ejecutar("update articulos set codigo = ? where codigo = ?", codigo + " 77", codigo);
+            Product p;
+            using (frmAuWooCommerce f = new frmAuWooCommerce { codigoArt = codigo + " 77" })
+            {
+                f.Show();
+                p = f.publicarArticulo();
+            }
+            Ejecutar("update articulos set existencia = 4 where codigo = ?", codigo + " 77");
+            ArranqueTests.Direccionar("ACTUALIZAREXISTENCIAWOOARTICULO", "", codigo + "==77");
+            Assert.Equal(4, Leer(p.id).stock_quantity);
+        }
+
+        [Fact]
         public void ClaveEquivocadaRechazada()
         {
             Ejecutar("update empleados set wooSecret = 'otro' where id = 1");

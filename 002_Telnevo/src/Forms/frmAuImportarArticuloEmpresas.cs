@@ -240,9 +240,9 @@ namespace Telnevo.Forms
                     // A newly created product always starts with zero stock. The source's stock is
                     // never carried into a new company.
                     articulo.existencia = 0;
-                    // An empty record stands in as the previous state, so the price history and
-                    // component steps below always get a non-null object to read.
-                    elArticuloDestino = new mdlArticulo();
+                    // An empty record under the new code stands in as the previous state, so the
+                    // price history and component steps below write under that code.
+                    elArticuloDestino = new mdlArticulo { codigo = articulo.codigo };
                     String codigoNuevo;
                     if (!d.guardarNuevoArticulo(articulo, out codigoNuevo, elemp.conexionBD.cadenaConexionBD, elemp.conexionBD.controlador))
                     {

@@ -428,10 +428,9 @@ namespace Telnevo.Reportes
             }
             try
             {
-                // This path has no separator or Reportes folder, unlike the spreadsheet path, so
-                // the file goes next to the folder name itself. The timestamp uses the same "hh"
-                // format, with the same overwrite risk.
-                string rutaPDF = clsGlobales.Current.rutaArchivosCompartidos + "Reporte de utilidades "+ clsGlobales.Current.N_Articulos + DateTime.Now.ToString("yyyMMddhhmmss") + ".pdf";
+                // The timestamp uses the same "hh" format as the spreadsheet path, with the same
+                // overwrite risk.
+                string rutaPDF = clsGlobales.Current.rutaArchivosCompartidos + "\\Reportes\\Reporte de utilidades "+ clsGlobales.Current.N_Articulos + DateTime.Now.ToString("yyyMMddhhmmss") + ".pdf";
                 _documentoPDF.Info.Title = "Reporte de utilidades "+ clsGlobales.Current.N_Articulos;
                 _documentoPDF.Save(rutaPDF);
                 return rutaPDF;

@@ -125,6 +125,9 @@ namespace nsEnviar
                     goto Fin;
                 }
 
+                // Message 16 is written through the company connection: the one just saved, built.
+                laConMultiempresas.obtenerConexionMultiempresas();
+                clsConexion.crearCadenaConexionEmpresa(clsConexion.miConexion);
 
                 clsComVB miAccionCVB = new clsComVB();
                 miAccionCVB.enviarMensajeCS(16);
@@ -1018,7 +1021,7 @@ namespace nsEnviar
             else
             if (clsGlobales.Argumentos[1].ToString() == "ACTUALIZAREXISTENCIAWOOARTICULO")
             {
-                string codigoArt = clsGlobales.Argumentos[3].ToString().Replace("==", "");
+                string codigoArt = clsGlobales.Argumentos[3].ToString().Replace("==", " ");
 
                 if (codigoArt.Trim() == "")
                     return true;
