@@ -59,6 +59,27 @@ namespace Enterprise.Tests
                 File.Copy(icono, Path.Combine(iconos, Path.GetFileName(icono)));
         }
 
+        /// <summary>
+        /// A second company, a copy of this one's database as it stands, listed with this one (the current
+        /// company, EMPRESA DEMO) in bd/generales.mdb. Returns its connection string.
+        /// </summary>
+        public string OtraEmpresa(string nombre)
+        {
+            string otra = Path.Combine(carpeta, "bd", "otra.mdb");
+            File.Copy(Path.Combine(carpeta, "bd", "empresa.mdb"), otra);
+            using (SQLiteConnection conexion = new SQLiteConnection("Data Source=" + Path.Combine(carpeta, "bd", "generales.mdb")))
+            using (SQLiteCommand comando = new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "generales.sql")) +
+                "insert into tblempresas(empresa, controlador, bd, autenticacion) values(@empresa, 'MS Access', @bd, 0);", conexion))
+            {
+                conexion.Open();
+                comando.Parameters.AddWithValue("@empresa", nombre);
+                comando.Parameters.AddWithValue("@bd", otra);
+                comando.ExecuteNonQuery();
+            }
+            clsConexion.multiEmpresa = "EMPRESA DEMO";
+            return "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + otra;
+        }
+
         public void Dispose()
         {
             foreach (System.Windows.Forms.Form forma in System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().ToList())

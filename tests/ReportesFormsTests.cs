@@ -263,6 +263,9 @@ namespace Enterprise.Tests
         [Fact]
         public void MovimientosBuscadosImpresosExportadosYAplicables()
         {
+            string otra = bd.OtraEmpresa("EMPRESA DOS");
+            bd.Iconos();
+            Ejecutar("insert into articulos(codigo, descripcion, contenido, idcatalogo, existencia) values('A1', 'Uno', 1, 'GENERAL', 5)");
             string mov = "insert into tbles(id, tipo, referencia, falta, total, ualta, nombreProv, moneda, estatusPago, empresaDestino) values(?,?,?,?,?,1,?,'MXN',0,'')";
             Ejecutar(mov, 1, "ENTRADA", "REF-A", new DateTime(2024, 3, 5, 9, 0, 0), 100m, "PROV UNO");
             Ejecutar(mov, 2, "SALIDA", "REF-B", new DateTime(2024, 3, 6), 40m, "PROV DOS");
@@ -289,6 +292,11 @@ namespace Enterprise.Tests
             Clic(f, "btnAplicar");
             frmBUMultiempresas aplicar = Application.OpenForms.OfType<frmBUMultiempresas>().Single();
             Assert.Equal(new object[] { "APLICARMOVIMIENTODESTINO", 1 }, new object[] { aplicar.moduloOrigen, aplicar.idDocto });
+            // The chooser lists the other company; the entry is posted there as an exit, the article created.
+            Assert.Equal("1 empresa(s).", C(aplicar, "lblTotalEmpresas").Text);
+            Clic(aplicar, "btnAplicar");
+            Assert.Equal(-5, Convert.ToInt32(clsConexion.GetData4("select existencia from articulos where codigo = 'A1'", otra).Rows[0][0]));
+            Assert.Equal("EMPRESA DOS", clsConexion.GetData("select empresaDestino from tbles where id = 1").Rows[0][0]);
         }
 
         [Fact]

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.OleDb;
-using System.Data.SQLite;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
@@ -65,27 +64,16 @@ namespace Enterprise.Tests
         [Fact]
         public void CompuestoCreadoEnOtraEmpresaConSusComponentes()
         {
-            // A second company: a copy of this one's empty database, listed in bd/generales.mdb.
-            string otra = Path.Combine(carpeta, "bd", "otra.mdb");
-            File.Copy(Path.Combine(carpeta, "bd", "empresa.mdb"), otra);
-            using (SQLiteConnection conexion = new SQLiteConnection("Data Source=" + Path.Combine(carpeta, "bd", "generales.mdb")))
-            {
-                conexion.Open();
-                new SQLiteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "bd", "generales.sql")) +
-                    "insert into tblempresas(empresa, controlador, bd, autenticacion) values('OTRA', 'MS Access', '" + otra + "', 0);", conexion).ExecuteNonQuery();
-            }
+            string cadena = OtraEmpresa("OTRA");
             Ejecutar("insert into catalogoARTS(nombre) values('HERRAMIENTAS')");
             Ejecutar("insert into articulos(codigo, descripcion, precio, contenido, compuesto, idcatalogo) values('KIT01', 'KIT', 100, 1, 1, 'HERRAMIENTAS'), ('TAL01', 'TALADRO', 80, 1, 0, ''), ('BRO01', 'BROCA', 5, 1, 0, '')");
             Ejecutar("insert into detallekit(codigokit, codigoart, cantidad, descripcion) values('KIT01', 'TAL01', 1, 'TALADRO'), ('KIT01', 'BRO01', 3, 'BROCA')");
-            clsConexion.multiEmpresa = "EMPRESA DEMO";
             clsGlobales.Argumentos = new[] { "nsEnviar.exe", "SINCRONIZARARTICULOEMPRESA", "", "KIT01", "1", "", "", "", "", "", "" };
             new Telnevo.Configuraciones.clsConfiguracion().obtenerOpcionesGenerales();
             clsGlobales.Current.s_Usuario = new Telnevo.Usuario.clsUsuario().cargarUsuario(1);
             clsGlobales.Current.s_Usuario.permisoExportarArticulosEmpresas = true;
             // The form and the log it opens load their icons from the program's folder.
-            Directory.CreateDirectory(Path.Combine(carpeta, "IMAGENES", "ICONOS"));
-            foreach (string icono in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_Telnevo", "IMAGENES", "ICONOS")))
-                File.Copy(icono, Path.Combine(carpeta, "IMAGENES", "ICONOS", Path.GetFileName(icono)));
+            Iconos();
 
             using (frmAuImportarArticuloEmpresas form = new frmAuImportarArticuloEmpresas { codigoArt = "KIT01" })
             {
@@ -95,7 +83,6 @@ namespace Enterprise.Tests
                 typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(rejilla, new object[] { new DataGridViewCellEventArgs(0, 0) });
                 Control<Button>(form, "btnAplicar").PerformClick();
             }
-            string cadena = "Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + otra;
             Assert.Equal("BRO01|3;TAL01|1", string.Join(";", clsConexion.GetData4("select codigoart, cantidad from detallekit where codigokit = 'KIT01' order by codigoart", cadena).Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToInt32(r[1]))));
             // The article itself, and its price-history row under its code.
             Assert.Equal(new object[] { "KIT01", "KIT01" }, clsConexion.GetData4("select articulos.codigo, hist_precio.codigoart from articulos, hist_precio", cadena).Rows.Cast<DataRow>().Single().ItemArray);

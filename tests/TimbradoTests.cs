@@ -129,7 +129,10 @@ namespace Enterprise.Tests
         public void UnaFacturaSeTimbraYSeCancelaConSuAcuse()
         {
             Factura(1, "PUE");
+            Iconos();
             Pulsar("TIMBRARFACTURA", "A", "1");
+            // The screen opens with its icons: no "Al cargar Iconos" box (nor its log row) first.
+            Assert.Empty(clsConexion.GetData("select descripcion from tblBitacoraGral where descripcion like 'Al cargar Iconos%'").Rows);
             DataRow f = Fila("select timbrado, uuid, xml from tblfacturas where id = 1");
             string uuid = f["uuid"].ToString();
             Assert.True(Convert.ToBoolean(f["timbrado"]));
