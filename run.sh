@@ -2,7 +2,7 @@
 # The start: ./run.sh nsEnviar <command> <serie> <id> <idUsuario> <corte> <caja> <adj1> <adj2> <adj3> <automatico>
 #            ./run.sh MelneMex
 # Lays the databases beside the exe when missing, starts the local stand-ins (server on 127.0.0.1:8089,
-# SMTP on 127.0.0.1:2525) when not running, points the settings at them and runs the exe with mono.
+# SMTP on 127.0.0.1:2525, the CUPS printer PDF) when not running, points the settings at them and runs the exe with mono.
 set -euo pipefail
 # The program formats and reads amounts as on its Windows machines (es-MX: "$1,234.50").
 export LANG=es_MX.UTF-8
@@ -24,18 +24,33 @@ if ! escuchando 2525; then
   mkdir -p "$raiz/correo"/{cur,new,tmp}
   /usr/bin/python3 -m aiosmtpd -n -l 127.0.0.1:2525 -c aiosmtpd.handlers.Mailbox "$raiz/correo" > /dev/null 2>&1 &
 fi
+# The printer: Debian's CUPS with its PDF printer, a queue PDF that writes each printed page to a PDF under ~/PDF.
+if command -v cupsd > /dev/null; then
+  pgrep -x cupsd > /dev/null || cupsd || true
+  lpstat -v PDF > /dev/null 2>&1 || lpadmin -p PDF -v cups-pdf:/ -E -m lsb/usr/cups-pdf/CUPS-PDF_opt.ppd || true
+fi
 # Every host the code names points at the local server.
 sed -i -E 's#(key="(dominioWebService|servidorActualizaciones|servidorActualizacionesAlterno|portalWeb)" value=")[^"]*#\1http://127.0.0.1:8089#' "$dir/$programa.exe.config" 2>/dev/null || true
 sed -i -E 's#(key="graphFacebook" value=")[^"]*#\1http://127.0.0.1:8089/tienda/graph#' "$dir/$programa.exe.config" 2>/dev/null || true
 sed -i -E 's#(key="Telnevo_FH[A-Za-z0-9]+_(Ws[A-Za-z0-9]+)" value=")[^"]*#\1http://127.0.0.1:8089/\2#' "$dir/$programa.exe.config" 2>/dev/null || true
 cd "$dir"
 if [ "$programa" = nsEnviar ]; then
-  [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
-  # The shared files folder (otros.rutafotos) and the folders the documents are saved in, in each spelling the code uses.
-  mkdir -p archivos/{Reportes,reportes,Pagos,pagos,PagosCompra,Facturas,facturas,Ventas,Cotizaciones,Notascredito,notascredito,Compras,Ordenes,sat,SAT,NotasCredito,Temp}
+  # The company's files folder (tblempresas.ruta, otros.rutafotos) is the exe folder's archivos by its absolute path:
+  # Mono's File.Exists maps no '\' in a relative path (the CSD key in archivos/sat was not found).
+  if [ ! -f bd/generales.mdb ]; then
+    sqlite3 bd/generales.mdb < bd/generales.sql
+    sqlite3 bd/generales.mdb "update tblempresas set ruta = '$dir/archivos'"
+  fi
+  # One folder per document type; the other spellings the code writes and reads are links to it (one folder on Windows).
+  mkdir -p archivos/{Facturas,NotasCredito,Pagos,PagosCompra,Reportes,Ventas,Cotizaciones,Compras,Ordenes,sat,temp}
+  for l in FACTURAS:Facturas facturas:Facturas NOTASCREDITO:NotasCredito Notascredito:NotasCredito notascredito:NotasCredito \
+    PAGOS:Pagos pagos:Pagos reportes:Reportes VENTAS:Ventas ventas:Ventas COTIZACIONES:Cotizaciones COMPRAS:Compras ORDENES:Ordenes; do
+    [ -e "archivos/${l%:*}" ] || ln -s "${l#*:}" "archivos/${l%:*}"
+  done
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
+    sqlite3 bd/empresa.mdb "update otros set rutafotos = '$dir/archivos'"
   fi
 else
   [ -f bd/MelneMex.accdb ] || sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
