@@ -39,7 +39,7 @@ if [ "$programa" = nsEnviar ]; then
   # Mono's File.Exists maps no '\' in a relative path (the CSD key in archivos/sat was not found).
   if [ ! -f bd/generales.mdb ]; then
     sqlite3 bd/generales.mdb < bd/generales.sql
-    sqlite3 bd/generales.mdb "update tblempresas set ruta = '$dir/archivos'"
+    sqlite3 bd/generales.mdb ".parameter set @ruta '$dir/archivos'" "update tblempresas set ruta = @ruta"
   fi
   # One folder per document type; the other spellings the code writes and reads are links to it (one folder on Windows).
   mkdir -p archivos/{Facturas,NotasCredito,Pagos,PagosCompra,Reportes,Ventas,Cotizaciones,Compras,Ordenes,sat,temp}
@@ -50,7 +50,7 @@ if [ "$programa" = nsEnviar ]; then
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true
-    sqlite3 bd/empresa.mdb "update otros set rutafotos = '$dir/archivos'"
+    sqlite3 bd/empresa.mdb ".parameter set @ruta '$dir/archivos'" "update otros set rutafotos = @ruta"
   fi
 else
   [ -f bd/MelneMex.accdb ] || sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
