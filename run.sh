@@ -32,7 +32,7 @@ cd "$dir"
 if [ "$programa" = nsEnviar ]; then
   [ -f bd/generales.mdb ] || sqlite3 bd/generales.mdb < bd/generales.sql
   # The shared files folder (otros.rutafotos) and the folders the documents are saved in, in each spelling the code uses.
-  mkdir -p archivos/{Reportes,reportes,Pagos,pagos,PagosCompra,Facturas,facturas,Ventas,Cotizaciones,Notascredito,notascredito,Compras,Ordenes,sat,SAT,NotasCredito,Temp}
+  mkdir -p archivos/{Reportes,reportes,Pagos,pagos,PagosCompra,FACTURAS,Facturas,facturas,Ventas,Cotizaciones,Notascredito,notascredito,Compras,Ordenes,sat,SAT,NotasCredito,Temp}
   if [ ! -f bd/empresa.mdb ]; then
     sqlite3 bd/empresa.mdb "VACUUM;"
     MONO_IOMAP=all xvfb-run -a mono nsEnviar.exe ACTUALIZARBD "" "" 1 > /dev/null 2>&1 || true

@@ -139,6 +139,10 @@ namespace Enterprise.Tests
             // CREARCBB: the QR image of the stamped invoice.
             Assert.True(new clsCodigoBarras().crearCBBDocumentoElectronicoFactura("A", "1"));
             Assert.True(File.Exists(clsGlobales.Current.rutaArchivosEmpresa + "\\cbbfactura.jpg"));
+            // ACUSETIMBRADOFACTURA: the lost XML comes back from the provider by its UUID.
+            File.Delete(compartidos + "\\FACTURAS\\FACTURA_A1.xml");
+            Pulsar("ACUSETIMBRADOFACTURA", "A", "1");
+            Assert.Contains("UUID=\"" + uuid + "\"", File.ReadAllText(compartidos + "\\FACTURAS\\FACTURA_A1.xml"));
 
             Pulsar("CANCELAR", "A", "1", "btnTimbrarCancelar");
             f = Fila("select baja, timbradoCancelado, sellocancelacionsat from tblfacturas where id = 1");

@@ -1232,7 +1232,7 @@ namespace Telnevo.Forms
 		}
 		void recuperarAcuseTimbradoFactura()
 		{
-			BitacoraTimbres("Sin procedimiento para cfd33.");
+			kb200(rdDocumento["uuid"].ToString());
 		}
 
 		/// <summary>
