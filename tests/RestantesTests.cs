@@ -19,7 +19,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// IMPORTARARCHIVOSBD (frmAuImportarArchivosBD), the PDF viewer and the print dialog.
+    /// IMPORTARARCHIVOSBD (frmAuImportarArchivosBD), the PDF viewer, the print dialog and PLANILLA's inspections button.
     /// </summary>
     public class RestantesTests : BaseDatosPrueba
     {
@@ -85,6 +85,19 @@ namespace Enterprise.Tests
             }
             Assert.Equal("POS-58C", opciones.Single().impresora);
             Assert.Equal(2, opciones.Single().copias);
+        }
+
+        [Fact]
+        public void PlanillaAbreLaBusquedaDeInspecciones()
+        {
+            Ejecutar("insert into tblInspecciones(Id, serie, codigoArt) values(?,?,?)", 7, "S1", "A1");
+            using (frmEdPlanillas planillas = new frmEdPlanillas())
+            {
+                planillas.Show();
+                Control<Button>(planillas, "btnInspecciones").PerformClick();
+                using (frmBuInspecciones busqueda = Application.OpenForms.OfType<frmBuInspecciones>().Single())
+                    Assert.Equal("7", Control<ListView>(busqueda, "lvInspecciones").Items.Cast<ListViewItem>().Single().Text);
+            }
         }
     }
 }

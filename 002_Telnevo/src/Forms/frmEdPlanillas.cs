@@ -72,7 +72,7 @@ namespace Telnevo.Forms
         }
         private void btnInspecciones_Click(object sender, EventArgs e)
         {
- 
+            new frmBuInspecciones().Show();
         }
 
         private void btnCerrarTodo_Click(object sender, EventArgs e)
