@@ -257,6 +257,11 @@ namespace Enterprise.Tests
             string consulta = Mensajes(() => Llamar("btnTransaccion_Click")).Single();
             Assert.Contains("Reversada", consulta);
             Assert.Contains("Folio: " + venta["Rfolio"], consulta);
+
+            // The log filtered to one transaction type, as stored.
+            Campo<ComboBox>("cboTipoTransaccion").SelectedItem = "PAGOSERVICIO";
+            forma.Consultar_Bitacora();
+            Assert.Equal(new[] { "PAGOSERVICIO" }, Campo<ListView>("LvRegistros").Items.Cast<ListViewItem>().Select(i => i.SubItems[14].Text));
         }
     }
 }

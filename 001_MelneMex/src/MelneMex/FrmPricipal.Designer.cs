@@ -1105,8 +1105,9 @@ namespace MelneMex
             this.cboTipoTransaccion.FormattingEnabled = true;
             this.cboTipoTransaccion.Items.AddRange(new object[] {
             "(Todos)",
-            "Si",
-            "No"});
+            "RECARGA",
+            "PAGOSERVICIO",
+            "REVERSO"});
             this.cboTipoTransaccion.Location = new System.Drawing.Point(280, 31);
             this.cboTipoTransaccion.Name = "cboTipoTransaccion";
             this.cboTipoTransaccion.Size = new System.Drawing.Size(101, 24);
