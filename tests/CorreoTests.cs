@@ -156,6 +156,18 @@ namespace Enterprise.Tests
         }
 
         [Fact]
+        public void PagoMasivoCompra()
+        {
+            Ejecutar("insert into proveedores (id, empresa, email, baja) values (4, 'ACEROS SA', 'aceros@ejemplo.test', 0)");
+            Ejecutar("insert into compras (id, idProveedor, nombre, total, totalPagado, moneda, baja) values (1, 4, 'ACEROS SA', 300, 300, 'MXN', 0), (2, 4, 'ACEROS SA', 500, 300, 'MXN', 0)");
+            Ejecutar("insert into tblPagosMasivosCompras (idPagoMasivo, serie, Total, eliminado) values (1, '', 600, 0)");
+            Ejecutar("insert into PAGOS_COMPRAS (id, idPagoMasivo, idCompra, idProveedor, moneda, tipocambio, tipo_pago, importe, cantidad, numParcialidad, saldoAnt, nuevoSaldo) values (1, 1, 1, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 300, 0), (2, 1, 2, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 500, 200)");
+            Enviar("ENVIARPAGOMASIVOCOMPRA", "", "1");
+            Llego("aceros@ejemplo.test", "PAGO_000001.pdf", "$600.00");
+            Assert.Matches(@"000001 .*\$300\.00 +\$0\.00\s+000002 .*\$300\.00 +\$200\.00", Mensaje()[2]);
+        }
+
+        [Fact]
         public void AgenteEnviaVentaConCuentaDelSistema()
         {
             Ejecutar(Venta3, 0m, DateTime.Today);

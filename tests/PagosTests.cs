@@ -115,9 +115,10 @@ namespace Enterprise.Tests
                 Assert.Equal("000002", Control<ListView>(f, "lvCompras").Items.Cast<ListViewItem>().Single().Text);
             }
             Assert.Equal(new[] { 300m, 300m }, Datos("select totalPagado from compras order by id").Rows.Cast<DataRow>().Select(r => Convert.ToDecimal(r[0])));
-            Assert.Equal(new[] { "1|300", "2|300" }, Datos("select idCompra, importe from pagos_Compras order by idCompra").Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToDecimal(r[1]).ToString("0.##")));
+            // Both payments carry the bulk payment's id, and the bulk record is the purchases' one.
+            Assert.Equal(new[] { "1|300|1", "2|300|1" }, Datos("select idCompra, importe, idPagoMasivo from pagos_Compras order by idCompra").Rows.Cast<DataRow>().Select(r => r[0] + "|" + Convert.ToDecimal(r[1]).ToString("0.##") + "|" + r[2]));
             Assert.Equal(200m, Convert.ToDecimal(Datos("select saldo from proveedores where id = 4").Rows[0][0]));
-            Assert.Equal(1, Datos("select * from tblpagosMasivos").Rows.Count);
+            Assert.Equal(600m, Convert.ToDecimal(Datos("select Total from tblPagosMasivosCompras where idPagoMasivo = 1").Rows.Cast<DataRow>().Single()[0]));
         }
 
         [Fact]

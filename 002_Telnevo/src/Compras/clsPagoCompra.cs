@@ -89,7 +89,7 @@ namespace Telnevo.Compras
         {
             string Id = ObtenerIdPago("PAGOMASIVOCOMPRA");
 
-            string Query1 = "insert into tblpagosMasivos (idPagoMasivo, serie, Total, fAlta, eliminado) " + "values('" + Id + "','" + serie + "','" + decimal.Parse(monto, System.Globalization.NumberStyles.Currency).ToString();
+            string Query1 = "insert into tblPagosMasivosCompras (idPagoMasivo, serie, Total, fAlta, eliminado) " + "values('" + Id + "','" + serie + "','" + decimal.Parse(monto, System.Globalization.NumberStyles.Currency).ToString();
 
             if (Conexiones.clsConexion.miConexion.controlador == "MS Access")
             {
@@ -198,7 +198,7 @@ namespace Telnevo.Compras
 
             decimal numPago = System.Convert.ToDecimal(elIDNumPago);
 
-                ELQUERY = "insert into pagos_Compras(id,caja,idProveedor,referencia,referencia2,cantidad,idempleadoA,num_dep_cheq,banco,num_cuenta,a_nombre,fecha_dep_Cheq,idCompra,tipo_pago,moneda,corte,tipocambio,importe) values(" + elIDNumPago + "," + laCaja + "," + elIdProveedor + ",'" + textoSql(laReferencia) + "','" + textoSql(laReferencia2) + "'," + laCantidadMoneda1.ToString() + "," + elIdUsuario + ",'" + textoSql(elNumDepCheq) + "','" + textoSql(elBancoDestino) + "','" + textoSql(elNumCtaDestino) + "','" + textoSql(elANombreDestino) + "'," + laFecha2Pago + "," + elIdCompra + ",'" + textoSql(elTipoPago) + "','" + textoSql(laMonedaPago) + "'," + elIdCorte + "," + elTipoCambio.ToString() + "," + decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency).ToString() + ")";
+                ELQUERY = "insert into pagos_Compras(id,caja,idProveedor,referencia,referencia2,cantidad,idempleadoA,num_dep_cheq,banco,num_cuenta,a_nombre,fecha_dep_Cheq,idCompra,tipo_pago,moneda,corte,tipocambio,importe,idPagoMasivo,numParcialidad,saldoAnt,nuevoSaldo,RFCRECEPTOR,NOMBRERECEPTOR) values(" + elIDNumPago + "," + laCaja + "," + elIdProveedor + ",'" + textoSql(laReferencia) + "','" + textoSql(laReferencia2) + "'," + laCantidadMoneda1.ToString() + "," + elIdUsuario + ",'" + textoSql(elNumDepCheq) + "','" + textoSql(elBancoDestino) + "','" + textoSql(elNumCtaDestino) + "','" + textoSql(elANombreDestino) + "'," + laFecha2Pago + "," + elIdCompra + ",'" + textoSql(elTipoPago) + "','" + textoSql(laMonedaPago) + "'," + elIdCorte + "," + elTipoCambio.ToString() + "," + decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency).ToString() + "," + elIdPagoMasivo + "," + numParcialidad.ToString() + "," + elTotalPendiente.ToString() + "," + elNuevoSaldo.ToString() + ",'" + textoSql(elRFCReceptor) + "','" + textoSql(elNombreReceptor) + "')";
 
                 if (!Conexiones.clsConexion.EjecutarComando(ELQUERY, false))
                     return 0;
@@ -237,7 +237,7 @@ namespace Telnevo.Compras
         private bool eliminarPagoMasivo(string serie, string idPagoMasivo)
         {
             string sql;
-            sql = "delete from tblpagosMasivos where idPagoMasivo = " + idPagoMasivo + " and serie like '" + serie + "'";
+            sql = "delete from tblPagosMasivosCompras where idPagoMasivo = " + idPagoMasivo + " and serie like '" + serie + "'";
 
             if (Conexiones.clsConexion.EjecutarComando(sql, false))
             {

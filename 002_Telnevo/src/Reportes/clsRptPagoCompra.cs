@@ -72,8 +72,8 @@ namespace Telnevo.Reportes
             //Nombrar el pagoCompra
             NombrarPagoCompra();
 
-            //obtener los datos del pagoCompra
-            consultarPagoCompra("PAGOCOMPRA", laSerie, elId);
+            //obtener los datos del pagoCompra (los del pago masivo con ENVIARPAGOMASIVOCOMPRA)
+            consultarPagoCompra(operacion == "ENVIARPAGOMASIVOCOMPRA" ? "PAGOMASIVOCOMPRA" : "PAGOCOMPRA", laSerie, elId);
 
             //Crear Pago de compra individual
             if ((operacion == "ENVIARPAGOCOMPRA") || (operacion == "ABRIRPDFPAGOCOMPRA"))
@@ -84,13 +84,21 @@ namespace Telnevo.Reportes
             {
                 clsPagoCompra objPagoCompra = new clsPagoCompra();
 
-                // The bulk branch only runs consultarPagoMasivo against clsGlobales.dtPagoMasivo.
                 // A false result is logged and returns before anything is saved.
                 if (!objPagoCompra.consultarPagoMasivo(laSerie, elId, clsGlobales.dtPagoMasivo, out msgRespuesta))
                 {
                     clsGlobalesApp.Bitacora(msgRespuesta);
                     return false;
                 }
+
+                // The document columns of each line (currency) come from the first payment of the bulk payment.
+                DataTable dtPrimerPago = dtPagoCompra.Clone();
+                foreach (DataRow row in dtPagoCompra.Rows)
+                {
+                    dtPrimerPago.ImportRow(row);
+                    break;
+                }
+                imprimirPagoMasivo(clsGlobales.dtPagoMasivo, dtPrimerPago);
             }
             else
             {
@@ -535,9 +543,9 @@ namespace Telnevo.Reportes
         }
 
         /// <summary>
-        /// Draws the bulk receipt. Every row of dtPagoCompra is drawn at the same fixed coordinates
-        /// on the single page. The folio and the amount paid are taken only from the first row of
-        /// dtPagoMasivo, because of the break.
+        /// Draws the bulk receipt on the single page: the heading from the first row of dtPagoCompra,
+        /// one line for each payment of the bulk payment. The folio and the amount paid are taken only
+        /// from the first row of dtPagoMasivo, because of the break.
         /// </summary>
         public void imprimirPagoMasivo(DataTable dtPagoMasivo, DataTable dtFactura)
         {
@@ -547,7 +555,7 @@ namespace Telnevo.Reportes
 
                 using (DataTableReader drReporte = new DataTableReader(dtPagoCompra))
                 {
-                    while (drReporte.Read())
+                    if (drReporte.Read())
                     {
                         ImprimirLogotipo(10, 10, 80);
                         imprimirTexto(100, 10, false, clsGlobales.Current.MiEmpresa, "", false, "", 0);
@@ -599,7 +607,7 @@ namespace Telnevo.Reportes
 
                         DibujarCuadro(5, 100, 570, 10);
                         imprimirTexto(10, 100, false, " ", "RECEPTOR:", false, "IZQ", 0, 7);
-                        imprimirTexto(50, 100, false, drReporte["idCliente"].ToString() + " - " + drReporte["NOMBRERECEPTOR"].ToString(), "", false, "IZQ", 0, 7);
+                        imprimirTexto(50, 100, false, drReporte["idProveedor"].ToString() + " - " + drReporte["NOMBRERECEPTOR"].ToString(), "", false, "IZQ", 0, 7);
                         imprimirTexto(400, 100, false, drReporte["RFCRECEPTOR"].ToString(), "RFC:", false, "IZQ", 0, 7);
 
                         DibujarCuadro(5, 110, 570, 10);
@@ -667,7 +675,7 @@ namespace Telnevo.Reportes
                                     // for the current payment line.
                                     foreach (DataRow row in dtFactura.Rows)
                                     {
-                                        imprimirTexto(10, vertical, false, row["serie"].ToString() + " " + string.Format("{0:000000}", pm["IDFACTURA"]), "", false, "IZQ", 0, 8);
+                                        imprimirTexto(10, vertical, false, row["serie"].ToString() + " " + string.Format("{0:000000}", pm["idCompra"]), "", false, "IZQ", 0, 8);
                                         imprimirTexto(60, vertical, false, row["UUID"].ToString(), "", false, "IZQ", 0, 8);
                                         if (row["METODOPAGO"].ToString().Length > 15)
                                         {
