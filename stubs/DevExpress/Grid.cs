@@ -627,6 +627,9 @@ namespace DevExpress.XtraGrid.Views.Grid
                 if (args.HighPriority && !args.Appearance.ForeColor.IsEmpty) s.SelectionForeColor = args.Appearance.ForeColor;
                 if (args.HighPriority && !args.Appearance.BackColor.IsEmpty) s.SelectionBackColor = args.Appearance.BackColor;
             }
+            // A row is never lower than one line of its font (RowHeight only adds), even when the font grows after binding.
+            var fila = d.Rows[e.RowIndex];
+            if (s.Font != null && fila.Height < s.Font.Height + 8) fila.Height = s.Font.Height + 8;
             if (d.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn) return;
             var formatted = col.DisplayFormat.Format(e.Value);
             if (!ReferenceEquals(formatted, e.Value)) { e.Value = formatted; e.FormattingApplied = true; }
