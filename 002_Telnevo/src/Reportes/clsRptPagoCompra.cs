@@ -93,11 +93,7 @@ namespace Telnevo.Reportes
 
                 // The document columns of each line (currency) come from the first payment of the bulk payment.
                 DataTable dtPrimerPago = dtPagoCompra.Clone();
-                foreach (DataRow row in dtPagoCompra.Rows)
-                {
-                    dtPrimerPago.ImportRow(row);
-                    break;
-                }
+                if (dtPagoCompra.Rows.Count > 0) dtPrimerPago.ImportRow(dtPagoCompra.Rows[0]);
                 imprimirPagoMasivo(clsGlobales.dtPagoMasivo, dtPrimerPago);
             }
             else
