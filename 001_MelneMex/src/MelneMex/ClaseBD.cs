@@ -62,12 +62,14 @@ namespace MelneMex
             {
                 DataTable DtS = new DataTable();
                 String StringConexion = "Provider=Microsoft.ACE.OLEDB.12.0;Data Source=" + Application.StartupPath + "\\bd\\MelneMex.accdb";
-                OleDbConnection ConexBD = new OleDbConnection(StringConexion);
+                using (OleDbConnection ConexBD = new OleDbConnection(StringConexion))
+                {
 
-                OleDbDataAdapter AdaptadorS = new OleDbDataAdapter(new OleDbCommand(Cadena, ConexBD));
-                ConexBD.Open();
-                AdaptadorS.Fill(DtS);
-                return DtS;
+                    OleDbDataAdapter AdaptadorS = new OleDbDataAdapter(new OleDbCommand(Cadena, ConexBD));
+                    ConexBD.Open();
+                    AdaptadorS.Fill(DtS);
+                    return DtS;
+                }
 
             }
             catch (System.Exception Ex)
