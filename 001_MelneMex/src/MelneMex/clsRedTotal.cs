@@ -320,9 +320,9 @@ namespace MelneMex
                     
                     MelneMex.srRedTotal.wsTransactionsSoapClient wsr = new MelneMex.srRedTotal.wsTransactionsSoapClient();
                     string resultado = wsr.wsTransaction(CrearXMLRecarga(sr));
-                    // The result is not returned here: execution falls to the final false even
-                    // when the reply's confirmation is "00", so callers must read rExito.
+                    // The result follows the reply's confirmation, as read into rExito.
                     LeerXml(resultado, sr);
+                    return sr.rExito;
                 }
                 else
                 {
