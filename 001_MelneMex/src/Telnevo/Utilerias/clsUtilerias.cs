@@ -170,6 +170,7 @@ namespace Telnevo.Utilerias
             MemoryStream ms = new MemoryStream(bitt, 0, bitt.Length);
 
             ms.Write(bitt, 0, bitt.Length);
+            ms.Position = 0;
 
             return Image.FromStream(ms, true);
         }
@@ -261,9 +262,9 @@ namespace Telnevo.Utilerias
         public static string obtenerRandom(string cadenaBase, int limite)
         {
             Random rnd = new Random();
-            string st = new string(cadenaBase.ToCharArray().OrderBy(s => (rnd.Next(2) % 2) == 0).ToArray());
+            string st = new string(cadenaBase.ToCharArray().OrderBy(s => rnd.Next()).ToArray());
 
-            return st.Substring(0, limite);
+            return st.Substring(0, Math.Min(limite, st.Length));
         }
 
         public static MemoryStream FileToMemory(string Filename)
@@ -423,7 +424,7 @@ namespace Telnevo.Utilerias
 
         public static string recuperarEspacios(string txt)
         {
-            return txt.Replace("___", "\n").Replace("__", "\r").Replace("_", " ");
+            return txt.Replace("_____", "\r\n").Replace("___", "\n").Replace("__", "\r").Replace("_", " ");
         }
 
         public static string reemplazarRN(string Cadena)
