@@ -122,7 +122,8 @@ namespace Telnevo.Utilerias
 
         public static string repararRuta(string ruta)
         {
-            return ruta.Replace("\\\\\\", "\\").Replace("\\\\", "\\");
+            string resultado = ruta.Replace("\\\\\\", "\\").Replace("\\\\", "\\");
+            return ruta.StartsWith("\\\\") ? "\\\\" + resultado.TrimStart('\\') : resultado;
         }
 
 
