@@ -516,7 +516,7 @@ namespace Telnevo.Articulos
                 return 0;
             if (lleve <= kantidad)
             {
-                vatd = kantidad / lleve;
+                vatd = Math.Floor(kantidad / lleve);
                 vatd2 = kantidad - (lleve * vatd);
                 vardest = pague * vatd + vatd2;
                 vardest = kantidad - vardest;
