@@ -126,7 +126,7 @@ namespace Telnevo.Articulos
 
         public bool eliminarCatalogo(string catalogo)
         {
-            return clsConexion.EjecutarComando("delete from catalogoARTS where nombre like '" + sqlTexto(catalogo) + "'");
+            return clsConexion.EjecutarComando("delete from catalogoARTS where nombre = '" + sqlTexto(catalogo) + "'");
         }
 
         public bool eliminarTodosCatalogos()
@@ -189,7 +189,7 @@ namespace Telnevo.Articulos
             {
                 return false;
             }
-            string sql = "update catalogoarts set  nombre = '" + sqlTexto(ca.catalogo) + "', impresion = '" + sqlTexto(ca.impresion) + "', extension = '" + sqlTexto(ca.extension) + "', notas = '" + sqlTexto(ca.notas) + "', idEmpleadoA = " + ca.usuarioAlta.ToString() + " where nombre like '" + sqlTexto(catalogoViejo) + "'";
+            string sql = "update catalogoarts set  nombre = '" + sqlTexto(ca.catalogo) + "', impresion = '" + sqlTexto(ca.impresion) + "', extension = '" + sqlTexto(ca.extension) + "', notas = '" + sqlTexto(ca.notas) + "', idEmpleadoA = " + ca.usuarioAlta.ToString() + " where nombre = '" + sqlTexto(catalogoViejo) + "'";
             return clsConexion.EjecutarComando(sql);
         }
 
