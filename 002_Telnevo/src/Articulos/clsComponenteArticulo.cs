@@ -118,7 +118,7 @@ namespace Telnevo.Articulos
             {
                 return true;
             }
-            string sql = "select codigoArt, cantidad, descripcion from detallekit  where codigokit like '" + sqlTexto(codigoArt) + "'";
+            string sql = "select codigoArt, cantidad, descripcion from detallekit  where codigokit = '" + sqlTexto(codigoArt) + "'";
             using (DataTableReader dr = new DataTableReader(clsConexion.GetData2(sql)))
             {
                 while (dr.Read())
@@ -222,16 +222,16 @@ namespace Telnevo.Articulos
         }
 
         /// <summary>
-        /// Uses LIKE on both codes, so wildcard characters in the codes can match more rows.
+        /// Matches both codes exactly.
         /// </summary>
         internal bool eliminarComponente(string codigoComponente, string codigoCompuesto, string cadenaConexion = "")
         {
-            return clsConexion.EjecutarComando("delete from detalleKit where codigoArt like '" + sqlTexto(codigoComponente) + "' and codigoKit like '" + sqlTexto(codigoCompuesto) + "'", cadenaConexion);
+            return clsConexion.EjecutarComando("delete from detalleKit where codigoArt = '" + sqlTexto(codigoComponente) + "' and codigoKit = '" + sqlTexto(codigoCompuesto) + "'", cadenaConexion);
         }
 
         internal bool eliminarTodosComponentes(string codigoCompuesto, string cadenaConexion = "")
         {
-            return clsConexion.EjecutarComando("delete from detalleKit where codigoKit like '" + sqlTexto(codigoCompuesto) + "'", cadenaConexion);
+            return clsConexion.EjecutarComando("delete from detalleKit where codigoKit = '" + sqlTexto(codigoCompuesto) + "'", cadenaConexion);
         }
     }
 }
