@@ -103,18 +103,18 @@ namespace Telnevo.Articulos
                     msgRespuesta ="No se encuentra " + clsGlobales.Current.N_Articulo + ": " + Codigo + " para afectar su existencia.";
                     return false;
                 }
-                // Decimals use the current culture's ToString, so a comma decimal separator would
-                // break the numeric list.
-                sql = "INSERT INTO HIST_EXISTENCIA(IDDOCTO,CODIGOART,OLDEXISTENCIA,CONCEPTO,IDEMPLEADOA,PRECIOCOMPRA,newexistencia,cantidad) values(" + IdDocto.ToString() + ",'" + sqlTexto(Codigo) + "'," + mdlArt.existencia.ToString() + ",'" + sqlTexto(Concepto) + "'," + idUsuario + "," + precio.ToString();
+                // Decimals are written with the invariant culture so the numeric list keeps a
+                // period as decimal separator.
+                sql = "INSERT INTO HIST_EXISTENCIA(IDDOCTO,CODIGOART,OLDEXISTENCIA,CONCEPTO,IDEMPLEADOA,PRECIOCOMPRA,newexistencia,cantidad) values(" + IdDocto.ToString() + ",'" + sqlTexto(Codigo) + "'," + mdlArt.existencia.ToString(CultureInfo.InvariantCulture) + ",'" + sqlTexto(Concepto) + "'," + idUsuario + "," + precio.ToString(CultureInfo.InvariantCulture);
                 if (tipo_op == enumTipoOperacionAfectarExistencia.SALIDA)
                 {
                     // A removal is stored with a negative quantity. Example: stock 10, remove 3
                     // gives new 7 and quantity -3.
-                    sql += "," + (mdlArt.existencia - CANTIDAD).ToString() + "," + (-1 * CANTIDAD).ToString() + ")";
+                    sql += "," + (mdlArt.existencia - CANTIDAD).ToString(CultureInfo.InvariantCulture) + "," + (-1 * CANTIDAD).ToString(CultureInfo.InvariantCulture) + ")";
                 }
                 else
                 {
-                    sql += "," + (mdlArt.existencia + CANTIDAD).ToString() + "," + CANTIDAD.ToString() + ")";
+                    sql += "," + (mdlArt.existencia + CANTIDAD).ToString(CultureInfo.InvariantCulture) + "," + CANTIDAD.ToString(CultureInfo.InvariantCulture) + ")";
                 }
                 // The result of the history insert is ignored; success depends only on the article
                 // update.
@@ -122,13 +122,13 @@ namespace Telnevo.Articulos
             }
             if (tipo_op == enumTipoOperacionAfectarExistencia.SALIDA)
             {
-                sql = "update articulos set existencia = existencia - " + CANTIDAD.ToString();
+                sql = "update articulos set existencia = existencia - " + CANTIDAD.ToString(CultureInfo.InvariantCulture);
             }
             else
             {
-                sql = "update articulos set existencia = existencia + " + CANTIDAD.ToString();
+                sql = "update articulos set existencia = existencia + " + CANTIDAD.ToString(CultureInfo.InvariantCulture);
             }
-            sql += ", idempleadom = " + idUsuario + ", doctom = " + IdDocto.ToString() + ", modulom = '" + sqlTexto(Concepto) + "', preciom = " + precio.ToString();
+            sql += ", idempleadom = " + idUsuario + ", doctom = " + IdDocto.ToString() + ", modulom = '" + sqlTexto(Concepto) + "', preciom = " + precio.ToString(CultureInfo.InvariantCulture);
             if (afectarFecha == enumFechasArticulo.fechaVenta)
             {
                 // The date function is chosen by the global connection's driver, not by
