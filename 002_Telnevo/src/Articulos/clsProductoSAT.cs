@@ -2,6 +2,7 @@ using Telnevo.Conexiones;
 using Telnevo.webService;
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Net;
@@ -183,14 +184,9 @@ namespace Telnevo.Articulos
             try
             {
                 respuestaWS objRespuestaWS = JsonConvert.DeserializeObject<webService.respuestaWS>(json);
-                if (!eliminarTodoClavesProductoSAT())
-                {
-                    msgRespuesta = "No se pudo limpiar tabla claves de producto SAT.";
-                    return false;
-                }
-                msgRespuesta = "Se ha limpiado tabla de claves de producto SAT.";
                 string instrucSQL = "insert into tblClavesProductoSAT(claveProducto, descripcion) values";
                 string instrucComClavesPorSQL = "";
+                List<string> lotes = new List<string>();
                 int i = 0;
                 bool hayClaves = false;
                 foreach (respuestaWS.objetoLista item in objRespuestaWS.lista)
@@ -200,17 +196,9 @@ namespace Telnevo.Articulos
                     i++;
                     if (i == 1000)
                     {
-                        if (clsConexion.EjecutarComando(instrucSQL + instrucComClavesPorSQL.Substring(0, instrucComClavesPorSQL.Length - 1) , ""))
-                        {
-                            msgRespuesta = "Operación satisfactoria.";
-                            i = 0;
-                            instrucComClavesPorSQL = "";
-                        }
-                        else
-                        {
-                            msgRespuesta = "No se pudo ejecutar comando sql.";
-                            return false;
-                        }
+                        lotes.Add(instrucSQL + instrucComClavesPorSQL.Substring(0, instrucComClavesPorSQL.Length - 1));
+                        i = 0;
+                        instrucComClavesPorSQL = "";
                     }
                 }
                 if(!hayClaves)
@@ -218,17 +206,32 @@ namespace Telnevo.Articulos
                     msgRespuesta = "Servidor devolvió lista vacía";
                     return false;
                 }
-                if(instrucComClavesPorSQL == "")
+                if(instrucComClavesPorSQL != "")
                 {
-                    return true;
+                    lotes.Add(instrucSQL + instrucComClavesPorSQL.Substring(0, instrucComClavesPorSQL.Length - 1));
                 }
-                if (clsConexion.EjecutarComando(instrucSQL + instrucComClavesPorSQL.Substring(0, instrucComClavesPorSQL.Length - 1), ""))
+                // The current keys are copied first and put back if any batch fails.
+                DataTable respaldo = cargarClavesProductoSAT();
+                if (respaldo == null || !eliminarTodoClavesProductoSAT())
                 {
-                    msgRespuesta = "Operación satisfactoria.";
-                    return true;
+                    msgRespuesta = "No se pudo limpiar tabla claves de producto SAT.";
+                    return false;
                 }
-                msgRespuesta = "No se pudo ejecutar comando sql.";
-                return false;
+                foreach (string lote in lotes)
+                {
+                    if (!clsConexion.EjecutarComando(lote, ""))
+                    {
+                        eliminarTodoClavesProductoSAT();
+                        foreach (DataRow r in respaldo.Rows)
+                        {
+                            insertarClaveProductoSAT(new mdlClaveProductoSAT { claveProducto = r["claveProducto"].ToString(), descripcion = r["descripcion"].ToString() });
+                        }
+                        msgRespuesta = "No se pudo ejecutar comando sql.";
+                        return false;
+                    }
+                }
+                msgRespuesta = "Operación satisfactoria.";
+                return true;
             }
             catch
             {
