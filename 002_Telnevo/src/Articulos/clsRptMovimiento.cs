@@ -201,8 +201,8 @@ namespace Telnevo.Articulos
 
             try
             {
-                // YActual is not reset here, so the header starts from the value left by any
-                // earlier report built with this instance.
+                // YActual is reset here, so the header starts at the top of the first page.
+                YActual = 0;
                 _documentoPDF = new PdfSharp.Pdf.PdfDocument();
                 _paginaPDF = _documentoPDF.AddPage();
                 _graph = XGraphics.FromPdfPage(_paginaPDF);
@@ -534,7 +534,7 @@ namespace Telnevo.Articulos
                         // The code is kept as text so codes with leading zeros or only digits are
                         // not turned into numbers.
                         ws.Cell(y, 2).DataType = ClosedXML.Excel.XLDataType.Text;
-                        ws.Cell(y, 2).Value = r.codigoArt;
+                        ws.Cell(y, 2).SetValue(r.codigoArt);
                         ws.Range(y, 3, y, 5).Merge();
                         ws.Cell(y, 3).Value = r.descripcion;
                         ws.Cell(y, 6).Value = r.unidad;
