@@ -30,30 +30,30 @@ namespace Telnevo.Clientes
             string elComando = "";
             string elComando2 = "insert into hist_saldo_clientes (idempleadoa, iddocto, serieDocto, concepto, oldsaldo, idcliente, newsaldo, cantidad, moneda) values(" +
                 elIdUsuario + "," + elIdDocto + ",'" + sinComillas(serieDocto) + "','" + sinComillas(elConcepto + " " + elModulo) + "'," +
-                elSaldoDeCliente.ToString() + "," + elIdCliente + ",";
+                elSaldoDeCliente.ToString(CultureInfo.InvariantCulture) + "," + elIdCliente + ",";
             // "B" raises the balance and "A" lowers it. With a balance of 100 and an amount of 30,
             // "B" stores newsaldo 130 and cantidad 30, while "A" stores newsaldo 70 and cantidad
             // -30.
             if (elTipoOperacion == "B")
             {
-                elComando2 = elComando2 + (elSaldoDeCliente + elMontoADocto).ToString() + "," +
-                elMontoADocto.ToString() + ",'" + sinComillas(laMonedaDocto) + "')";
-                if (laMonedaDocto == clsGlobales.Current.N_Moneda1) { elComando = "update clientes set saldo = saldo + " + elMontoADocto.ToString() + " where id = " + elIdCliente; }
-                else { elComando = "update clientes set saldo2 = saldo2 + " + elMontoADocto.ToString() + " where id = " + elIdCliente; }
+                elComando2 = elComando2 + (elSaldoDeCliente + elMontoADocto).ToString(CultureInfo.InvariantCulture) + "," +
+                elMontoADocto.ToString(CultureInfo.InvariantCulture) + ",'" + sinComillas(laMonedaDocto) + "')";
+                if (laMonedaDocto == clsGlobales.Current.N_Moneda1) { elComando = "update clientes set saldo = saldo + " + elMontoADocto.ToString(CultureInfo.InvariantCulture) + " where id = " + elIdCliente; }
+                else { elComando = "update clientes set saldo2 = saldo2 + " + elMontoADocto.ToString(CultureInfo.InvariantCulture) + " where id = " + elIdCliente; }
             }
             else if (elTipoOperacion == "A")
             {
                 // The amount is written with a leading minus so cantidad keeps the sign of the
                 // change.
-                elComando2 = elComando2 + (elSaldoDeCliente - elMontoADocto).ToString() + ", -" +
-                elMontoADocto.ToString() + ",'" + sinComillas(laMonedaDocto) + "')";
-                if (laMonedaDocto == clsGlobales.Current.N_Moneda1) { elComando = "update clientes set saldo = saldo - " + elMontoADocto.ToString(); }
+                elComando2 = elComando2 + (elSaldoDeCliente - elMontoADocto).ToString(CultureInfo.InvariantCulture) + ", -" +
+                elMontoADocto.ToString(CultureInfo.InvariantCulture) + ",'" + sinComillas(laMonedaDocto) + "')";
+                if (laMonedaDocto == clsGlobales.Current.N_Moneda1) { elComando = "update clientes set saldo = saldo - " + elMontoADocto.ToString(CultureInfo.InvariantCulture); }
                 else
                 {
                     // A null saldo2 is treated as 0 so the subtraction yields a number. Access
                     // needs IIF where other engines use isnull.
-                    if(clsConexion.miConexion.controlador == "MS Access") { elComando = "update clientes set saldo2 = IIF([saldo2] IS NULL, 0, [saldo2]) - " + elMontoADocto.ToString(); }
-                    else { elComando = "update clientes set saldo2 = isnull(saldo2,0) - " + elMontoADocto.ToString(); }
+                    if(clsConexion.miConexion.controlador == "MS Access") { elComando = "update clientes set saldo2 = IIF([saldo2] IS NULL, 0, [saldo2]) - " + elMontoADocto.ToString(CultureInfo.InvariantCulture); }
+                    else { elComando = "update clientes set saldo2 = isnull(saldo2,0) - " + elMontoADocto.ToString(CultureInfo.InvariantCulture); }
                 }
                 // Only charges ("A") stamp fechav, using the database server's clock.
                 if (clsConexion.miConexion.controlador == "MS Access") { elComando += ", fechav = now()"; }
