@@ -8,7 +8,9 @@ namespace Telnevo.Compras
     {
         public decimal obtenerTotalCompraPendienteProveedor(string elIdProveedor, string moneda)
         {
-            string sql = "SELECT sum(total - totalPagado) as pendiente from Compras where idProveedor = " + elIdProveedor + " and baja = 0 and moneda like '" + moneda + "' and (total - totalPagado) > 0";
+            if (!Utilerias.clsUtilerias.esNumerico(elIdProveedor))
+                return 0;
+            string sql = "SELECT sum(total - totalPagado) as pendiente from Compras where idProveedor = " + elIdProveedor + " and baja = 0 and moneda like '" + (moneda ?? "").Replace("'", "''") + "' and (total - totalPagado) > 0";
 
             try
             {
@@ -32,21 +34,27 @@ namespace Telnevo.Compras
 
         public DataTable cargarComprasPendientesPagoProveedor(string elIdProveedor, string moneda)
         {
+            if (!Utilerias.clsUtilerias.esNumerico(elIdProveedor))
+                return new DataTable();
             return Conexiones.clsConexion.GetData("SELECT " +
                                              "[id], " +
                                              "[total], " +
                                              "[totalPagado], " +
                                              "[total] - [totalPagado] as totalPendiente," +
-                                             "[referencia],[moneda],[fechar] from compras where idProveedor = " + elIdProveedor + " and (baja = 0 or baja is null) and moneda like '" + moneda + "' and (total - totalPagado) > 0");
+                                             "[referencia],[moneda],[fechar] from compras where idProveedor = " + elIdProveedor + " and (baja = 0 or baja is null) and moneda like '" + (moneda ?? "").Replace("'", "''") + "' and (total - totalPagado) > 0");
         }
 
         public DataTable cargarCompraDt(string idCompra)
         {
+            if (!Utilerias.clsUtilerias.esNumerico(idCompra))
+                return new DataTable();
             return Conexiones.clsConexion.GetData("SELECT idProveedor, rfc, nombre, moneda, total - totalPagado as totalPendiente, formaPago, codPostal from compras where id = " + idCompra);
         }
 
         public DataTable cargarDetalleCompraDt(string idCompra)
         {
+            if (!Utilerias.clsUtilerias.esNumerico(idCompra))
+                return new DataTable();
             return Conexiones.clsConexion.GetData2("SELECT *, Precio * (Cantidad - cantdesc) AS importe, (((((Precio * (Cantidad - cantdesc)) * (1 - Desc1)) * (1 - Desc2)) * (1 - Desc3)) * (1 + IVAcompra2)) * (1+iva) AS ImporteT  from Detallecompra where idcompra = " + idCompra + " order by id");
         }
         public mdlCompra obtenerCompra(string idCompra, out string msgRespuesta)
@@ -75,7 +83,7 @@ namespace Telnevo.Compras
                         mc.nombreProveedor = rs["nombre"].ToString();
                         mc.formapago = rs["formaPago"].ToString();
                         mc.RFC = rs["rfc"].ToString();
-                        mc.Baja = Convert.ToBoolean(rs["baja"]);
+                        mc.Baja = rs["baja"] != DBNull.Value && Convert.ToBoolean(rs["baja"]);
                         mc.Referencia = rs["referencia"].ToString();
                         mc.Notas = rs["notas"].ToString();
                         mc.moneda = rs["moneda"].ToString();
