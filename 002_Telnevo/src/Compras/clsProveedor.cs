@@ -10,6 +10,12 @@ namespace Telnevo.Compras
         {
             saldoMoneda1 = 0;
 
+            if (!Utilerias.clsUtilerias.esNumerico(elIdProveedor))
+            {
+                msgRespuesta = "No se pudo consultar saldo de " + Globales.clsGlobales.Current.n_Proveedor + " " + elIdProveedor;
+                return false;
+            }
+
             using (DataTableReader rs = new DataTableReader(Conexiones.clsConexion.GetData("select saldo from Proveedores where id = " + elIdProveedor)))
             {
                 while(rs.Read())
@@ -27,6 +33,8 @@ namespace Telnevo.Compras
 
         public string obtenerCorreoProveedor(string elIdProveedor)
         {
+            if (!Utilerias.clsUtilerias.esNumerico(elIdProveedor))
+                return "";
 
             using (DataTableReader rs = new DataTableReader(Conexiones.clsConexion.GetData("select email from Proveedores where id = " + elIdProveedor)))
             {
