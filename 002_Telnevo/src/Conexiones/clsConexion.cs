@@ -411,9 +411,11 @@ namespace Telnevo.Conexiones
         {
             try
             {
-                OleDbConnection Conexion = new OleDbConnection(cadenaConexionBD);
-                Conexion.Open();
-                return true;
+                using (OleDbConnection Conexion = new OleDbConnection(cadenaConexionBD))
+                {
+                    Conexion.Open();
+                    return true;
+                }
             }
             catch { }
 
