@@ -188,9 +188,9 @@ namespace Telnevo.Conexiones
 
         private string obtenerBD(string multiEmpresa)
         {
-            // The name goes through LIKE, so % or _ in it act as wildcards. With several matching
+            // The name is matched exactly. With several matching
             // rows, the last bd read wins. Returns "" when nothing matches.
-            string comando = "select bd from tblempresas where empresa like ?";
+            string comando = "select bd from tblempresas where empresa = ?";
             string bd = "";
 
             using (OleDbConnection Conexion = new OleDbConnection("Provider=Microsoft.Jet.OLEDB.4.0;Data Source=" + clsGlobales.Current.rutaAplicacion + "\\bd\\generales.mdb;User Id=; Password=;Persist Security Info=False"))
@@ -245,7 +245,7 @@ namespace Telnevo.Conexiones
         public bool borrarConexionEmpresa (string nombreMultiempresa)
         {
             string comando = "update tblempresas set bd = '', controlador = '', usuario = '', contraseña = '', servidor = '', puerto = '0', autenticacion = '0', instancia = '' " +
-            "where empresa like ?";
+            "where empresa = ?";
             List<OleDbParameter> parametros = new List<OleDbParameter>();
             parametros.Add(new OleDbParameter("@empresa", nombreMultiempresa ?? ""));
             // The update's result is ignored. Success is judged only by the later check that bd
@@ -296,11 +296,11 @@ namespace Telnevo.Conexiones
 
             if (empresa == "")
             {
-                comando = comando + " where empresa like (select principal from tblopciones)";
+                comando = comando + " where empresa = (select principal from tblopciones)";
             }
             else
             {
-                comando = comando + " where empresa like ?";
+                comando = comando + " where empresa = ?";
                 parametros.Add(new OleDbParameter("@empresa", empresa ?? ""));
             }
             
