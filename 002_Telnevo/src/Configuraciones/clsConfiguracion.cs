@@ -263,10 +263,16 @@ namespace Telnevo.Configuraciones
 
                         clsGlobales.Current.d_webpage = miReader["d_webpage"].ToString();
 
-                        // The direct cast works only if the column comes back as a decimal. NULL
-                        // or any other type throws to the outer catch and makes the method return
-                        // false.
-                        clsGlobales.Current.s_tipoCambio = (decimal)miReader["TC"];
+                        // A NULL or unconvertible value leaves the previous rate in place.
+                        try
+
+                        {
+
+                            clsGlobales.Current.s_tipoCambio = Convert.ToDecimal(miReader["TC"]);
+
+                        }
+
+                        catch { }
 
                         clsGlobales.Current.s_operadorTipoCambio = miReader["operadorTC"].ToString();
 
