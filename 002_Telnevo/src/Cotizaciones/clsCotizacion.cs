@@ -368,12 +368,12 @@ namespace Telnevo.Cotizaciones
                         while (sqlDr.Read())
                         {
                             DateTime fechaRef;
-                            // A reference date that is missing or not in yyyy-MM-dd falls back to
+                            // A reference date that is missing, or text not in yyyy-MM-dd, falls back to
                             // the current time instead of failing the load.
                             try
                             {
                                 var fr = sqlDr["fechar"].ToString();
-                                fechaRef = DateTime.ParseExact(sqlDr["fechar"].ToString(), "yyyy-MM-dd", null);
+                                fechaRef = sqlDr["fechar"] is DateTime fd ? fd : DateTime.ParseExact(fr, "yyyy-MM-dd", null);
                             }
                             catch
                             {
@@ -401,11 +401,11 @@ namespace Telnevo.Cotizaciones
                                 condiciones = sqlDr["condiciones"].ToString(),
                                 formaEntrega = sqlDr["formaEntrega"].ToString(),
                                 interesMoratorio = intMorat,
-                                usuarioVenta = Convert.ToInt32(sqlDr["idVendedor"] ?? 0),
-                                tipoCambio = Convert.ToDecimal(sqlDr["tc"] ?? 1),
+                                usuarioVenta = sqlDr["idVendedor"] is DBNull ? 0 : Convert.ToInt32(sqlDr["idVendedor"]),
+                                tipoCambio = sqlDr["tc"] is DBNull ? 1 : Convert.ToDecimal(sqlDr["tc"]),
                                 tasaIVARetenido = Convert.ToDecimal(clsUtilerias.esNulo(sqlDr["tasaIvaretenido"].ToString(), "0")),
                                 fechaReferencia = fechaRef,
-                                caja = Convert.ToInt32(sqlDr["caja"] ?? 0),
+                                caja = sqlDr["caja"] is DBNull ? 0 : Convert.ToInt32(sqlDr["caja"]),
                                 idCliente = (int)sqlDr["idCliente"],
                                 formaPago = sqlDr["formaPago"].ToString(),
                                 calle = sqlDr["calle"].ToString(),
@@ -625,10 +625,10 @@ namespace Telnevo.Cotizaciones
             // changes, the other must change with it.
             if (clsConexion.miConexion.controlador == "MS Access")
             {
-                sql += ", Now()," + "#" + ct.fechaReferencia.ToString("dd/MM/yyyy") + "#," +
-                   "#" + ct.fechaPedido.ToString("dd/MM/yyyy") + "#," +
-                   "#" + ct.fechaDescuento.ToString("dd/MM/yyyy") + "#," +
-                   "#" + ct.fechaVencimiento.ToString("dd/MM/yyyy") + "#," +
+                sql += ", Now()," + "#" + ct.fechaReferencia.ToString("yyyy-MM-dd") + "#," +
+                   "#" + ct.fechaPedido.ToString("yyyy-MM-dd") + "#," +
+                   "#" + ct.fechaDescuento.ToString("yyyy-MM-dd") + "#," +
+                   "#" + ct.fechaVencimiento.ToString("yyyy-MM-dd") + "#," +
                    "'" + ct.fechaEjecucion.ToString("dd/MM/yyyy HH:mm:ss") + "'";
             }
             else
