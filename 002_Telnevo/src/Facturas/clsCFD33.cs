@@ -81,6 +81,8 @@ namespace Telnevo.Facturas
 
             //Crea el Nodo Comprobante
             XmlElement Nodo = CrearNodoComprobante(tipoComprobante);
+            if (Nodo == null)
+                return false;
             m_xmlDOM.AppendChild(Nodo);
             IndentarNodo(Nodo);
 
@@ -90,10 +92,12 @@ namespace Telnevo.Facturas
             CrearNodoEmisor(Nodo);
 
             //Crea el Nodo Receptor
-            CrearNodoReceptor(Nodo);
+            if (CrearNodoReceptor(Nodo) == null)
+                return false;
 
             //Crea los Nodos de Conceptos
-            CrearNodoConceptos(Nodo);
+            if (CrearNodoConceptos(Nodo) == null)
+                return false;
 
             //Crea los Nodos de Impuestos
             if (CrearNodoImpuestos(Nodo) != null)
@@ -144,7 +148,8 @@ namespace Telnevo.Facturas
             {
                 XmlElement Nodo = m_xmlDOM.CreateElement("cfdi", "Comprobante", URI_SAT);
 
-                CrearAtributosComprobante(Nodo, tipoComprobante);
+                if (CrearAtributosComprobante(Nodo, tipoComprobante) == null)
+                    return null;
 
                 return Nodo;
             }
@@ -549,8 +554,8 @@ namespace Telnevo.Facturas
                     {
                         XmlElement ComplementoConcepto = m_xmlDOM.CreateElement("cfdi:ComplementoConcepto", URI_SAT);
                         // The iedu complement declares its own namespace prefix on the element.
-                        // The element itself is created in the cfdi namespace URI.
-                        XmlElement instEducativas = m_xmlDOM.CreateElement("iedu:instEducativas", URI_SAT);
+                        // The element itself is created in the iedu namespace URI.
+                        XmlElement instEducativas = m_xmlDOM.CreateElement("iedu:instEducativas", "http://www.sat.gob.mx/iedu");
                         instEducativas.SetAttribute("xmlns:iedu", "http://www.sat.gob.mx/iedu");
                         instEducativas.SetAttribute("version", "1.0");
                         instEducativas.SetAttribute("nombreAlumno", RegistroDetalle["nombreAlumno"].ToString());
