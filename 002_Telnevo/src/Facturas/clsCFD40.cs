@@ -249,9 +249,9 @@ namespace Telnevo.Facturas
                     Nodo.SetAttribute("MetodoPago", rdDocto["metodopago"].ToString());
                 }
 
-                // Only values longer than two characters are cut to two. A value of exactly two
-                // characters or fewer is replaced by "01".
-                if (rdDocto["exportacion"].ToString().Length > 2)
+                // Values of two or more characters are cut to two. A shorter value is replaced
+                // by "01".
+                if (rdDocto["exportacion"].ToString().Length >= 2)
                 {
                     Nodo.SetAttribute("Exportacion", rdDocto["exportacion"].ToString().Substring(0, 2));
                 }
