@@ -61,11 +61,13 @@ namespace Telnevo.Facturas
         public bool eliminarImpuestoLocal(mdlImpuestoLocal il)
         {
             string qryEliminarImpuestoLocal = "delete from tblImpuestosLocalesFactura where serieFactura like '" + sqlTexto(il.serieFactura) + "' and idFactura = " + sqlNumero(il.idFactura) + " and tipoimpuesto like '" + sqlTexto(il.tipoImpuesto) + "' and nombreImpuesto like '" + sqlTexto(il.nombreImpuesto) + "'";
-            // The total is reversed before the delete runs and whatever the delete's result, so a
-            // failed delete still changes the total.
+            // The total is reversed only when the row existed and the delete succeeded.
+            bool existia = existeImpuestoLocal(il);
+            if (!Conexiones.clsConexion.EjecutarComando(qryEliminarImpuestoLocal, "")) return false;
+            if (!existia) return true;
             if (il.tipoImpuesto.ToLower() == "traslado") actualizarTotalFactura(il.serieFactura, il.idFactura, -il.importe);
             else actualizarTotalFactura(il.serieFactura, il.idFactura, il.importe);
-            return Conexiones.clsConexion.EjecutarComando(qryEliminarImpuestoLocal, "");
+            return true;
         }
         public bool obtenerTotales(string serieFactura, string idFactura, out decimal totalTraslados, out decimal totalRetenciones)
         {            
