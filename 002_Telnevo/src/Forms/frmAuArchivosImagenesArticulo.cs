@@ -351,8 +351,12 @@ namespace Telnevo.Forms
             {
                 if (clsGlobales.Current.guardarArchivosEnWordPress)
                 {
-                    clsWordPress wp = new clsWordPress(cwoo.wpSite, cwoo.wpUser, cwoo.wpPassword);
-                    await wp.eliminarArchivoWP(Convert.ToUInt64(lblIdWP.Text));
+                    try
+                    {
+                        clsWordPress wp = new clsWordPress(cwoo.wpSite, cwoo.wpUser, cwoo.wpPassword);
+                        await wp.eliminarArchivoWP(Convert.ToUInt64(lblIdWP.Text));
+                    }
+                    catch { }
                 }
                  
                 lblBitacora.Text = "Se ha eliminado imagen.";
