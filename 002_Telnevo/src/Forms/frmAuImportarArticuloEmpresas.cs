@@ -239,6 +239,7 @@ namespace Telnevo.Forms
                     Bitacora("Creando...");
                     // A newly created product always starts with zero stock. The source's stock is
                     // never carried into a new company.
+                    articulo = new clsArticulo().obtenerArticulo(lblCodigoArt.Text, "");
                     articulo.existencia = 0;
                     // An empty record under the new code stands in as the previous state, so the
                     // price history and component steps below write under that code.
@@ -255,7 +256,7 @@ namespace Telnevo.Forms
                 {
                     Bitacora("No se pudo registrar historial de precio.");
                 }
-                if (!importarComponentes(elArticuloDestino.codigo, elemp.conexionBD.cadenaConexionBD))
+                if (!importarComponentes(articulo.codigo, elemp.conexionBD.cadenaConexionBD))
                 {
                     Bitacora("No se pudo importar componentes.");
                 }
