@@ -1032,8 +1032,10 @@ namespace Telnevo.Forms
 					// This write happens before the response is checked. The UUID and seal
 					// returned by the call are stored even when the XML is missing or an error is
 					// reported. The outcome of the update is ignored.
-					clsConexion.EjecutarComando("update tblfacturas SET uuid = '" + sqlTexto(respuesta.folioUDDI) + "', selloSAT = '" + sqlTexto(respuesta.selloDigitalTimbreSAT) + "' where id = "
-					                            + sqlEntero(laSolicitud.idDocto) + " and serie like '" + sqlTexto(laSolicitud.serie) + "'", false);
+					if (laSolicitud.operacion != "TIMBRARNOTA") {
+						clsConexion.EjecutarComando("update tblfacturas SET uuid = '" + sqlTexto(respuesta.folioUDDI) + "', selloSAT = '" + sqlTexto(respuesta.selloDigitalTimbreSAT) + "' where id = "
+						                            + sqlEntero(laSolicitud.idDocto) + " and serie like '" + sqlTexto(laSolicitud.serie) + "'", false);
+					}
 				} catch {
 				}
 				if (respuesta.XML != null) {
@@ -1063,7 +1065,9 @@ namespace Telnevo.Forms
 						// message ending in "ABCDEFGHIJ" that string is stored. A message shorter
 						// than 10 characters makes Substring throw, and the general catch logs it.
 						string UUID = respuesta.message.Substring(respuesta.message.Length - 10, 10);
-						new clsFactura().guardarUUIDenTabla(UUID, laSolicitud.serie, laSolicitud.idDocto);						
+						if (laSolicitud.operacion != "TIMBRARNOTA") {
+							new clsFactura().guardarUUIDenTabla(UUID, laSolicitud.serie, laSolicitud.idDocto);
+						}
 						strMensajeServer = respuesta.message;
 					}					
 					clsGlobalesApp.Bitacora(strMensajeServer, true);					
