@@ -607,6 +607,10 @@ namespace Telnevo.Forms
 
             if (filasSeleccionadas.Length == 0)
             {
+                if (gridView1.DataRowCount == 0)
+                {
+                    return;
+                }
                 elArticulo.codigo = gridView1.GetFocusedRowCellValue("codigo").ToString();
                 elArticulo.descripcion = gridView1.GetFocusedRowCellValue("descripcion").ToString();
                 elArticulo.existencia = Convert.ToDecimal(gridView1.GetFocusedRowCellValue("existencia").ToString());
@@ -638,6 +642,10 @@ namespace Telnevo.Forms
             // filled here.
             if (filasSeleccionadas.Length == 0)
             {
+                if (gridView1.DataRowCount == 0)
+                {
+                    return;
+                }
                 mdlArticulo elArticulo = new mdlArticulo();
                 elArticulo.codigo = gridView1.GetFocusedRowCellValue("codigo").ToString();
                 elArticulo.descripcion = gridView1.GetFocusedRowCellValue("descripcion").ToString();
