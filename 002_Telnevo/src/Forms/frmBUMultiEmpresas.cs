@@ -184,7 +184,7 @@ namespace Telnevo.Forms
         private void btnAplicar_Click(object sender, EventArgs e)
         {
             // Verifica movimiento por existencia y disponibilidad
-            if(!cargarMovimiento(mov.idMovimiento.ToString()))
+            if(mov == null || !cargarMovimiento(mov.idMovimiento.ToString()))
             {
                 Console.Beep();
                 return;
@@ -195,7 +195,7 @@ namespace Telnevo.Forms
             int[] rows = gvPrincipal.GetSelectedRows(); 
             string empresaDestino;
             if (rows.Length == 0) 
-                empresaDestino = gvPrincipal.GetFocusedRowCellValue("empresaEL").ToString() ;
+                empresaDestino = Convert.ToString(gvPrincipal.GetFocusedRowCellValue("empresaEL"));
             else
                 empresaDestino = gvPrincipal.GetRowCellValue(rows[0], gvPrincipal.Columns["empresaEL"]).ToString();
             if(empresaDestino == "")
