@@ -562,8 +562,8 @@ namespace Telnevo.Forms
                     cliente.precioBase = Telnevo.Articulos.enumPrecioBase.E;
                 }
 
-                // Only the text "si", in any case, means credit. Every other value gives false.
-                cliente.credito = gridView1.GetFocusedRowCellValue(@"credito").ToString().ToLower() == @"si" ? true : false;
+                // The credit column holds a boolean-like value, read through ConvertirABool.
+                cliente.credito = clsUtilerias.ConvertirABool(gridView1.GetFocusedRowCellValue(@"credito").ToString());
             }
             else
             {
@@ -581,9 +581,8 @@ namespace Telnevo.Forms
                     cliente.precioBase = Telnevo.Articulos.enumPrecioBase.E;
                 }
 
-                cliente.credito = gridView1.GetRowCellValue(target[0], gridView1.Columns[@"credito"]).ToString().ToLower() == @"si"
-                    ? true
-                    : false;
+                cliente.credito = clsUtilerias.ConvertirABool(
+                    gridView1.GetRowCellValue(target[0], gridView1.Columns[@"credito"]).ToString());
             }
 
             aidRetornoLlamadaCliente(cliente);
