@@ -187,6 +187,11 @@ namespace Telnevo.Forms
 
         private void btnGuardarNuevaInspeccion_Click(object sender, EventArgs e)
         {
+            if (cbPlanilla.SelectedItem == null)
+            {
+                MessageBox.Show("Seleccione una planilla.");
+                return;
+            }
             string idInspeccion = ObtenerId_Inspeccion();
 
             if (!guardarNuevaInspeccion(idInspeccion))
