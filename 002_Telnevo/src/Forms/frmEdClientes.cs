@@ -729,7 +729,8 @@ namespace Telnevo.Forms
             txtUsuarioBaja.Text = mdlCliente.idUsuarioBaja.ToString("000");
             txtFechaUltimaVenta.Text = mdlCliente.fechaUltimaVenta;
             chkExpira.Checked = mdlCliente.expira;
-            dtpExpira.Value = Convert.ToDateTime(mdlCliente.fechaExpiracion);
+            if (mdlCliente.fechaExpiracion != DateTime.MinValue)
+                dtpExpira.Value = Convert.ToDateTime(mdlCliente.fechaExpiracion);
         }
 
         /// <summary>
