@@ -54,6 +54,7 @@ namespace Telnevo.Forms
         PdfDocument _pdf = new PdfDocument();//Para impresion de pdf
         XGraphics _graph;
         XTextFormatter _tf;
+        double _altoImpreso;
 
         private IContainer components = null;
         private GroupBox gbInspeccion;
@@ -238,7 +239,7 @@ namespace Telnevo.Forms
                         botoncito.Click += new EventHandler(btnRealizadoClickOneEvent);
                         botoncito.Tag = dataTableReader["id"].ToString();
                         botoncito.TextImageRelation = TextImageRelation.TextBeforeImage;
-                        botoncito.Height = 500;
+                        botoncito.Height = (int)tlpDetalle.RowStyles[0].Height - botoncito.Margin.Vertical;
 
                         // The done state lives in the button image. An image means done and no
                         // image means pending, and the click handler reads it back that way. If
@@ -839,6 +840,7 @@ namespace Telnevo.Forms
         /// </summary>
         void Preparar_Impresion(int X, int Y, Boolean Multilinea, string Texto, string Etiketa, bool LimitarTamanoTexto, string AlineacionEtiketa, XFont LaLetra)
         {
+            _altoImpreso = 0;
             try
             {
                 string cTemporal;
@@ -874,7 +876,8 @@ namespace Telnevo.Forms
                     cTemporal = Texto;
                 }
 
-                Alto = _graph.MeasureString(cTemporal, LaLetra).Height;
+                Alto = _graph.MeasureString(cTemporal, LaLetra).Height * cTemporal.Split('\n').Length;
+                _altoImpreso = Alto;
                 Ancho = _graph.MeasureString(cTemporal, LaLetra).Width;
                 _tf.Alignment = XParagraphAlignment.Justify;
                 XRect T = new XRect(X, Y, Ancho, Alto);
@@ -923,6 +926,15 @@ namespace Telnevo.Forms
             return cTemp.Length;
         }
 
+        private int SaltoDePagina(int Y)
+        {
+            if (Y + 30 <= _pdfPage.Height.Point - 20) return Y;
+            _pdfPage = _pdf.AddPage();
+            _graph = XGraphics.FromPdfPage(_pdfPage);
+            _tf = new XTextFormatter(_graph);
+            return 20;
+        }
+
         /// <summary>
         /// Needs _graph and _tf from GuardarPDF_Inspeccion. Columns sit at x 20, 35, 200, 250 and
         /// 300, and each line steps 15 points.
@@ -949,6 +961,7 @@ namespace Telnevo.Forms
                 {
                     while (table.Read())
                     {                        
+                        Y = SaltoDePagina(Y);
                         Preparar_Impresion(X, Y, false, table["etapa"].ToString(), "", false, "", _Font(10, true, true, "ARIAL"));
                         Y = Y + 15;
 
@@ -956,6 +969,7 @@ namespace Telnevo.Forms
                         {
                             while (tableItems.Read())
                             {
+                                Y = SaltoDePagina(Y);
                                 Preparar_Impresion(X, Y, false, tableItems["prioridad"].ToString(), "", false, "");
                                 Preparar_Impresion(X + 15, Y, false, tableItems["Actividad"].ToString(), "", false, "");
                                 // The column arrives as text, so only the string "True" prints Ok.
@@ -967,7 +981,7 @@ namespace Telnevo.Forms
                                 // A 7-point notes line follows every activity, even when its notes
                                 // are empty.
                                 Preparar_Impresion(X, Y, true, tableItems["notas"].ToString(),"", false, "", _Font(7, false, false, "ARIAL"));
-                                Y = Y + 15;
+                                Y = Y + Math.Max(15, (int)Math.Ceiling(_altoImpreso));
                             }
                         }
                         
