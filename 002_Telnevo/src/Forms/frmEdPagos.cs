@@ -273,6 +273,7 @@ namespace Telnevo.Forms
 					txtTotal.Text = Utilerias.clsUtilerias.fTotales(laVenta.total);
 					txtTotalPagado.Text = Utilerias.clsUtilerias.fTotales(laVenta.totalPagado);
 					txtPendiente.Text = Utilerias.clsUtilerias.fTotales(laVenta.totalPendiente);
+					txtIdVenta.Text = laVenta.idVenta.ToString();
 					consultarPagos("VENTA", "", laVenta.idVenta.ToString());
 				}
 
@@ -975,9 +976,9 @@ namespace Telnevo.Forms
 			imprimirTexto(tf, laGraph, 100, 30, DateTime.Now.ToString(), "");
 			imprimirTexto(tf, laGraph, 100, 40, "U: " + Globales.clsGlobales.Current.s_Usuario.idUsuario, "");
 
-			// txtCliente.Tag must convert to an integer. Otherwise imprimirTexto is never reached
-			// and the exception leaves this method.
-			imprimirTexto(tf, laGraph, 100, 80, String.Format("{0:00000}", Convert.ToInt32(txtCliente.Tag)) + " - " + txtCliente.Text, Globales.clsGlobales.Current.N_Cliente + ":");
+			// An empty txtCliente.Tag prints as 00000. Any other value must convert to an integer.
+			// Otherwise imprimirTexto is never reached and the exception leaves this method.
+			imprimirTexto(tf, laGraph, 100, 80, String.Format("{0:00000}", Convert.ToString(txtCliente.Tag) == "" ? 0 : Convert.ToInt32(txtCliente.Tag)) + " - " + txtCliente.Text, Globales.clsGlobales.Current.N_Cliente + ":");
 			imprimirTexto(tf, laGraph, 100, 100, txtIdVenta.Text, "Id " + Globales.clsGlobales.Current.N_Venta + ":");
 			imprimirTexto(tf, laGraph, 200, 100, txtSerieFactura.Text + txtIdFactura.Text, "Id Factura:");
 			imprimirTexto(tf, laGraph, 310, 100, txtIdCotizacion.Text, "Id " + Globales.clsGlobales.Current.N_Cotizacion + ":");
@@ -1312,7 +1313,7 @@ namespace Telnevo.Forms
 					return;
 
 				long idDocto;
-				if (operacion == "CARGARPAGOSVENTA")
+				if (operacion == "CARGARPAGOSVENTA" || (operacion == "CARGARPAGOSFACTURA" && !afectarSaldo))
 				{
 					// The id must parse as a whole number before the update runs. Otherwise the
 					// failure message is shown.
