@@ -467,6 +467,16 @@ namespace Telnevo.Forms
             }
         }
 
+        private void ajustarVecino(string tabla, ListView lista, int desplazamiento, int cambio)
+        {
+            int i = lista.SelectedItems[0].Index + desplazamiento;
+            if (i < 0 || i >= lista.Items.Count)
+            {
+                return;
+            }
+            clsConexion.EjecutarComando("UPDATE " + tabla + " SET prioridad = prioridad " + (cambio > 0 ? "+ 1" : "- 1") + " where id = " + lista.Items[i].SubItems[0].Text, false);
+        }
+
         private void subirPrioridadEtapa()
         {
             if (lvEtapas.SelectedItems.Count == 0)
@@ -491,6 +501,10 @@ namespace Telnevo.Forms
             {
                 MessageBox.Show("Error al subir prioridad a Etapa.");
             }
+            else if (clsUtilerias.esNumerico(lvEtapas.SelectedItems[0].SubItems[2].Text))
+            {
+                ajustarVecino("tblEtapasPlanillas", lvEtapas, -1, 1);
+            }
             CargarEtapas(txtIdPlanilla.Text);
 
         }
@@ -514,6 +528,10 @@ namespace Telnevo.Forms
             if (!clsConexion.EjecutarComando(cadena, false))
             {
                 MessageBox.Show("Error al bajar prioridad a Etapa.");
+            }
+            else if (clsUtilerias.esNumerico(lvEtapas.SelectedItems[0].SubItems[2].Text))
+            {
+                ajustarVecino("tblEtapasPlanillas", lvEtapas, 1, -1);
             }
             CargarEtapas(txtIdPlanilla.Text);
 
@@ -790,7 +808,11 @@ namespace Telnevo.Forms
             {
                 MessageBox.Show("Error al subir prioridad a Actividad.");
             }
-            CargarActividades(lvEtapas.SelectedItems[0].Text);
+            else if (clsUtilerias.esNumerico(lvActividades.SelectedItems[0].SubItems[2].Text))
+            {
+                ajustarVecino("tblActividadesPlanillas", lvActividades, -1, 1);
+            }
+            CargarActividades(lvEtapas.SelectedItems.Count > 0 ? lvEtapas.SelectedItems[0].Text : lblIdEtapaActividad.Text);
 
         }
 
@@ -825,7 +847,11 @@ namespace Telnevo.Forms
             {
                 MessageBox.Show("Error al bajar prioridad a Actividad.");
             }
-            CargarActividades(lvEtapas.SelectedItems[0].Text);
+            else if (clsUtilerias.esNumerico(lvActividades.SelectedItems[0].SubItems[2].Text))
+            {
+                ajustarVecino("tblActividadesPlanillas", lvActividades, 1, -1);
+            }
+            CargarActividades(lvEtapas.SelectedItems.Count > 0 ? lvEtapas.SelectedItems[0].Text : lblIdEtapaActividad.Text);
 
         }
 
@@ -913,8 +939,8 @@ namespace Telnevo.Forms
             }
 
             string cadena = "UPDATE tblActividadesPlanillas SET Actividad = '" + txtNombreActividad.Text.Replace("'", "''") + "', " +
-                    "listaComponentes = " + clsUtilerias.ConvertirABool(chkComponentes.Checked.ToString()) + ", Foto = " + clsUtilerias.ConvertirABool(chkFoto.Checked.ToString());
-            cadena = cadena + ", requiereNota = " + clsUtilerias.ConvertirABool(chkNotas.Checked.ToString()) + ", requiereContrasena = " + clsUtilerias.ConvertirABool(chkContrasena.Checked.ToString());
+                    "listaComponentes = " + Convert.ToInt32(chkComponentes.Checked).ToString() + ", Foto = " + Convert.ToInt32(chkFoto.Checked).ToString();
+            cadena = cadena + ", requiereNota = " + Convert.ToInt32(chkNotas.Checked).ToString() + ", requiereContrasena = " + Convert.ToInt32(chkContrasena.Checked).ToString();
 
 
             cadena = cadena + " where id = " + lblIdActividad.Text;
