@@ -362,8 +362,8 @@ namespace Telnevo.Forms
                     {
                         if (item.SubItems[6].Text == clsGlobales.Current.N_Moneda1)
                         {
-                            yLas = pagar;
-                            local = decimal.Parse(item.SubItems[5].Text, NumberStyles.Currency);
+                            yLas = new clsTipoCambio().obtenerTipoCambio(pagar.ToString(), false);
+                            local = decimal.Parse(item.SubItems[5].Text, NumberStyles.Currency) - yLas;
                         }
                         else
                         {
@@ -490,8 +490,8 @@ namespace Telnevo.Forms
                 operacion = "FACTURAS";
             foreach (ListViewItem item in lvPagosATimbrar.Items)
             {
-                // Returns "0" at the first line that fails. This method leaves in place the
-                // combined record and the lines saved before it.
+                // Returns "0" at the first line that fails; the combined record is removed only when no line was saved.
+                // The lines saved before it stay in place.
                 if (elPago.pagarVenta(item.SubItems[26].Text, item.SubItems[23].Text, operacion
                     , clsGlobales.Current.MiCodigoPostal, btnIdCliente.Text, lblRFCCliente.Text, lblNombreCliente.Text, lblDomicilioFiscalCliente.Text
                     , item.SubItems[3].Text, "", decimal.Parse(item.SubItems[4].Text, NumberStyles.Currency), ""
@@ -501,6 +501,8 @@ namespace Telnevo.Forms
                     , decimal.Parse(item.SubItems[27].Text, NumberStyles.Currency), item.SubItems[25].Text, item.SubItems[4].Text, decimal.Parse(item.SubItems[28].Text, NumberStyles.Currency), idPagoMasivo
                     , laSolicitud.caja, laSolicitud.corte, laSolicitud.usuario.idUsuario.ToString(), item.SubItems[1].Text, "", "", "", false) == 0)
                 {
+                    if (item.Index == 0)
+                        eliminarPagoMasivo(lvPagosATimbrar.Items[0].SubItems[1].Text, idPagoMasivo);
                     return "0";
                 }
             }
@@ -716,12 +718,12 @@ namespace Telnevo.Forms
             decimal pendienteM1;
             if (cboMonedaPago.Text == clsGlobales.Current.N_Moneda1)
             {
-                pendienteM1 = new clsTipoCambio().obtenerTipoCambio(v2.ToString(), clsGlobales.Current.s_tipoCambio, false);
+                pendienteM1 = new clsTipoCambio().obtenerTipoCambio(v2.ToString(), clsGlobales.Current.s_tipoCambio, true);
                 txtTotalPendiente.Text = Telnevo.Utilerias.clsUtilerias.fTotales(v1 + pendienteM1);
             }
             else
             {
-                decimal pendienteM2 = new clsTipoCambio().obtenerTipoCambio(v1.ToString(), clsGlobales.Current.s_tipoCambio, true);
+                decimal pendienteM2 = new clsTipoCambio().obtenerTipoCambio(v1.ToString(), clsGlobales.Current.s_tipoCambio, false);
                 txtTotalPendiente.Text = Telnevo.Utilerias.clsUtilerias.fTotales(v2 + pendienteM2);
             }
         }
@@ -761,7 +763,7 @@ namespace Telnevo.Forms
             if (laSolicitud.operacion == "NUEVOPAGOMASIVOVENTA")
                 cargarVentasPendientes(btnIdCliente.Text);
             else
-                cargarFacturasPendientes(laSolicitud.idDocto);
+                cargarFacturasPendientes(btnIdCliente.Text);
         }
 
         private void lvVentas_DoubleClick(object sender, EventArgs e)
