@@ -188,8 +188,8 @@ namespace Telnevo.Forms
                 // Access reads #...# literals month first, so the bounds are built as MM/dd/yyyy.
                 // Adding 1 to the upper bound lets rows stamped with a time on the last chosen day
                 // fall inside the range.
-                fullDatePagos = @" (Fecha_Dep_Cheq between #" + dtpDe.Value.Month.ToString("00") + "/" + dtpDe.Value.Day.ToString("00") + "/" + dtpDe.Value.Year.ToString() + "# and #" + dtpA.Value.Month.ToString("00") + "/" + dtpA.Value.Day.ToString("00") + "/" + dtpA.Value.Year.ToString() + "# + 1)";//hasta un día después                                                                                                                                                                                         
-                fullDateVentas = @" (fechar between #" + dtpDe.Value.Month.ToString("00") + "/" + dtpDe.Value.Day.ToString("00") + "/" + dtpDe.Value.Year.ToString() + "# and #" + dtpA.Value.Month.ToString("00") + "/" + dtpA.Value.Day.ToString("00") + "/" + dtpA.Value.Year.ToString() + "# + 1)";//hasta un día después                                              
+                fullDatePagos = @" (Fecha_Dep_Cheq >= #" + dtpDe.Value.Month.ToString("00") + "/" + dtpDe.Value.Day.ToString("00") + "/" + dtpDe.Value.Year.ToString() + "# and Fecha_Dep_Cheq < #" + dtpA.Value.Month.ToString("00") + "/" + dtpA.Value.Day.ToString("00") + "/" + dtpA.Value.Year.ToString() + "# + 1)";//hasta un día después
+                fullDateVentas = @" (fechar >= #" + dtpDe.Value.Month.ToString("00") + "/" + dtpDe.Value.Day.ToString("00") + "/" + dtpDe.Value.Year.ToString() + "# and fechar < #" + dtpA.Value.Month.ToString("00") + "/" + dtpA.Value.Day.ToString("00") + "/" + dtpA.Value.Year.ToString() + "# + 1)";//hasta un día después
             }
             else
             {
