@@ -32,8 +32,8 @@ namespace Telnevo.Generales
             if (clsConexion.miConexion.controlador == "MS Access")
             {
                 // Access only: date delimited with #, and machine and DB user are stored too.
-                // Today carries no time, so f_alta always records midnight.
-                strConsulta = "insert into tblBitacoraGral(tabla, operacion, idTabla, f_alta, idEmpleadoA, sysuser, workstation, descripcion) values('" + escaparTexto(tabla) + "','" + operacion.ToString() + "','" + escaparTexto(idTabla) + "',#" + System.DateTime.Today.ToString("yyyy-MM-dd HH:mm:ss") + "#,'" + elUsuario + "','" + escaparTexto(clsConexion.miConexion.usuarioBD) + "','" + escaparTexto(System.Environment.MachineName) + "','" + escaparTexto(descripcion) + "')";
+                // Now carries the time of day, so f_alta records when the action happened.
+                strConsulta = "insert into tblBitacoraGral(tabla, operacion, idTabla, f_alta, idEmpleadoA, sysuser, workstation, descripcion) values('" + escaparTexto(tabla) + "','" + operacion.ToString() + "','" + escaparTexto(idTabla) + "',#" + System.DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + "#,'" + elUsuario + "','" + escaparTexto(clsConexion.miConexion.usuarioBD) + "','" + escaparTexto(System.Environment.MachineName) + "','" + escaparTexto(descripcion) + "')";
             }
             else
             {
