@@ -210,12 +210,19 @@ namespace Telnevo.Generales
         }
         private bool aplicarRegimenFiscalesWS(String json, string idUsuario)
         {
+            DataTable respaldo = null;
             try
             {
                 webService.respuestaWS objRespWS = (webService.respuestaWS)JsonConvert.DeserializeObject<webService.respuestaWS>(json);
+                if (objRespWS == null || objRespWS.lista == null)
+                {
+                    msgRespuesta = "No se pudo aplicar lista de regimen fiscal a tabla.";
+                    return false;
+                }
+                respaldo = cargarRegimenFiscales();
 
                 // The table is emptied before any new row is inserted. If an insert fails later,
-                // the table stays partly loaded with no rollback.
+                // the previous rows are put back from the copy taken above.
                 if (!eliminarTodoRegimenesFiscales())
                 {
                     msgRespuesta = "No se pudo limpiar tabla de regimen fiscal.";
@@ -223,8 +230,7 @@ namespace Telnevo.Generales
                 }
                 msgRespuesta = "Se ha limpiado tabla de regimen fiscal.";
 
-                // A null lista throws and lands in the catch, after the table has already been
-                // emptied.
+                // The list was checked for null before the table was emptied.
                 foreach(webService.respuestaWS.objetoLista o in objRespWS.lista)
                 {
                     mdlRegimenFiscal oRF = new mdlRegimenFiscal();
@@ -233,15 +239,33 @@ namespace Telnevo.Generales
                     // Stops at the first rejected row. Its reason is stored on oRF, not in
                     // msgRespuesta, which keeps the "limpiado" text.
                     if (!guardarNuevoRegimenFiscal(oRF))
+                    {
+                        restaurarRegimenesFiscales(respaldo);
                         return false;
+                    }
                 }
                 return true;
             }
             catch
             {
                 msgRespuesta = "No se pudo aplicar lista de regimen fiscal a tabla.";
+                restaurarRegimenesFiscales(respaldo);
             }
             return false;
+        }
+        private void restaurarRegimenesFiscales(DataTable respaldo)
+        {
+            if (respaldo == null)
+                return;
+            try
+            {
+                eliminarTodoRegimenesFiscales();
+                foreach (DataRow r in respaldo.Rows)
+                    clsConexion.EjecutarComando("insert into tblRegimenFiscal(id, regimenFiscal) values (?, ?)", new System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> { new System.Data.OleDb.OleDbParameter("@id", r["id"].ToString()), new System.Data.OleDb.OleDbParameter("@regimenFiscal", r["regimenFiscal"].ToString()) });
+            }
+            catch
+            {
+            }
         }
     }
     /// <summary>
