@@ -138,9 +138,8 @@ namespace Telnevo.Globales
                 return false;
             }
 
-            // An equal rate returns success without writing history or updating the operator, even
-            // when tipoOperador differs.
-            if (newTipoCambio == clsGlobales.Current.s_tipoCambio)
+            // An equal rate and operator return success without writing history.
+            if (newTipoCambio == clsGlobales.Current.s_tipoCambio && tipoOperador == clsGlobales.Current.s_operadorTipoCambio)
             {
                 msgRespuesta = "Nada que cambiar.";
                 return true;
@@ -189,7 +188,7 @@ namespace Telnevo.Globales
             else
             {
                 // Style 103 reads dd/mm/yyyy, matching the format written here.
-                sqlStatement = "select * from hist_tc where (FechaA between convert(date, '"+ fechaDe.ToString("dd/MM/yyyy") + "',103) and convert(date, '"+ fechaA.ToString("dd/MM/yyyy") + "',103)) order by fechaa";
+                sqlStatement = "select * from hist_tc where (FechaA between convert(date, '"+ fechaDe.ToString("dd/MM/yyyy") + "',103) and dateadd(day, 1, convert(date, '"+ fechaA.ToString("dd/MM/yyyy") + "',103))) order by fechaa";
             }
             return clsConexion.GetData2(sqlStatement);
         }
@@ -205,7 +204,7 @@ namespace Telnevo.Globales
             }
             else
             {
-                sqlStatement = "delete from hist_tc where (FechaA between convert(date, '" + fechaDe.ToString("dd/MM/yyyy") + "',103) and convert(date, '" + fechaA.ToString("dd/MM/yyyy") + "',103))";
+                sqlStatement = "delete from hist_tc where (FechaA between convert(date, '" + fechaDe.ToString("dd/MM/yyyy") + "',103) and dateadd(day, 1, convert(date, '" + fechaA.ToString("dd/MM/yyyy") + "',103)))";
             }
             return clsConexion.EjecutarComando(sqlStatement, "");
         }
