@@ -227,8 +227,8 @@ namespace Telnevo.Integraciones
                 while (Repeat)
                 {
                     // Pages through every product of any status, 50 per call, until the shop
-                    // returns an empty page. Any failing page ends the loop, and the products
-                    // gathered so far are returned as if complete.
+                    // returns an empty page. Any failing page ends the loop, and the error is
+                    // passed on to the caller.
                     productoTemp = wc.Product.GetAll(new Dictionary<string, string> { { "status", status }, { "per_page", pageSize.ToString() }, { "page", page.ToString() } }).Result;
                     if (productoTemp.Count == 0)
                         Repeat = false;
@@ -241,6 +241,7 @@ namespace Telnevo.Integraciones
             }
             catch
             {
+                throw;
             }
             finally
             {
@@ -333,9 +334,11 @@ namespace Telnevo.Integraciones
         }
         public async Task<Product> actualizarExistenciaProducto(ulong idProducto, int? nuevaExistencia)
         {
-            // obtenerProducto returns null when the id is not found, so the next line would throw
-            // a NullReferenceException.
+            // obtenerProducto returns null when the id is not found, and then null is returned
+            // without any update.
             Product pc = await obtenerProducto(idProducto);
+            if (pc == null)
+                return null;
             // The whole product fetched from the shop is sent back with only the stock changed.
             // Any other edits made in the shop since the fetch could be overwritten.
             pc.stock_quantity = nuevaExistencia;
