@@ -113,7 +113,7 @@ namespace Telnevo.Integraciones
         public async Task<Posts> agregarPostWP(Posts pt)
         {
 
-            return await new WPObject(new RestAPI(wordPressSite + "/wp-json/jwt-auth/v1/token", "wpeditor", wpPass, true)).Post.Add(pt);
+            return await new WPObject(new RestAPI(wordPressSite + "/wp-json/jwt-auth/v1/token", wpUser, wpPass, true)).Post.Add(pt);
 
 
         }
