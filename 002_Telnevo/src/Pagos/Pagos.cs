@@ -129,7 +129,7 @@ namespace Telnevo.Pagos
             // is stored as written. A null catalogo or moneda is stored as an empty string rather
             // than NULL. The statement is left open here so the date literal for the active engine
             // can close it.
-            sql = sql + " (corte,idempleadoa,concepto,cantidad,catalogo,caja, moneda, montoMoneda2, tipoCambio, fechar) values(" + corte+ "," + idUsuario + ",'" + concepto.Replace("'", "''") + "'," + montoMoneda1.ToString() + ", '" + (catalogo ?? "").Replace("'", "''") + "'," + caja + ", '" + (moneda ?? "").Replace("'", "''") + "', " + montoMoneda2.ToString()  + ","  + tipoCambio.ToString() ;
+            sql = sql + " (corte,idempleadoa,concepto,cantidad,catalogo,caja, moneda, montoMoneda2, tipoCambio, fechar) values(" + corte+ "," + idUsuario + ",'" + concepto.Replace("'", "''") + "'," + montoMoneda1.ToString(CultureInfo.InvariantCulture) + ", '" + (catalogo ?? "").Replace("'", "''") + "'," + caja + ", '" + (moneda ?? "").Replace("'", "''") + "', " + montoMoneda2.ToString(CultureInfo.InvariantCulture)  + ","  + tipoCambio.ToString(CultureInfo.InvariantCulture) ;
 
             // Only the exact driver name "MS Access" takes the Access syntax; every other value is
             // treated as SQL Server.
