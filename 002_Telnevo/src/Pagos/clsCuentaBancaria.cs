@@ -15,8 +15,12 @@ namespace Telnevo.Pagos
         {
             if (numCta == "")
                 return false;
-            string sentencia = "INSERT INTO [dbo].[Ctas_banc_provs]([Numcta],[Banco],[Nombre],[idproveedor],[nomprov],[IdempleadoA],[FechaA],[Baja],[Notas],[CLABE],[Referencia],[moneda]) VALUES')"; 
-            return clsConexion.EjecutarComando(sentencia, false);
+            long id;
+            if (!long.TryParse(idProveedor, out id))
+                return false;
+            string sentencia = "INSERT INTO [Ctas_banc_provs]([Numcta],[Banco],[Nombre],[idproveedor],[IdempleadoA],[FechaA],[Baja]) " +
+                                "VALUES(?,?,?,?,?," + (clsConexion.miConexion.controlador == "MS Access" ? "now()" : "getdate()") + ",0)";
+            return clsConexion.EjecutarComando(sentencia, new System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> { new System.Data.OleDb.OleDbParameter("@Numcta", numCta), new System.Data.OleDb.OleDbParameter("@Banco", banco ?? ""), new System.Data.OleDb.OleDbParameter("@Nombre", nombre ?? ""), new System.Data.OleDb.OleDbParameter("@idproveedor", id), new System.Data.OleDb.OleDbParameter("@IdempleadoA", clsGlobales.Current.s_Usuario.idUsuario) });
         }
         /// <summary>
         /// An empty account number is refused. New accounts are stored active (Baja = 0) and
