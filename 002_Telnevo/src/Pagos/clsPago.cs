@@ -79,14 +79,14 @@ namespace Telnevo.Pagos
                 ",RFCEmisorCtaOrd" +
                 ",RFCEmisorCtaBen" +
                 ",Estatus,timbrado, idPagoMasivo, folioElectronico, idSolicitudElectronico, timbradoCancelado, pagoTerminalAceptado) values(" + elIdPago + ",'" + laSeriePago + "'" + "," + numParcialidad.ToString() + "," + laCaja + "," +
-                elIdCliente + ",'" + elRFCReceptor + "'" +
-                ",'" + residenciaFiscalReceptor + "'" + ",'" + elNombreReceptor + "'" +
-                ",'" + laReferencia + "','" + laReferencia2 + "'" + "," + laCantidadMoneda1.ToString() + "" + "," + elMontoTotalaDocto.ToString() + "" + "," + elIdUsuario + ",'" + elNumDepCheq + "'" +
-                ",'" + elBancoDestino + "','" + elNumCtaDestino + "'" +
-                ",'" + elANombreDestino + "'" + "," + fecha + "" + "," + elIdVenta + "" + "," + laIdCotizacion + "" +
+                elIdCliente + ",'" + textoSQL(elRFCReceptor) + "'" +
+                ",'" + textoSQL(residenciaFiscalReceptor) + "'" + ",'" + textoSQL(elNombreReceptor) + "'" +
+                ",'" + textoSQL(laReferencia) + "','" + textoSQL(laReferencia2) + "'" + "," + laCantidadMoneda1.ToString() + "" + "," + elMontoTotalaDocto.ToString() + "" + "," + elIdUsuario + ",'" + textoSQL(elNumDepCheq) + "'" +
+                ",'" + textoSQL(elBancoDestino) + "','" + textoSQL(elNumCtaDestino) + "'" +
+                ",'" + textoSQL(elANombreDestino) + "'" + "," + fecha + "" + "," + elIdVenta + "" + "," + laIdCotizacion + "" +
                 ",'" + elTipoPago + "'" + ",'" + laMonedaPago + "'" + "," + elIdCorte + "" + "," + elTipoCambio.ToString() + "" +
-                "," + Decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency) + ",'" + laCtaOrigen + "'" +
-                ",'" + elBancoOrigen + "'" + ",'" + elSaldoAnterior.ToString() + "'" + ",'" + elNuevoSaldo.ToString() + "'" + ",'" + lugarExpedicion + "'" + ",'" + laMonedaDoc + "'" + ",'" + laSerieFactura + "'" + ",'" + elIdFactura + "'" +
+                "," + Decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency) + ",'" + textoSQL(laCtaOrigen) + "'" +
+                ",'" + textoSQL(elBancoOrigen) + "'" + ",'" + elSaldoAnterior.ToString() + "'" + ",'" + elNuevoSaldo.ToString() + "'" + ",'" + lugarExpedicion + "'" + ",'" + laMonedaDoc + "'" + ",'" + laSerieFactura + "'" + ",'" + elIdFactura + "'" +
                 ",'" + elRFCBancoOrigen + "'" + ",'" + elRFCBancoDestino + "'" +
                 ",'OK'" + ",0" + ",'" + elIdPagoMasivo +
                 "','" + elFolioElectronico +
@@ -577,6 +577,7 @@ namespace Telnevo.Pagos
                 //No se pudo cargar. Error
                 return false;
             }
+            PgPagar.idUsuarioAlta = elIdUsuario;
             //Reviso si no viene cancelado de la caja, por alguna falla al aplicar pago en terminal.
             if (PgPagar.cancelado)
             {
@@ -784,6 +785,11 @@ namespace Telnevo.Pagos
             codigoRespuesta = "";
         }
 
+        private static string textoSQL(string s)
+        {
+            return (s ?? "").Replace("'", "''");
+        }
+
         public DataTableReader consultarPago(string serie, string id)
         {
             string sql = "select * from PAGOS_VENTAS where id = " + id + " and serie like '" + serie + "'";
@@ -800,7 +806,7 @@ namespace Telnevo.Pagos
                 return null;
             }
 
-            string sql = "select * from pagos_ventas where folioElectronico = '" + folioElectronico + "' and id = " + elIdPago;
+            string sql = "select * from pagos_ventas where folioElectronico = '" + textoSQL(folioElectronico) + "' and id = " + elIdPago;
             return cargarPagoVentaSQL(sql);
         }
 
