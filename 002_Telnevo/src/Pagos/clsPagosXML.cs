@@ -92,7 +92,10 @@ namespace Telnevo.Pagos
             }
             else
             {
-                CrearNodoComplemento(NodoComprobante, dtFactura);
+                if (CrearNodoComplemento(NodoComprobante, dtFactura) == null)
+                {
+                    return false;
+                }
             }
 
             clsGlobalesApp.Bitacora("m_xmlDOM:\r\n" + m_xmlDOM.InnerXml.ToString());
