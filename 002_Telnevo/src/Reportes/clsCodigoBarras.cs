@@ -91,8 +91,9 @@ namespace Telnevo.Reportes
         }
 
         /// <summary>
-        /// Returns true when the invoice row exists, even if drawing or saving the image failed,
-        /// since that method swallows errors.
+        /// Returns false when the seal is shorter than 8 characters or the total is not numeric.
+        /// Otherwise returns true when the invoice row exists, even if drawing or saving the image
+        /// failed, since that method swallows errors.
         /// </summary>
         public bool crearCBBDocumentoElectronicoFactura(string serieFactura, string idFactura)
         {
@@ -110,6 +111,12 @@ namespace Telnevo.Reportes
                 {
                     while (dtrTB.Read())
                     {
+
+                        decimal totalFactura;
+                        if (dtrTB["sellocfdi"].ToString().Length < 8 || !decimal.TryParse(dtrTB["total"].ToString(), out totalFactura))
+                        {
+                            return false;
+                        }
 
                         crearCBBDocumentoElectronico("FACTURA", dtrTB["uuid"].ToString(),
                            clsGlobales.Current.MiRFC, dtrTB["rfc"].ToString(), dtrTB["total"].ToString(), dtrTB["sellocfdi"].ToString());
