@@ -63,6 +63,8 @@ namespace Telnevo.Reportes
                 return false;
             }
             //CONFIGURNDO QUÉ SE IMPRIMIRÁ Y EN QUE IMPRESORA
+            lock (printJob)
+            {
             printJob.StartInfo.FileName = elArchivo;
             printJob.StartInfo.UseShellExecute = true;
             // The "printto" verb only works through the shell, so UseShellExecute must stay true.
@@ -79,6 +81,7 @@ namespace Telnevo.Reportes
             // print. The caller does not wait for this either, since each copy runs on its own
             // thread.
             printJob.Start();
+            }
             //RETORNANDO VERDADERO
             return true;
         }
