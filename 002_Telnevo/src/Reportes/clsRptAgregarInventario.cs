@@ -197,8 +197,13 @@ namespace Telnevo.Reportes
                     strTexto = Texto;
                 }
                 //medidas del texto
-                double TextH = _graph.MeasureString(strTexto, LaLetra).Height;
-                double TextW = _graph.MeasureString(strTexto, LaLetra).Width;
+                string[] lineasTexto = strTexto.Split(new string[] { "\r\n", "\n" }, StringSplitOptions.None);
+                double TextH = lineasTexto.Length > 1 ? LaLetra.GetHeight() * lineasTexto.Length : _graph.MeasureString(strTexto, LaLetra).Height;
+                double TextW = 0;
+                foreach (string lineaTexto in lineasTexto)
+                {
+                    TextW = Math.Max(TextW, _graph.MeasureString(lineaTexto, LaLetra).Width);
+                }
                 double PosX = 0;
                 // XTextFormatter.DrawString accepts only XStringFormats.TopLeft, so all placement
                 // is done through PosX.
