@@ -146,6 +146,7 @@ namespace Telnevo.Reportes
                 // The header starts at the initial YActual of 10 and moves it down, and the
                 // returned value is assigned back to YActual. The extra 10 added next leaves space
                 // before the column titles.
+                YActual = 10;
                 YActual = imprimirEncabezadoPDF(fechaDe.ToString("dd/MMM/yyyy"), fechaA.ToString("dd/MMM/yyyy"));
                 YActual = YActual + 10;
                 imprimirEncabezadoDetalle();
@@ -162,6 +163,7 @@ namespace Telnevo.Reportes
                     // of N days means N queries. A day with no rows still prints its date line
                     // with "0 registro(s)."
                     DataTable dt = ObjHx.obtenerHistorialExistencia("", diaia, diaia, "ajuste", "agregar inventario", "");
+                    validarNuevaPagina(750, fechaDe.ToString("dd/MMM/yyyy"), fechaA.ToString("dd/MMM/yyyy"));
                     YActual = YActual + 10;
                     // Each call to Preparar_Impresion uses whatever _Font holds at that moment, so
                     // the font has to be set again before each block of printing.
@@ -209,9 +211,8 @@ namespace Telnevo.Reportes
                         YActual = YActual + 10;
                         DibujarLinea(30, YActual, 540, YActual, 0.2);
                         YActual = YActual + 2;
-                        // The page break is only checked after an item row, never after a day's
-                        // date line. Several empty days in a row can therefore keep printing past
-                        // the limit of 750 until the next item row.
+                        // The page break is checked after each item row and also before each
+                        // day's date line.
                         validarNuevaPagina(750, fechaDe.ToString("dd/MMM/yyyy"), fechaA.ToString("dd/MMM/yyyy"));
                         contador++;
                         }
