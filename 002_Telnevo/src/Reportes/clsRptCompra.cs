@@ -275,6 +275,7 @@ namespace Telnevo.Reportes
             {
             }
 
+            string campoActual = "";
             try
             {
                 // rdCoordendas is a field. Preparar_Impresion, ImprimirMonto, DibujarCuadro and
@@ -291,7 +292,7 @@ namespace Telnevo.Reportes
                     }
                     while (rdCoordendas.Read())
                     {
-                        switch (rdCoordendas["campo"].ToString())
+                        switch (campoActual = rdCoordendas["campo"].ToString())
                         {
                             #region DATOS EMPRESA
                             case "MIEMPRESA":
@@ -760,9 +761,9 @@ namespace Telnevo.Reportes
             }
             catch (Exception ex)
             {
-                // This reads rdCoordendas, which is still the reader of the design loop at this
+                // This reports the name of the design row that was being processed at this
                 // point.
-                msgRespuesta = "Error al consultar datos de la Compra.\r\n" + rdCoordendas["campo"].ToString() + " " + ex.Message;
+                msgRespuesta = "Error al consultar datos de la Compra.\r\n" + campoActual + " " + ex.Message;
             }
         }
 
@@ -848,10 +849,10 @@ namespace Telnevo.Reportes
               int rowCont = 0;
               foreach (DataRow row in dtDetalle.Rows)
               {
-                  totalBruto += Convert.ToDecimal(row["cantidad"]) * Convert.ToDecimal(row["precio"]);
+                  decimal brutoDetalle = Convert.ToDecimal(row["cantidad"]) * Convert.ToDecimal(row["precio"]);
                     try
                     {
-                        totalBruto += Convert.ToDecimal(row["totalBruto"]);
+                        brutoDetalle += Convert.ToDecimal(row["totalBruto"]);
                     }
                     catch
                     {
@@ -871,7 +872,7 @@ namespace Telnevo.Reportes
                     ImporteIVA2Detalle = Importe1 *
                                              Convert.ToDecimal(clsUtilerias.esNulo(row["ivaCompra2"].ToString(), "0"));
                     //IVA1+
-                    ImporteIVADetalle = (Importe1 - ImporteIVA2Detalle) *
+                    ImporteIVADetalle = (Importe1 + ImporteIVA2Detalle) *
                                              Convert.ToDecimal(clsUtilerias.esNulo(row["iva"].ToString(), "0"));
                     // The unit price after all three discounts and both tax rates. Example: 5 ×
                     // 0.9 × 0.95 × 1.08 × 1.16 = 5.35572. Unlike the lines above, ivaCompra2 is
@@ -882,7 +883,7 @@ namespace Telnevo.Reportes
                                     (1 - Convert.ToDecimal(row["DESC3"])) * (1 + Convert.ToDecimal(row["ivaCompra2"])) *
                                     (1 + Convert.ToDecimal(row["IVA"]));
 
-                    // Line total including both taxes. Example: 34.2 + 5.03424 + 2.736 = 41.97024.
+                    // Line total including both taxes. Example: 34.2 + 5.90976 + 2.736 = 42.84576.
                     TotalViva = Importe1 + ImporteIVADetalle + ImporteIVA2Detalle;
 
                     if (Consultar_Campo("CANTIDAD", true, false, String.Format("{0:" + clsGlobales.Current.s_MascaraCantidad + "}", row["cantidad"]), "", "IZQ"))
