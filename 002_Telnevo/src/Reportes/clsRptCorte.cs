@@ -336,12 +336,12 @@ namespace Telnevo.Reportes
                     YActual = YActual + 5;
 
                     // Convert.ToDecimal parses with the current culture, so the stored amounts
-                    // must be in that culture's number format. If one of the three fields is null,
-                    // empty or not a number, this throws and crashes crearPDF, because nothing
+                    // must be in that culture's number format. A null or empty field counts as 0;
+                    // a field that is not a number throws and crashes crearPDF, because nothing
                     // catches it here.
-                    decimal totalIngresos = Convert.ToDecimal(dr["saldoInicial"].ToString()) + 
-                        Convert.ToDecimal(dr["ingresosVtas"].ToString()) +
-                        Convert.ToDecimal(dr["otrosIngresos"].ToString());
+                    decimal totalIngresos = aDecimal(dr["saldoInicial"]) +
+                        aDecimal(dr["ingresosVtas"]) +
+                        aDecimal(dr["otrosIngresos"]);
 
                     Preparar_Impresion(10, YActual, _Font, false, "Total Ingresos", false, "", false, "IZQ", 0);
                     YActual = YActual + 10;
@@ -364,10 +364,10 @@ namespace Telnevo.Reportes
                     _graph.DrawLine(new XPen(XColor.FromArgb(70, 0, 0, 0), 1), 10, YActual, 250, YActual);
                     YActual = YActual + 5;
 
-                    // Same rule as the income total: both fields must parse as decimals in the
-                    // current culture, or the report generation throws before the file is saved.
-                    decimal totalEgresos = Convert.ToDecimal(dr["egresosCompras"].ToString()) +
-                        Convert.ToDecimal(dr["otrosEgresos"].ToString());
+                    // Same rule as the income total: both fields must be empty or parse as decimals
+                    // in the current culture, or the report generation throws before the file is saved.
+                    decimal totalEgresos = aDecimal(dr["egresosCompras"]) +
+                        aDecimal(dr["otrosEgresos"]);
 
                     Preparar_Impresion(10, YActual, _Font, false, "Total Egresos", false, "", false, "IZQ", 0);
                     YActual = YActual + 10;
@@ -448,6 +448,12 @@ namespace Telnevo.Reportes
         {
             Telnevo.Ventas.mdlOpcionesPtoVta opVta;
             new Ventas.clsOpnPtoVta().cargarOpcionesPtoVta(out opVta);
+        }
+
+        private decimal aDecimal(object valor)
+        {
+            string texto = Convert.ToString(valor);
+            return string.IsNullOrWhiteSpace(texto) ? 0 : Convert.ToDecimal(texto);
         }
     }
 }
