@@ -1444,7 +1444,7 @@ namespace Telnevo.Reportes
                             try
                             {
                                 Globales.clsGlobales.Current.rutaImagenFondoFactura = Globales.clsGlobales.Current.rutaArchivosEmpresa + "\\imagenFondoFactura.jpg";
-                                byte[] imgBLOB = (byte[])reader1["marca"];
+                                byte[] imgBLOB = (byte[])reader1["archivoImagenFondo"];
                                 MemoryStream strmImagen = new MemoryStream();
                                 strmImagen.Write(imgBLOB, 0, imgBLOB.Length);
                                 Globales.clsGlobales.Current.imagenFondoFactura = new Bitmap(strmImagen);
