@@ -1842,7 +1842,7 @@ namespace Telnevo.Reportes
 
             //La etiqueta IVA se toma de imprimir_remision; si no tiene, se toma de globales.
 
-            if (Consultar_Campo("IVA", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), clsGlobales.Current.N_IVA1 + ":"), "", "IZQ"))
+            if (Consultar_Campo("IVA", false, false, clsGlobales.Current.N_IVA1 + ":", "", "IZQ") && Consultar_Campo("IVA", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), clsGlobales.Current.N_IVA1 + ":"), "", "IZQ"))
             {
                 _tf.DrawString(clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), clsGlobales.Current.N_IVA1 + ":"), xFontLetra, XBrushes.Black, this.xRectPosicion, XStringFormats.TopLeft);
                 _bandera = true;
