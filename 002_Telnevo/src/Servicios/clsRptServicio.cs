@@ -147,8 +147,9 @@ namespace Telnevo.Servicios
             servicio = sv;
 
             // The document, page and formatter are recreated on each call so one instance can
-            // print several reports. YActual is not reset, so each later call starts the header
-            // lower on the page.
+            // print several reports. YActual is reset as well, so each call starts the header
+            // at the top of the page.
+            YActual = 10;
             _documentoPDF = new PdfDocument();
             _paginaPDF = _documentoPDF.AddPage();
             _graph = XGraphics.FromPdfPage(_paginaPDF);
