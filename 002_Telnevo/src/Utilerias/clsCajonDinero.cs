@@ -84,7 +84,7 @@ namespace Telnevo.Utilerias
             {
                 codigo = codigo.Replace(" ", String.Empty); 
             
-                RawPrinterHelper.SendStringToPrinter(impresora, System.Text.Encoding.ASCII.GetString(codigo.Split(',').Select(s => Convert.ToByte(s)).ToArray()));
+                RawPrinterHelper.SendStringToPrinter(impresora, System.Text.Encoding.Default.GetString(codigo.Split(',').Select(s => Convert.ToByte(s)).ToArray()));
                 msgRespuesta = "";
                 return true;
             }
