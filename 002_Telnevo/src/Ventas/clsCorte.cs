@@ -126,9 +126,9 @@ namespace Telnevo.Ventas
                 return false;
             }
 
-            // saldoInicial.ToString() follows the current culture; under a comma-decimal culture
-            // 12.5 is written as "12,5" and the SQL breaks.
-            String sql = "insert into tblcortes (id,caja,saldoinicial,status,u_alta,f_alta) values(" + idCorte.ToString() + "," + caja + "," + saldoInicial.ToString() + ",'PENDIENTE'," + Globales.clsGlobales.Current.s_Usuario.idUsuario.ToString();
+            // saldoInicial is written with the invariant culture so the decimal separator is always
+            // a point in the SQL text.
+            String sql = "insert into tblcortes (id,caja,saldoinicial,status,u_alta,f_alta) values(" + idCorte.ToString() + "," + caja + "," + saldoInicial.ToString(System.Globalization.CultureInfo.InvariantCulture) + ",'PENDIENTE'," + Globales.clsGlobales.Current.s_Usuario.idUsuario.ToString();
             if (Conexiones.clsConexion.miConexion.controlador == "MS Access")
             {
                 // Access needs a #MM/dd/yyyy# literal; only the date is stored there, while
@@ -300,7 +300,7 @@ namespace Telnevo.Ventas
                 return false;
             }
 
-            String sql = "update tblcortes set saldoinicial = " + saldo.ToString();
+            String sql = "update tblcortes set saldoinicial = " + saldo.ToString(System.Globalization.CultureInfo.InvariantCulture);
 
             if (Conexiones.clsConexion.miConexion.controlador == "MS Access")
             {
