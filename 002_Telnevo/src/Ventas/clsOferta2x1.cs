@@ -90,7 +90,7 @@ namespace Telnevo.Ventas
             }
             // Article rows in tblDetalleOfertas2x1 keep the old offer name; this code does not
             // rename them.
-            if (!clsConexion.EjecutarComando("update tblOfertas2x1 set oferta = '" + textoSQL(nuevaOferta) + "', activo = " + Convert.ToInt32(activo).ToString()  + " where oferta like '" + textoSQL(viejaOferta) + "'", true))
+            if (!clsConexion.EjecutarComando("update tblOfertas2x1 set oferta = '" + textoSQL(nuevaOferta) + "', activo = " + Convert.ToInt32(activo).ToString()  + " where oferta = '" + textoSQL(viejaOferta) + "'", true))
             {
                 msgRespuesta = "No se pudo guardar modificación.";
                 return false;
@@ -104,7 +104,7 @@ namespace Telnevo.Ventas
         /// </summary>
         public bool eliminarOferta(string oferta)
         {
-            return clsConexion.EjecutarComando("delete from tblOfertas2x1 where oferta like '"  + textoSQL(oferta) + "'", true);
+            return clsConexion.EjecutarComando("delete from tblOfertas2x1 where oferta = '"  + textoSQL(oferta) + "'", true);
 
         }
 
