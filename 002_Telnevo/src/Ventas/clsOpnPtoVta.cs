@@ -60,14 +60,14 @@ namespace Telnevo.Ventas
 
                     mopn.montoCorte = Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(dr["corte"].ToString(), "0"));
                     mopn.notaPie = dr["notaPie1"].ToString();
-                    // Convert.ToBoolean accepts only "True"/"False" text; if the column renders as
-                    // "1" or "0", including the null defaults, it throws.
-                    mopn.repetirArticulos = Convert.ToBoolean(Utilerias.clsUtilerias.esNulo(dr["repetirArts"].ToString(), "1"));
+                    // The flag columns may render as "True"/"False" text or as "1"/"0", including
+                    // the null defaults.
+                    mopn.repetirArticulos = aBooleano(Utilerias.clsUtilerias.esNulo(dr["repetirArts"].ToString(), "1"));
                     mopn.idCliente = Utilerias.clsUtilerias.esNulo(dr["Idcte_ptovta"].ToString(), "0");
                     mopn.buscarCliente = Convert.ToInt32(Utilerias.clsUtilerias.esNulo(dr["buCliente"].ToString(), "0"));
-                    mopn.requerirComanda = Convert.ToBoolean(Utilerias.clsUtilerias.esNulo(dr["requerirComanda"].ToString(), "0"));
+                    mopn.requerirComanda = aBooleano(Utilerias.clsUtilerias.esNulo(dr["requerirComanda"].ToString(), "0"));
                     mopn.digitoVerificador = Utilerias.clsUtilerias.esNulo(dr["digitoverificador"].ToString(), "");
-                    mopn.basculaPrecio = Convert.ToBoolean(Utilerias.clsUtilerias.esNulo(dr["basculaPrecio"].ToString(), "1"));
+                    mopn.basculaPrecio = aBooleano(Utilerias.clsUtilerias.esNulo(dr["basculaPrecio"].ToString(), "1"));
                     // With the column null the scale code length defaults to six digits.
                     mopn.digitosCodigo = Utilerias.clsUtilerias.esNulo(dr["digitosCodigo"].ToString(), "6");
                     mopn.codigoBascula = Utilerias.clsUtilerias.esNulo(dr["codigobascula"].ToString(), "");
@@ -101,6 +101,14 @@ namespace Telnevo.Ventas
             }
 
             return false;
+        }
+
+        private static bool aBooleano(String valor)
+        {
+            int numero;
+            if (int.TryParse(valor, out numero))
+                return numero != 0;
+            return Convert.ToBoolean(valor);
         }
 
         public bool guardarOpnPagosRapidos(String formaPago1,Decimal montoPago1,String formaPago2,Decimal montoPago2)
