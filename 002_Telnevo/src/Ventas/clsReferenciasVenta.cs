@@ -234,7 +234,7 @@ namespace Telnevo.Ventas
         /// </summary>
         public bool eliminarRegistro(String elValor)
         {
-            return clsConexion.EjecutarComando("delete from tblReferenciasVenta where referencia like '"+ elValor?.Replace("'", "''") +"'",true);
+            return clsConexion.EjecutarComando("delete from tblReferenciasVenta where referencia = '"+ elValor?.Replace("'", "''") +"'",true);
         }
 
         /// <summary>
