@@ -111,6 +111,10 @@ namespace Telnevo.Ventas
         public bool guardarNuevoRepartoComisiones(mdlRepartoComisiones rp) {
             //Obtener nuevo id
             rp.id = this.obtenerNuevoIdReparto();
+            if (rp.id < 1)
+            {
+                return false;
+            }
             
             if(!eliminarDetalleReparto(rp.id))
             {
@@ -195,14 +199,18 @@ namespace Telnevo.Ventas
                 {
                     while (dr.Read())
                     {
-                        // Cast from DBNull throws on an empty table and the catch returns 1.
+                        // An empty table gives DBNull, so the first id is 1.
+                        if (dr["id"] == DBNull.Value)
+                        {
+                            return 1;
+                        }
                         return (int)dr["id"] + 1;
                     }
                 }
             }
             catch
             {
-
+                return 0;
             }
             return 1;
         }
