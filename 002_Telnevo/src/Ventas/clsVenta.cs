@@ -444,7 +444,7 @@ namespace Telnevo.Ventas
             miComando += ",'" + vt.tipoCambio.ToString() + "'," + vt.idCorte.ToString() + ",'" + vt.precioBase.ToString() + "','" + textoSql(vt.moneda) + "','" + textoSql(vt.tipoVenta) + "','" + textoSql(vt.formaEntrega) + "','" + textoSql(vt.formaPago) + "','" + textoSql(vt.metodoPago) + "','" + textoSql(vt.condiciones) + "','" + textoSql(vt.usoCFDI) + "','" + vt.descuentoProntoPago.ToString() + "','" + vt.descuentoCredito.ToString() + "','" + vt.interesMoratorio.ToString() + "','" + textoSql(vt.nombreCliente) + "','" + textoSql(vt.calle) + "','" + textoSql(vt.numero) + "','" + textoSql(vt.colonia) + "','" + textoSql(vt.ciudad) + "','" + textoSql(vt.estado) + "','" + textoSql(vt.pais) + "','" + textoSql(vt.codigoPostal) + "','" + textoSql(vt.telefono) + "','" + textoSql(vt.RFC) + "','" + textoSql(vt.referenciaCliente) + "','" + textoSql(vt.giroComercial) + "','" + textoSql(vt.correo) + "','" + textoSql(vt.ruta) + "','" + textoSql(vt.direccionEnvio) + "','" + textoSql(vt.catalogoCliente) + "','" + vt.totalIVAAcreditable.ToString() + "','" + vt.totalIVAcreditable2.ToString() + "','" + textoSql(vt.mascaraMoneda) + "','" + textoSql(vt.mascaraTotales) + "','" + vt.tasaIVARetenido.ToString() + "','" + vt.montoRetenidoMinimo.ToString() + "','" + vt.totalIVARetenido.ToString() + "','" + vt.tasaISR.ToString() + "','" + textoSql(vt.ordenCompra) + "','" + textoSql(vt.idCotizacion) + "','" + textoSql(vt.idFactura) + "','" + textoSql(vt.serieFactura) + "','" + vt.porcentajeComisionResponsable.ToString() + "','" + vt.porcentajeComisionVendedor.ToString() + "','" + "0" + "','" + "0'," + vt.idResponsableComision.ToString();
             if (Conexiones.clsConexion.miConexion.controlador == "MS Access")
             {
-                miComando += ", Now(),#" + vt.fechaReferencia.ToString("dd/MM/yyyy") + "#,#" + vt.fechaDescuento.ToString("dd/MM/yyyy") + "#,#" + vt.fechaVencimiento.ToString("dd/MM/yyyy") + "#,'" + vt.fechaEjecucion.ToString("dd/MM/yyyy HH:mm:ss") + "'";
+                miComando += ", Now(),#" + vt.fechaReferencia.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#,#" + vt.fechaDescuento.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#,#" + vt.fechaVencimiento.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture) + "#,'" + vt.fechaEjecucion.ToString("dd/MM/yyyy HH:mm:ss") + "'";
             }
             else
             {
@@ -517,7 +517,9 @@ namespace Telnevo.Ventas
 
             if (Utilerias.clsUtilerias.esNumerico(lleve)) { dv.lleve = Convert.ToDecimal(lleve); }
             if (Utilerias.clsUtilerias.esNumerico(pague)) { dv.pague = Convert.ToDecimal(pague); }
-            dv.precio = Decimal.Parse(precio, System.Globalization.NumberStyles.Currency);
+            decimal miPrecio;
+            if (!Decimal.TryParse(precio, System.Globalization.NumberStyles.Currency, System.Globalization.NumberFormatInfo.CurrentInfo, out miPrecio)) { msgRespuesta = "Precio no es numérico."; return false; }
+            dv.precio = miPrecio;
             if (Utilerias.clsUtilerias.esNumerico(porcentajeDesc1)){ dv.desc1 = Convert.ToDecimal(porcentajeDesc1) / 100; }
             if (Utilerias.clsUtilerias.esNumerico(porcentajeIva)){dv.iva = Convert.ToDecimal(porcentajeIva)/100;}
             if(dv.iva > 0){ dv.conIVA = true; }
@@ -557,6 +559,7 @@ namespace Telnevo.Ventas
             dvt.montoIVA1 = Utilerias.clsUtilerias.fTotalesD((miImporte + dvt.montoIVA2) * dvt.iva);
 
             if (miImporte >= Globales.clsGlobales.Current.s_montoRetenidoMinimo){dvt.montoIVARetenido = (miImporte * dvt.tasaIVARetenido);}
+            else { dvt.montoIVARetenido = 0; }
             try { dvt.montoISR = Utilerias.clsUtilerias.fMonedaD((miImporte) * (dvt.tasaISR)); } catch { }
             
 
