@@ -232,10 +232,11 @@ namespace Telnevo
                         d_Telefono = res["d_telefono"].ToString();
                         d_email = res["d_email"].ToString();
                         d_webpage = res["d_webpage"].ToString();
-                        // This is a direct cast, so a null or non-decimal TC throws. That
-                        // exception exits through the outer catch and returns false, even though
-                        // the other fields are already assigned.
-                        s_tipoCambio = (decimal)res["TC"];
+                        // A null TC leaves the previous exchange rate in place.
+                        if (!(res["TC"] is DBNull))
+                        {
+                            s_tipoCambio = Convert.ToDecimal(res["TC"]);
+                        }
                         s_operadorTipoCambio = res["operadorTC"].ToString();
 
                         return true;
@@ -472,6 +473,7 @@ namespace Telnevo
                 }
 
                 TBruto = 0;
+                Bruto_Desc = 0;
                 // The table is reused. It is cleared so the rows of a previous document do not
                 // stay.
                 dtDetalle.Clear();
@@ -485,8 +487,8 @@ namespace Telnevo
                     // 1.005 gives 3.015, which becomes 3.02 (MidpointRounding.AwayFromZero in
                     // String.Format).
                     TBruto += Convert.ToDecimal(string.Format("{0:#0.00}", Convert.ToDecimal(dr["cantidad"]) * Convert.ToDecimal(dr["precio"])));
-                    // This is overwritten on each row, so only the last line's value is kept.
-                    Bruto_Desc = (Convert.ToDecimal(dr["cantidad"]) - Convert.ToDecimal(dr["cantdesc"])) * Convert.ToDecimal(dr["precio"]);
+                    // The discounted amount of each line is added to the total.
+                    Bruto_Desc += (Convert.ToDecimal(dr["cantidad"]) - Convert.ToDecimal(dr["cantdesc"])) * Convert.ToDecimal(dr["precio"]);
                 }
 
                 // A stored header total replaces the summed one. The sum is used only when the
