@@ -60,6 +60,7 @@ namespace nsEnviar
             }
             // The polling loops below block the UI thread until all three steps finish.
             Cursor.Current = Cursors.WaitCursor;
+            bool exito = true;
 
             try
             {
@@ -67,13 +68,13 @@ namespace nsEnviar
                 cadenaTemp.Append(Path.GetDirectoryName(certificado));
                 cadenaTemp.Append("\\Archivo.pfx");
                 var elArchivoPfx = cadenaTemp.ToString();
-                if (File.Exists(certificado + ".pem"))
+                if (File.Exists(Path.GetDirectoryName(certificado) + "\\elArchivo.cer.pem"))
                 {
-                    File.Delete(certificado + ".pem");
+                    File.Delete(Path.GetDirectoryName(certificado) + "\\elArchivo.cer.pem");
                 }
-                if (File.Exists(llave + ".pem"))
+                if (File.Exists(Path.GetDirectoryName(llave) + "\\elArchivo.Key.pem"))
                 {
-                    File.Delete(llave + ".pem");
+                    File.Delete(Path.GetDirectoryName(llave) + "\\elArchivo.Key.pem");
                 }
                StreamWriter test = new StreamWriter(clsGlobales.rutaAplicacion + "\\openSSL\\Certificado.bat");
                 // Wrapper that forwards at most nine arguments to openssl. Each call below passes
@@ -87,6 +88,7 @@ namespace nsEnviar
             catch (Exception errores)
             {
                 clsGlobalesApp.Bitacora("Error al crear archivo certificado.bat: \r\n" + errores.Message);
+                exito = false;
             }
 
             string vParametrosDOS = "";
@@ -110,12 +112,17 @@ namespace nsEnviar
                     {
                         Thread.Sleep(100);
                     }
+                    if (proceso.ExitCode != 0)
+                    {
+                        exito = false;
+                    }
                 }
             }
 
             catch (Exception errores)
             {
                 clsGlobalesApp.Bitacora("------Error: \r\n" + errores.Message + clsGlobales.rutaAplicacion + "\\openSSL\\certificado.bat");
+                exito = false;
             }
 
             // The password goes to OpenSSL through env:CLAVE_KEY_PFX rather than the command line.
@@ -139,12 +146,17 @@ namespace nsEnviar
                     {
                         Thread.Sleep(100);
                     }
+                    if (tarea.ExitCode != 0)
+                    {
+                        exito = false;
+                    }
                 }
             }
 
             catch (Exception errores)
             {
                 clsGlobalesApp.Bitacora("22222 Ërror: \r\n" + errores.Message + "\r\n" + clsGlobales.rutaAplicacion + "\\openSSL\\certificado.bat");
+                exito = false;
             }
 
             try
@@ -164,6 +176,7 @@ namespace nsEnviar
             catch (Exception errores)
             {
                 clsGlobalesApp.Bitacora("23232 Ërror: \r\n" + errores.Message + "\r\n" + clsGlobales.rutaAplicacion + "\\openSSL\\certificado.bat");
+                exito = false;
             }
 
 
@@ -181,12 +194,17 @@ namespace nsEnviar
                     {
                         Thread.Sleep(100);
                     }
+                    if (proceso.ExitCode != 0)
+                    {
+                        exito = false;
+                    }
                 }
             }
 
             catch (Exception errores)
             {
                 clsGlobalesApp.Bitacora("33333 Ërror: \r\n" + errores.Message);
+                exito = false;
             }
 
             // Clears the password from this process's environment once the last step has exited.
@@ -194,7 +212,7 @@ namespace nsEnviar
 
             Cursor.Current = Cursors.Default;
 
-            return true;
+            return exito;
         }
     }
 }
