@@ -21,7 +21,7 @@ namespace nsEnviar
 
         /// <summary>
         /// Builds the whole receipt into the shared static m_xmlDOM, so calls must not overlap.
-        /// Returns false when the bulk receptor, the bulk complement or the seal fails. Failures in
+        /// Returns false when the bulk receptor, either complement or the seal fails. Failures in
         /// the other node builders are only logged, and the file is still saved.
         /// </summary>
         public static bool CrearCFD(string RutaXML, bool esMasivo)
@@ -62,7 +62,10 @@ namespace nsEnviar
             }
             else
             {
-                CrearNodoComplemento(NodoComprobante);
+                if (CrearNodoComplemento(NodoComprobante) == null)
+                {
+                    return false;
+                }
             }
 
             Telnevo.clsGlobalesApp.Bitacora("m_xmlDOM:\r\n" + m_xmlDOM.InnerXml.ToString());
