@@ -1270,6 +1270,8 @@ namespace nsEnviar
                 else
                 {
                     clsGlobalesApp.Bitacora("Reporte: No existe procedimiemto para este argumento:" + laSolicitud.operacion, true);
+                    Cursor.Current = Cursors.Default;
+                    return;
                 }
             }
             catch (Exception ex)
@@ -1344,8 +1346,8 @@ namespace nsEnviar
             }
             else if (laSolicitud.operacion == "ENVIARPAGOVENTA")
             {
-                // Only ENVIARPAGOVENTA reaches this branch; any other payment operation returns at
-                // the else below.
+                // Only ENVIARPAGOVENTA reaches this branch; any other payment operation has already
+                // returned when the report was loaded.
                 GeneralDocumentFilename = clsGlobales.RutaArchivos + "\\pagos\\" + rptDocumento.nombreArchivoDocumento;
             }
             else
