@@ -759,7 +759,7 @@ namespace nsEnviar
                     miTexto = Texto;
                 }
 
-                double miAlto = _graph.MeasureString(miTexto, LaLetra).Height;
+                double miAlto = _graph.MeasureString(miTexto, LaLetra).Height * miTexto.Split('\n').Length;
                 double miAncho = _graph.MeasureString(miTexto, LaLetra).Width;
 
                 _tf.Alignment = XParagraphAlignment.Justify;
@@ -809,6 +809,11 @@ namespace nsEnviar
 
         private void CrearPDF_Inspeccion()
         {
+
+            _pdf = new PdfDocument();
+            _pdfPage = _pdf.AddPage();
+            _graph = XGraphics.FromPdfPage(_pdfPage);
+            _tf = new XTextFormatter(_graph);
 
             int miAlt = 20;
             int miIzq = 20;
