@@ -900,7 +900,7 @@ namespace nsEnviar
             //detalle
             foreach (DataRow row in dtFacturas.Rows)
             {
-                // Detail columns: type at 10, status at 65, serie at 120, id at 130, date at 170,
+                // Detail columns: type at 10, status at 65, serie at 120, id right after it, date at 170,
                 // amount ending at 300, currency at 310.
                 this.Preparar_Impresion(10, YActual, _Font, false, "FACTURA", false, "", false, "IZQ", 0);
                 
@@ -915,7 +915,7 @@ namespace nsEnviar
                 }
                 this.Preparar_Impresion(120, YActual, _Font, false, row["SERIE"].ToString(), false, "", false, "IZQ", 0);
                 // Pads a numeric ID to five digits, e.g. 42 prints as 00042.
-                this.Preparar_Impresion(130, YActual, _Font, false, string.Format("{0:00000}", row["ID"]), false, "", false, "IZQ", 0);
+                this.Preparar_Impresion(120 + _graph.MeasureString(row["SERIE"].ToString(), _Font).Width, YActual, _Font, false, string.Format("{0:00000}", row["ID"]), false, "", false, "IZQ", 0);
                 // Keeps only the first 10 characters when there are more. The length check is
                 // needed because Substring(0, 10) throws on shorter text.
                 if (row["Fechar"].ToString().Length > 10)
@@ -948,7 +948,7 @@ namespace nsEnviar
                             this.Preparar_Impresion(65, YActual, _Font, false, "Ok", false, "", false, "IZQ", 0);
                         }
                         this.Preparar_Impresion(120, YActual, _Font, false, nota["SERIE"].ToString(), false, "", false, "IZQ", 0);
-                        this.Preparar_Impresion(130, YActual, _Font, false, string.Format("{0:00000}", nota["ID"]), false, "", false, "IZQ", 0);
+                        this.Preparar_Impresion(120 + _graph.MeasureString(nota["SERIE"].ToString(), _Font).Width, YActual, _Font, false, string.Format("{0:00000}", nota["ID"]), false, "", false, "IZQ", 0);
                         if (nota["Fechar"].ToString().Length > 10)
                         {
                             this.Preparar_Impresion(170, YActual, _Font, false, nota["Fechar"].ToString().Substring(0, 10), false, "", false, "IZQ", 0);
@@ -1021,7 +1021,7 @@ namespace nsEnviar
             //ENCABEZADO DETALLE
             this.Preparar_Impresion(10, YActual, _Font, false, "Docto", false, "", false, "IZQ", 0);
             this.Preparar_Impresion(65, YActual, _Font, false, "Estatus", false, "", false, "IZQ", 0);
-            this.Preparar_Impresion(120, YActual, _Font, false, "Id", false, "", false, "IZQ", 0);
+            this.Preparar_Impresion(120, YActual, _Font, false, "Serie/Id", false, "", false, "IZQ", 0);
             this.Preparar_Impresion(170, YActual, _Font, false, "F.Referencia", false, "", false, "IZQ", 0);
             this.Preparar_Impresion(240, YActual, _Font, false, "Total", false, "", false, "IZQ", 0);
             this.Preparar_Impresion(310, YActual, _Font, false, "Moneda", false, "", false, "IZQ", 0);
