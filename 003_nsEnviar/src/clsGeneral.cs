@@ -437,6 +437,7 @@ namespace nsEnviar
                                 // stream needs that stream open for the bitmap's lifetime.
                                 System.IO.MemoryStream stream = new System.IO.MemoryStream();
                                 stream.Write(array, 0, array.Length);
+                                stream.Position = 0;
                                 MiLogotipo = new System.Drawing.Bitmap(stream);
                             }
                             catch (Exception X)
@@ -449,6 +450,7 @@ namespace nsEnviar
                                 byte[] array = (byte[])MiLectordatos2["marca"];
                                 System.IO.MemoryStream stream = new System.IO.MemoryStream();
                                 stream.Write(array, 0, array.Length);
+                                stream.Position = 0;
                                 MiMarca = new System.Drawing.Bitmap(stream);
                             }
                             catch (Exception X)
