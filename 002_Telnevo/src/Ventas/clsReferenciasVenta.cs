@@ -212,7 +212,7 @@ namespace Telnevo.Ventas
             }
 
             // Throws if referencia or nuevaReferencia is null, since neither uses the ?. operator.
-            if (clsConexion.EjecutarComando("update tblReferenciasVenta set referencia = '" + nuevaReferencia.Replace("'", "''") + "' where referencia like '" + this.referencia.Replace("'", "''") + "'",true))
+            if (clsConexion.EjecutarComando("update tblReferenciasVenta set referencia = '" + nuevaReferencia.Replace("'", "''") + "' where referencia = '" + this.referencia.Replace("'", "''") + "'",true))
             {
                 this.respuesta = "Operación satisfactoria";
                 return true;
