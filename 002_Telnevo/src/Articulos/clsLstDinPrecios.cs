@@ -322,7 +322,7 @@ namespace Telnevo.Articulos
                                 hoja.Range(renglon, 2, renglon, 3).Merge();
                                 hoja.Cell(renglon, 2).SetDataType(ClosedXML.Excel.XLDataType.Text); // Set the datatype to text
                                 hoja.Cell(renglon, 2).DataType = ClosedXML.Excel.XLDataType.Text;
-                                hoja.Cell(renglon, 2).Value = rs["codigoArt"].ToString();
+                                hoja.Cell(renglon, 2).SetValue(rs["codigoArt"].ToString());
                                 hoja.Range(renglon, 4, renglon, 7).Merge();
                                 hoja.Cell(renglon, 4).Value = rs["descripcion"].ToString();
                                 hoja.Range(renglon, 8, renglon, 9).Merge();

@@ -83,7 +83,7 @@ namespace Telnevo.Reportes
                         // Forces text so article codes keep leading zeros and are not turned into
                         // numbers.
                         hojaRepo.Cell(aR, 1).DataType = XLDataType.Text;
-                        hojaRepo.Cell(aR, 1).Value = dR["codigoArt"].ToString();
+                        hojaRepo.Cell(aR, 1).SetValue(dR["codigoArt"].ToString());
                         hojaRepo.Range(aR, 2, aR, 3).Merge();
                         hojaRepo.Cell(aR, 2).Value = dR["concepto"].ToString();
                         hojaRepo.Range(aR, 4, aR, 5).Merge();
