@@ -807,7 +807,7 @@ namespace Telnevo.Reportes
                                         Convert.ToDecimal(clsUtilerias.esNulo(row["ivaCompra2"].ToString(),"0"));
                 totalIVA2 += ImpIva;
                 //IVA2+
-                decimal Impuesto = (Importe1 - ImpIva) *
+                decimal Impuesto = (Importe1 + ImpIva) *
                                         Convert.ToDecimal(clsUtilerias.esNulo(row["iva"].ToString(), "0"));
                 totalIVA1 += Impuesto;
             }

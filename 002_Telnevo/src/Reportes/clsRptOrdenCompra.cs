@@ -1037,7 +1037,7 @@ namespace Telnevo.Reportes
                     // The first tax applies to the net amount minus the second tax. In the
                     // example, at 0.16, (36 - 2.88) × 0.16 = 5.2992, and imptotal = 36 + 5.2992 +
                     // 2.88 = 44.1792.
-                    iva = (importeSinIVA - ivaNeto) * Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(row["iva"].ToString(), "0"));
+                    iva = (importeSinIVA + ivaNeto) * Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(row["iva"].ToString(), "0"));
                     totalIVA1 += iva;
                     // This is the unit price after all three discounts with both tax factors
                     // applied on top. Here the second tax multiplies rather than being subtracted
