@@ -523,12 +523,14 @@ namespace MelneMex
             {
                 string cs = @"Provider=SQLOLEDB.1;Network Library=dbmssocn;Persist Security Info=True;Initial Catalog=DB_NAME;Data Source=sql.example,1433;User ID=DB_USER;PWD=DB_PASSWORD;";
                 System.Data.DataTable dt = new System.Data.DataTable();
-                System.Data.OleDb.OleDbConnection con = new System.Data.OleDb.OleDbConnection(cs);
-                System.Data.OleDb.OleDbDataAdapter da = new System.Data.OleDb.OleDbDataAdapter(new System.Data.OleDb.OleDbCommand(Cadena, con));
-                con.Open();
-                da.Fill(dt);
+                using (System.Data.OleDb.OleDbConnection con = new System.Data.OleDb.OleDbConnection(cs))
+                {
+                    System.Data.OleDb.OleDbDataAdapter da = new System.Data.OleDb.OleDbDataAdapter(new System.Data.OleDb.OleDbCommand(Cadena, con));
+                    con.Open();
+                    da.Fill(dt);
 
-                return dt;
+                    return dt;
+                }
             }
             catch (Exception ex)
             {
