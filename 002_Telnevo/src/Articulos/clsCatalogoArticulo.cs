@@ -121,7 +121,7 @@ namespace Telnevo.Articulos
 
         public bool borrarImagenCatalogo(string catalogo)
         {
-            return clsConexion.EjecutarComando("update catalogoarts set binArchivo = null where nombre like '" + sqlTexto(catalogo) + "'");
+            return clsConexion.EjecutarComando("update catalogoarts set binArchivo = null where nombre = '" + sqlTexto(catalogo) + "'");
         }
 
         public bool eliminarCatalogo(string catalogo)
@@ -203,7 +203,7 @@ namespace Telnevo.Articulos
             {
                 return false;
             }
-            string sql = "update catalogoarts set binArchivo = ? where nombre like '" + sqlTexto(catalogo) + "'";
+            string sql = "update catalogoarts set binArchivo = ? where nombre = '" + sqlTexto(catalogo) + "'";
             OleDbParameter param1 = new OleDbParameter
             {
                 Value = binArchivo,
