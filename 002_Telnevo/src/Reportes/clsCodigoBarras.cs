@@ -149,6 +149,12 @@ namespace Telnevo.Reportes
                     while (dtrTB.Read())
                     {
 
+                        decimal totalNota;
+                        if (dtrTB["sellocfdi"].ToString().Length < 8 || !decimal.TryParse(dtrTB["total"].ToString(), out totalNota))
+                        {
+                            return false;
+                        }
+
                         crearCBBDocumentoElectronico("NOTACREDITO", dtrTB["uuid"].ToString(),
                             clsGlobales.Current.MiRFC, dtrTB["rfc"].ToString(), dtrTB["total"].ToString(), dtrTB["sellocfdi"].ToString());
 
