@@ -1002,6 +1002,7 @@ namespace Telnevo.Forms
         /// </summary>
         private void GuardarPDF_Inspeccion()
         {          
+            _pdf = new PdfDocument();
             _pdfPage = _pdf.AddPage();
             _graph = XGraphics.FromPdfPage(_pdfPage);
             _tf = new XTextFormatter(_graph);
