@@ -620,6 +620,7 @@ namespace nsEnviar
                 // TBruto is reset because the loop only adds to it; otherwise the previous
                 // document's total would carry over.
                 TBruto = 0;
+                Bruto_Desc = 0;
                 // Clear drops the previous document's rows but keeps the columns, and Load adds
                 // this document's rows into that schema.
                 dtDetalle.Clear();
@@ -632,7 +633,7 @@ namespace nsEnviar
                     // price 1.235 gives 3.705, which formats as "3.71", and 3.71 is added. Both
                     // the format and the parse use the current culture, so the round trip holds.
                     TBruto = TBruto + Convert.ToDecimal(String.Format("{0:#0.00}", Convert.ToDecimal(drMov["cantidad"]) * Convert.ToDecimal(drMov["precio"])));
-                    Bruto_Desc = (Convert.ToDecimal(drMov["cantidad"]) - Convert.ToDecimal(drMov["cantdesc"])) * Convert.ToDecimal(drMov["precio"]);
+                    Bruto_Desc += (Convert.ToDecimal(drMov["cantidad"]) - Convert.ToDecimal(drMov["cantdesc"])) * Convert.ToDecimal(drMov["precio"]);
                 }
 
                 try
