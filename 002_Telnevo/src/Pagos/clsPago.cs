@@ -309,14 +309,14 @@ namespace Telnevo.Pagos
                 ",RFCEmisorCtaOrd" +
                 ",RFCEmisorCtaBen" +
                 ",Estatus,timbrado, idPagoMasivo, folioElectronico, idSolicitudElectronico,cancelado, uCancela, timbradoCancelado, pagoTerminalAceptado) values(" + elIdPago + ",'" + laSeriePago + "'" + "," + numParcialidad.ToString() + "," + laCaja + "," +
-                elIdCliente + ",'" + elRFCReceptor + "'" +
-                ",'" + residenciaFiscalReceptor + "'" + ",'" + elNombreReceptor + "'" +
-                ",'" + laReferencia + "','" + laReferencia2 + "'" + "," + laCantidadMoneda1.ToString() + "" + "," + elMontoTotalaDocto.ToString() + "" + "," + elIdUsuario + ",'" + elNumDepCheq + "'" +
-                ",'" + elBancoDestino + "','" + elNumCtaDestino + "'" +
-                ",'" + elANombreDestino + "'" + "," + fecha + "" + "," + elIdVenta + "" + "," + laIdCotizacion + "" +
+                elIdCliente + ",'" + textoSQL(elRFCReceptor) + "'" +
+                ",'" + textoSQL(residenciaFiscalReceptor) + "'" + ",'" + textoSQL(elNombreReceptor) + "'" +
+                ",'" + textoSQL(laReferencia) + "','" + textoSQL(laReferencia2) + "'" + "," + laCantidadMoneda1.ToString() + "" + "," + elMontoTotalaDocto.ToString() + "" + "," + elIdUsuario + ",'" + textoSQL(elNumDepCheq) + "'" +
+                ",'" + textoSQL(elBancoDestino) + "','" + textoSQL(elNumCtaDestino) + "'" +
+                ",'" + textoSQL(elANombreDestino) + "'" + "," + fecha + "" + "," + elIdVenta + "" + "," + laIdCotizacion + "" +
                 ",'" + elTipoPago + "'" + ",'" + laMonedaPago + "'" + "," + elIdCorte + "" + "," + elTipoCambio.ToString() + "" +
-                "," + Decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency) + ",'" + laCtaOrigen + "'" +
-                ",'" + elBancoOrigen + "'" + ",'" + elTotalPendiente.ToString() + "'" + ",'" + elNuevoSaldo.ToString() + "'" + ",'" + clsGlobales.Current.MiCodigoPostal + "'" + ",'" + laMonedaDoc + "'" + ",'" + laSerieFactura + "'" + ",'" + elIdFactura + "'" +
+                "," + Decimal.Parse(elMontoTotalPago, System.Globalization.NumberStyles.Currency) + ",'" + textoSQL(laCtaOrigen) + "'" +
+                ",'" + textoSQL(elBancoOrigen) + "'" + ",'" + elTotalPendiente.ToString() + "'" + ",'" + elNuevoSaldo.ToString() + "'" + ",'" + clsGlobales.Current.MiCodigoPostal + "'" + ",'" + laMonedaDoc + "'" + ",'" + laSerieFactura + "'" + ",'" + elIdFactura + "'" +
                 ",'" + elRFCBancoOrigen + "'" + ",'" + elRFCBancoDestino + "'" +
                 ",'OK'" + ",0" + ",'" + elIdPagoMasivo + "'" +
                 ",'" + elFolioElectronico + "'" +
