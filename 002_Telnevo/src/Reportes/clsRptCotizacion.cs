@@ -2403,7 +2403,7 @@ namespace Telnevo.Reportes
                         // The bytes are copied into a stream from which the bitmap is built. The
                         // stored path is set before the conversion, so it remains even when the
                         // bytes fail to load.
-                        byte[] numArray = (byte[])dataTableReader["imagenFondo"];
+                        byte[] numArray = (byte[])dataTableReader["archivoImagenFondo"];
                         MemoryStream memoryStream = new MemoryStream ();
                         memoryStream.Write (numArray, 0, numArray.Length);
                         clsGlobales.Current.imagenFondoCotizacion = new Bitmap ((Stream)memoryStream);
