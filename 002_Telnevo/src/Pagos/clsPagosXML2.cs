@@ -103,7 +103,10 @@ namespace Telnevo.Pagos
             }
             else
             {
-                CrearNodoComplemento(Nodo1, dtFactura);
+                if (CrearNodoComplemento(Nodo1, dtFactura) == null)
+                {
+                    return false;
+                }
             }
 
             //Sellar el CFD
