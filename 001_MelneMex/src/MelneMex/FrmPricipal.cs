@@ -556,7 +556,7 @@ namespace MelneMex
 
                 RawPrinterHelper.SendStringToPrinter(
                     cboImpresoras.Text,
-                    Encoding.ASCII.GetString(Codigo.Split(',').Select(s => Convert.ToByte(s)).ToArray()));
+                    Encoding.Default.GetString(Codigo.Split(',').Select(s => Convert.ToByte(s)).ToArray()));
 
             }
             catch (Exception ex)
