@@ -130,12 +130,12 @@ namespace Telnevo.Ventas
         {
             // Left join, so an article code missing from articulos still appears, with a null
             // description.
-            return clsConexion.GetData2("SELECT tbldetalleofertas2x1.oferta, tbldetalleofertas2x1.codigoArt, articulos.descripcion from tblDetalleOfertas2x1 left join articulos on tbldetalleofertas2x1.codigoArt = articulos.codigo where tbldetalleofertas2x1.oferta like '" + textoSQL(oferta) + "' order by tbldetalleofertas2x1.codigoArt");
+            return clsConexion.GetData2("SELECT tbldetalleofertas2x1.oferta, tbldetalleofertas2x1.codigoArt, articulos.descripcion from tblDetalleOfertas2x1 left join articulos on tbldetalleofertas2x1.codigoArt = articulos.codigo where tbldetalleofertas2x1.oferta = '" + textoSQL(oferta) + "' order by tbldetalleofertas2x1.codigoArt");
         }
 
         public bool eliminarArticulo(string codigoArt, string oferta)
         {
-            return clsConexion.EjecutarComando("delete from tblDetalleOfertas2x1 where oferta like '" + textoSQL(oferta) + "' and codigoArt like '" + textoSQL(codigoArt) +"'", true);
+            return clsConexion.EjecutarComando("delete from tblDetalleOfertas2x1 where oferta = '" + textoSQL(oferta) + "' and codigoArt = '" + textoSQL(codigoArt) +"'", true);
 
         }
 
@@ -151,7 +151,7 @@ namespace Telnevo.Ventas
 
         public bool eliminarTodosArticulos(string oferta)
         {
-            return clsConexion.EjecutarComando("delete from tblDetalleOfertas2x1 where oferta like '" + textoSQL(oferta) + "'", true);
+            return clsConexion.EjecutarComando("delete from tblDetalleOfertas2x1 where oferta = '" + textoSQL(oferta) + "'", true);
 
         }
     }
