@@ -216,9 +216,9 @@ namespace Telnevo.Forms
                     else
                     {
                         if (item.SubItems[5].Text == clsGlobales.Current.N_Moneda1)
-                            totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[4].Text, clsGlobales.Current.s_tipoCambio, true);
-                        else
                             totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[4].Text, clsGlobales.Current.s_tipoCambio, false);
+                        else
+                            totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[4].Text, clsGlobales.Current.s_tipoCambio, true);
                     }
                 }
                 catch { }
@@ -274,11 +274,11 @@ namespace Telnevo.Forms
                     {
                         if (item.SubItems[6].Text == clsGlobales.Current.N_Moneda1)
                         {
-                            dif = new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, true);
+                            dif = new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, false);
                         }
                         else
                         {
-                            dif = new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, false);
+                            dif = new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, true);
                         }
                     }
                     // Each document takes the smaller of its pending amount and what is left of
@@ -362,12 +362,12 @@ namespace Telnevo.Forms
                     {
                         if (item.SubItems[6].Text == clsGlobales.Current.N_Moneda1)
                         {
-                            yLas = new clsTipoCambio().obtenerTipoCambio(pagar.ToString(), false);
+                            yLas = new clsTipoCambio().obtenerTipoCambio(pagar.ToString(), true);
                             local = decimal.Parse(item.SubItems[5].Text, NumberStyles.Currency) - yLas;
                         }
                         else
                         {
-                            yLas = new clsTipoCambio().obtenerTipoCambio(pagar.ToString(), true);
+                            yLas = new clsTipoCambio().obtenerTipoCambio(pagar.ToString(), false);
                             local = decimal.Parse(item.SubItems[5].Text, NumberStyles.Currency) - yLas;
                         }
                     }
@@ -749,9 +749,9 @@ namespace Telnevo.Forms
                 else
                 {
                     if (item.SubItems[6].Text == clsGlobales.Current.N_Moneda1)
-                        totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, clsGlobales.Current.s_tipoCambio, true);
-                    else
                         totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, clsGlobales.Current.s_tipoCambio, false);
+                    else
+                        totalPagarMoneda1 += new clsTipoCambio().obtenerTipoCambio(item.SubItems[5].Text, clsGlobales.Current.s_tipoCambio, true);
                 }
             }
             lblResultadosVentas.Text = "Lista de " + clsGlobales.Current.N_Ventas + " a pagar " + lvVentas.Items.Count.ToString();
