@@ -1764,7 +1764,7 @@ namespace Telnevo.Reportes
             }
 
             //iva1
-            if (Consultar_Campo("IVA", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(),
+            if (Consultar_Campo("IVA", false, false, clsGlobales.Current.N_IVA1 + ":", "", "IZQ") && Consultar_Campo("IVA", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(),
                 clsGlobales.Current.N_IVA1 + ":"), "", "IZQ"))
             {
                 _tf.DrawString(clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), clsGlobales.Current.N_IVA1 + ":"),

@@ -1811,7 +1811,7 @@ namespace Telnevo.Reportes
             // rdCampo still holds the CODIGO row here, so the label passed for measuring comes
             // from the previous field. The drawn label is read again once DESCRIPCION has been
             // loaded.
-            if (Consultar_Campo("DESCRIPCION", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), "DESCRIPCION"), "", ""))
+            if (Consultar_Campo("DESCRIPCION", false, false, "DESCRIPCION", "", "") && Consultar_Campo("DESCRIPCION", false, false, clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), "DESCRIPCION"), "", ""))
             {
                 _tf.DrawString(clsUtilerias.esNulo(rdCampo["nombreEtiqueta"].ToString(), "DESCRIPCION:"), xFontLetra, XBrushes.Black, this.xRectPosicion, XStringFormats.TopLeft);
                 _bandera = true;
