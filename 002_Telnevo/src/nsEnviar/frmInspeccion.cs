@@ -139,7 +139,7 @@ namespace nsEnviar
                         btn.Click += new EventHandler(btnRealizadoClickOneEvent);
                         btn.Tag = miFila["id"].ToString();
                         btn.TextImageRelation = TextImageRelation.TextBeforeImage;
-                        btn.Height = 500;
+                        btn.Height = (int)tlpDetalle.RowStyles[0].Height - btn.Margin.Vertical;
                         try
                         {
                             if (Convert.ToBoolean(Utilerias.clsUtilerias.esNulo(miFila["realizado"].ToString(), "0"))) { btn.Image = Image.FromFile(clsGlobales.rutaAplicacion + "\\imagenes\\iconos\\seleccionar.ico"); }
