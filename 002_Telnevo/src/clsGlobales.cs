@@ -208,6 +208,7 @@ namespace Telnevo
                                 // needs that stream open for the life of the image.
                                 MemoryStream mem = new MemoryStream();
                                 mem.Write(data, 0, data.Length);
+                                mem.Position = 0;
                                 MiLogotipo = new Bitmap(mem);
                             }
                             catch
@@ -220,6 +221,7 @@ namespace Telnevo
                                 byte[] data = (byte[])res["marca"];
                                 MemoryStream mem = new MemoryStream();
                                 mem.Write(data, 0, data.Length);
+                                mem.Position = 0;
                                 MiMarca = new Bitmap(mem);
                             }
                             catch

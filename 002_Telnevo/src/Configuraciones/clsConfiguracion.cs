@@ -226,6 +226,7 @@ namespace Telnevo.Configuraciones
                                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
 
                                 ms.Write(data, 0, data.Length);
+                                ms.Position = 0;
 
                                 clsGlobales.Current.imagenLogotipo = new Bitmap(ms);
 
@@ -244,6 +245,7 @@ namespace Telnevo.Configuraciones
                                 System.IO.MemoryStream ms = new System.IO.MemoryStream();
 
                                 ms.Write(data, 0, data.Length);
+                                ms.Position = 0;
 
                                 clsGlobales.Current.imagenMarcaAgua = new Bitmap(ms);
 

@@ -1447,6 +1447,7 @@ namespace Telnevo.Reportes
                                 byte[] imgBLOB = (byte[])reader1["archivoImagenFondo"];
                                 MemoryStream strmImagen = new MemoryStream();
                                 strmImagen.Write(imgBLOB, 0, imgBLOB.Length);
+                                strmImagen.Position = 0;
                                 Globales.clsGlobales.Current.imagenFondoFactura = new Bitmap(strmImagen);
                                 return true;
                             }

@@ -2995,6 +2995,7 @@ namespace Telnevo.Reportes
                                 // source stream for as long as the bitmap is used.
                                 MemoryStream ms = new MemoryStream();
                                 ms.Write(buffer, 0, buffer.Length);
+                                ms.Position = 0;
                                 clsGlobales.Current.imagenFondoVenta = new Bitmap(ms);
                                 return true;
                             }
