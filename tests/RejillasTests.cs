@@ -117,5 +117,26 @@ namespace Enterprise.Tests
             Assert.Equal(3, pagos.Items.Count);
             Assert.Empty(ventas.Items);
         }
+
+        [Fact]
+        public void PagoMasivoConvierteLaVentaDeOtraMoneda()
+        {
+            Ejecutar("insert into ventas (id, idcliente, nombre, total, totalPagado, moneda, baja) values (7, 1, 'PUBLICO EN GENERAL', 10, 0, ?, 0)", clsGlobales.Current.N_Moneda2);
+            var f = new frmNuPagoMasivo();
+            f.laSolicitud.operacion = "NUEVOPAGOMASIVOVENTA";
+            f.laSolicitud.idDocto = "1";
+            f.laSolicitud.usuario.idUsuario = 1;
+            f.Show();
+            // 10 USD at 20 are 200 in the payment's currency; the line pays the sale's 10 USD in full.
+            Assert.Equal("$200.00", C<TextBox>(f, "txtTotalPendiente").Text);
+            C<ComboBox>(f, "cboMonedaDocs").Text = "Todas";
+            Clic(f, "btnReiniciar");
+            C<ListView>(f, "lvVentas").Items[0].Selected = true;
+            Clic(f, "btnAgregarVenta");
+            ListViewItem pago = C<ListView>(f, "lvPagosATimbrar").Items[0];
+            Assert.Equal("$200.00", pago.SubItems[4].Text);
+            Assert.Equal("$0.00", pago.SubItems[27].Text);
+            Assert.Equal("$10.00", pago.SubItems[28].Text);
+        }
     }
 }
