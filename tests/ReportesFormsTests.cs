@@ -306,6 +306,8 @@ namespace Enterprise.Tests
             Ejecutar(venta, 1, new DateTime(2024, 3, 5, 10, 0, 0), 100m, "MXN", false);
             Ejecutar(venta, 2, new DateTime(2024, 3, 5, 11, 0, 0), 50m, "MXN", true);
             Ejecutar(venta, 3, new DateTime(2024, 3, 6), 20m, "USD", false);
+            // A sale of the day after the range stays out.
+            Ejecutar(venta, 4, new DateTime(2024, 4, 1), 7m, "MXN", false);
             string pago = "insert into pagos_ventas(id, Fecha_Dep_Cheq, importe, moneda, CANCELADO) values(?,?,?,?,?)";
             Ejecutar(pago, 1, new DateTime(2024, 3, 5, 12, 0, 0), 80m, "MXN", false);
             Ejecutar(pago, 2, new DateTime(2024, 3, 6), 5m, "USD", true);
