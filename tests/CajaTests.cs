@@ -19,7 +19,7 @@ using static Enterprise.Tests.BaseDatosPrueba;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The cash register screens (issue 8) driven through their controls, on a company database built
+    /// The cash register screens driven through their controls, on a company database built
     /// from bd/msaccess.xml; the card terminal answers through the local stand-in server.
     /// </summary>
     public class CajaTests : IClassFixture<ServidorLocal>, IDisposable

@@ -14,7 +14,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The catalogue and option screens (issue 10), each driven through its controls on a company
+    /// The catalogue and option screens, each driven through its controls on a company
     /// database built from bd/msaccess.xml.
     /// </summary>
     public class CatalogosTests : BaseDatosPrueba

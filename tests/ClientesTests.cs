@@ -11,7 +11,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The client editor (command CLIENTES, issue 14) driven through its controls.
+    /// The client editor (command CLIENTES) driven through its controls.
     /// </summary>
     public class ClientesTests : BaseDatosPrueba
     {

@@ -17,7 +17,7 @@ using static Enterprise.Tests.BaseDatosPrueba;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// Invoice-side screens (issue 11) driven through their controls under Xvfb, on a company database
+    /// Invoice-side screens driven through their controls under Xvfb, on a company database
     /// built from bd/msaccess.xml (BaseDatosPrueba) with invoice A1 (total 1000) and article ART-001.
     /// </summary>
     public class FacturaFormsTests : IDisposable

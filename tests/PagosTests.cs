@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // The payment screens (issue 9) driven through their controls, on the shipped company schema.
+    // The payment screens driven through their controls, on the shipped company schema.
     public class PagosTests : BaseDatosPrueba, IDisposable
     {
         readonly Timer contestar = new Timer { Interval = 100 };

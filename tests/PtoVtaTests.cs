@@ -15,7 +15,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // The point of sale (issue 7) driven through its controls, on the shipped company schema.
+    // The point of sale driven through its controls, on the shipped company schema.
     public class PtoVtaTests : BaseDatosPrueba, IDisposable
     {
         readonly System.Windows.Forms.Timer contestar = new System.Windows.Forms.Timer { Interval = 100 };

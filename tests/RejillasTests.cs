@@ -16,7 +16,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The grid and editor behaviours jobs rest on (issue 4), through the project's forms: the article
+    /// The grid and editor behaviours jobs rest on, through the project's forms: the article
     /// picker answering the price list with the focused or the ticked articles, a price edited in the
     /// grid, and the bulk payment summing the chosen sales.
     /// </summary>

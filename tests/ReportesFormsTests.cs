@@ -19,7 +19,7 @@ using static Enterprise.Tests.BaseDatosPrueba;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The report and search screens (issue 12), each driven through its controls on a company database
+    /// The report and search screens, each driven through its controls on a company database
     /// built from bd/msaccess.xml, reading the figures back from the PDF and the workbook they write.
     /// </summary>
     public class ReportesFormsTests : IDisposable

@@ -20,7 +20,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // The shop and Facebook (issue 18) on the stand-in server: the forms are refused by the vendor's entitlement
+    // The shop and Facebook on the stand-in server: the forms are refused by the vendor's entitlement
     // check, and what lies behind it runs through the forms' own publishing methods and clsWooCommerce.
     public class TiendaTests : BaseDatosPrueba, IClassFixture<ServidorLocal>, IDisposable
     {

@@ -23,7 +23,7 @@ using Xunit;
 
 namespace Enterprise.Tests
 {
-    // Stamping and cancelling through frmAuTimbrar (issue 16), against the stand-in provider of stubs/Servidor.
+    // Stamping and cancelling through frmAuTimbrar, against the stand-in provider of stubs/Servidor.
     public class TimbradoTests : BaseDatosPrueba, IClassFixture<ServidorLocal>, IDisposable
     {
         const string Clave = "12345678a";

@@ -17,7 +17,7 @@ using Xunit;
 namespace Enterprise.Tests
 {
     /// <summary>
-    /// The vendor's web service (issue 15) through the project's own classes, against the running
+    /// The vendor's web service through the project's own classes, against the running
     /// stand-in server (stubs/Servidor): EMPRESAENLINEA, DESCARGARBANCOS, DESCARGARUNIDADES,
     /// EXISTENUEVAVERSION and ACTIVARLICENCIAAPP.
     /// </summary>
