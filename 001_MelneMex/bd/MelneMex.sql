@@ -1,5 +1,5 @@
 -- bd\MelneMex.accdb: the top-up point of sale's own database (001_MelneMex/src/MelneMex/ClaseBD.cs,
--- FrmPricipal.cs, FrmPricipal.2.cs). Load with: sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
+-- FrmPricipal.cs, FrmPricipal.Catalogos.cs). Load with: sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
 
 CREATE TABLE tblbitacora (
     id INTEGER PRIMARY KEY AUTOINCREMENT,

@@ -12,7 +12,7 @@ using Telnevo.Globales;
 namespace MelneMex
 {
     // The form's own members that its other parts use: fields, constructor, start-up, panel switching and the
-    // handlers the designer wires, each handing its work to the code in FrmPricipal.cs, FrmPricipal.2.cs and
+    // handlers the designer wires, each handing its work to the code in FrmPricipal.cs, FrmPricipal.Catalogos.cs and
     // clsRedTotal.
     public partial class FrmPricipal : Form
     {
