@@ -9,8 +9,8 @@ export LANG=es_MX.UTF-8
 raiz="$(cd "$(dirname "$0")" && pwd)"
 programa="${1:?nsEnviar o MelneMex}"; shift
 case "$programa" in
-  nsEnviar) dir="$raiz/002_Telnevo/bin/Debug/net48" ;;
-  MelneMex) dir="$raiz/001_MelneMex/bin/Debug/net48" ;;
+  nsEnviar) dir="$raiz/Telnevo/bin/Debug/net48" ;;
+  MelneMex) dir="$raiz/MelneMex/bin/Debug/net48" ;;
   *) echo "programa desconocido: $programa" >&2; exit 2 ;;
 esac
 [ -f "$dir/$programa.exe" ] || dotnet build "$raiz/Enterprise.sln" -v q -nologo >/dev/null

@@ -55,7 +55,7 @@ namespace Enterprise.Tests
         {
             string iconos = Path.Combine(carpeta, "IMAGENES", "ICONOS");
             Directory.CreateDirectory(iconos);
-            foreach (string icono in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "002_Telnevo", "IMAGENES", "ICONOS")))
+            foreach (string icono in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "..", "..", "..", "..", "Telnevo", "IMAGENES", "ICONOS")))
                 File.Copy(icono, Path.Combine(iconos, Path.GetFileName(icono)));
         }
 

@@ -1,5 +1,5 @@
 -- bd\generales.mdb: the companies the program can open (Conexiones/clsConexionMultiempresas.cs,
--- 003_nsEnviar/src/clsGeneral.cs). Load with: sqlite3 bd/generales.mdb < bd/generales.sql
+-- nsEnviar/src/clsGeneral.cs). Load with: sqlite3 bd/generales.mdb < bd/generales.sql
 -- The one company uses controlador "MS Access"; its bd is the file path put after "Data Source="
 -- (Conexiones/clsConexion.cs, crearCadenaConexionEmpresa), relative to the working directory.
 

@@ -1,4 +1,4 @@
--- bd\MelneMex.accdb: the top-up point of sale's own database (001_MelneMex/src/MelneMex/ClaseBD.cs,
+-- bd\MelneMex.accdb: the top-up point of sale's own database (MelneMex/src/MelneMex/ClaseBD.cs,
 -- FrmPricipal.cs, FrmPricipal.Catalogos.cs). Load with: sqlite3 bd/MelneMex.accdb < bd/MelneMex.sql
 
 CREATE TABLE tblbitacora (
