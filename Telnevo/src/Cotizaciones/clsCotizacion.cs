@@ -913,11 +913,14 @@ namespace Telnevo.Cotizaciones
             dvt.montoIVA1 = clsUtilerias.fTotalesD((baseIVAAcreditable + dvt.montoIVA2) * dvt.tasaIva);
 
             // Withholding applies only when the base reaches the configured minimum. Below it,
-            // montoIVARetenido keeps whatever value the line already had (the one loaded from the
-            // row), so it is not reset to zero here.
+            // montoIVARetenido is reset to zero.
             if (baseIVAAcreditable >= clsGlobales.Current.s_montoRetenidoMinimo)
             {
                 dvt.montoIVARetenido = baseIVAAcreditable * dvt.tasaIVARetenido;
+            }
+            else
+            {
+                dvt.montoIVARetenido = 0;
             }
 
             try
