@@ -1,8 +1,10 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Views.Grid;
@@ -80,6 +82,24 @@ namespace Enterprise.Tests
             celdasLista.EditingControl.Text = "90.25";
             Assert.True(celdasLista.EndEdit());
             Assert.Contains("V-300=90.25", Precios());
+        }
+
+        [Fact]
+        public void ListaDePreciosGuardaCadaCodigoAparteBajoComaDecimal()
+        {
+            Assert.True(new clsLstDinPrecios().nuevoLstDinPrecios("Mayoreo", out int idLista, out string msg), msg);
+            var lista = new clsLstDinPrecios();
+            CultureInfo cultura = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("es-ES");
+            try
+            {
+                Assert.True(lista.insertarArticulo(idLista.ToString(), new mdlArticulo { codigo = "AB1", precioE = 10.5m }, out msg), msg);
+                // An underscore is no wildcard: A_1 is another article than AB1.
+                Assert.True(lista.insertarArticulo(idLista.ToString(), new mdlArticulo { codigo = "A_1", precioE = 2.25m }, out msg), msg);
+                Assert.True(lista.modificarArticulo(idLista.ToString(), new mdlArticulo { codigo = "A_1", precioE = 3.75m }, out msg), msg);
+            }
+            finally { Thread.CurrentThread.CurrentCulture = cultura; }
+            Assert.Equal("A_1=3.75;AB1=10.50", Precios());
         }
 
         [Fact]

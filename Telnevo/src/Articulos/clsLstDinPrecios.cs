@@ -175,10 +175,8 @@ namespace Telnevo.Articulos
                 msgRespuesta = "Ya existe " + clsGlobales.Current.N_Articulo + " " + elArticulo.codigo + ", intente uno diferente.";
                 return false;
             }
-            // precioE.ToString() follows the current culture, so under a comma decimal separator
-            // the value splits into an extra SQL value.
             bool esExitoso = clsConexion.EjecutarComando("insert into tblLstDinDetalle (codigoArt, idLstDin, precio) values ('" + sqlTexto(elArticulo.codigo) +
-                "'," + idLista + "," + elArticulo.precioE.ToString() + ")", true);
+                "'," + idLista + "," + elArticulo.precioE.ToString(System.Globalization.CultureInfo.InvariantCulture) + ")", true);
 
             if (!esExitoso)
             {
@@ -205,7 +203,7 @@ namespace Telnevo.Articulos
                 msgRespuesta = "No se pudo insertar SQL lista din art.";
                 return false;
             }
-            bool esExitoso = clsConexion.EjecutarComando("update tblLstDinDetalle set precio = " + elArticulo.precioE.ToString() + " where codigoArt like '" + sqlTexto(elArticulo.codigo) + "' and idLstDin = "+ idLista, true);
+            bool esExitoso = clsConexion.EjecutarComando("update tblLstDinDetalle set precio = " + elArticulo.precioE.ToString(System.Globalization.CultureInfo.InvariantCulture) + " where codigoArt = '" + sqlTexto(elArticulo.codigo) + "' and idLstDin = "+ idLista, true);
 
             if (!esExitoso)
             {
@@ -224,7 +222,7 @@ namespace Telnevo.Articulos
         public bool existeArticuloLst(string codigo, string idLista)
         {
             if (!clsUtilerias.esNumerico(idLista)) return false;
-            using (DataTableReader rs = new DataTableReader(clsConexion.GetData3("select codigoArt from tblLstDinDetalle where codigoArt like '" + sqlTexto(codigo) + "' and idLstDin = " + idLista)))
+            using (DataTableReader rs = new DataTableReader(clsConexion.GetData3("select codigoArt from tblLstDinDetalle where codigoArt = '" + sqlTexto(codigo) + "' and idLstDin = " + idLista)))
             {
                 if (rs.HasRows)
                 {
@@ -253,7 +251,7 @@ namespace Telnevo.Articulos
         public bool eliminarArticuloLista(string idLista, string codigoArt)
         {
             if (!clsUtilerias.esNumerico(idLista)) return false;
-            return clsConexion.EjecutarComando("delete from tblLstDinDetalle where idLstDin = " + idLista + " and codigoArt like '" + sqlTexto(codigoArt)+"'", "");
+            return clsConexion.EjecutarComando("delete from tblLstDinDetalle where idLstDin = " + idLista + " and codigoArt = '" + sqlTexto(codigoArt)+"'", "");
         }
 
         /// <summary>
