@@ -1,9 +1,11 @@
 using System;
 using System.Data;
 using System.Data.OleDb;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using Org.BouncyCastle.Asn1.Pkcs;
 using Org.BouncyCastle.Asn1.X509;
@@ -133,9 +135,11 @@ namespace Enterprise.Tests
             Pulsar("TIMBRARFACTURA", "A", "1");
             // The screen opens with its icons: no "Al cargar Iconos" box (nor its log row) first.
             Assert.Empty(clsConexion.GetData("select descripcion from tblBitacoraGral where descripcion like 'Al cargar Iconos%'").Rows);
-            DataRow f = Fila("select timbrado, uuid, xml from tblfacturas where id = 1");
+            DataRow f = Fila("select timbrado, uuid, xml, cadenasat, selloCFDI from tblfacturas where id = 1");
             string uuid = f["uuid"].ToString();
             Assert.True(Convert.ToBoolean(f["timbrado"]));
+            // The stamp's original string carries the issuer's seal.
+            Assert.Contains("|" + f["selloCFDI"] + "|", f["cadenasat"].ToString());
             Assert.Matches("^[0-9A-F-]{36}$", uuid);
             Assert.Contains("<tfd:TimbreFiscalDigital", f["xml"].ToString());
             Assert.Contains("UUID=\"" + uuid + "\"", File.ReadAllText(compartidos + "\\FACTURAS\\FACTURA_A1.xml"));
@@ -159,8 +163,18 @@ namespace Enterprise.Tests
             Assert.Contains("Fecha=\"" + f["fcancelacionsat"] + "\"", acuse);
             Assert.Contains("<SignatureValue>" + f["sellocancelacionsat"] + "</SignatureValue>", acuse);
             clsFuentesPdf.registrar();
-            string pdf = new clsRptCancelacionFactura().crearPDF("A", "1", out string mensaje);
-            Assert.True(File.Exists(pdf), mensaje);
+            var acusePdf = new clsRptCancelacionFactura();
+            string primero = Texto(acusePdf.crearPDF("A", "1", out string mensaje));
+            // The whole seal, wrapped over several lines; printed again, the receipt is laid out the same.
+            Assert.Contains(f["sellocancelacionsat"].ToString(), Regex.Replace(primero, @"\s", ""));
+            Assert.Equal(primero, Texto(acusePdf.crearPDF("A", "1", out mensaje)));
+        }
+
+        // The PDF's text as laid out, without the print time.
+        static string Texto(string pdf)
+        {
+            using (Process p = Process.Start(new ProcessStartInfo("pdftotext", "-layout \"" + pdf + "\" -") { UseShellExecute = false, RedirectStandardOutput = true }))
+                return Regex.Replace(p.StandardOutput.ReadToEnd(), @"\d\d:\d\d:\d\d", "");
         }
 
         [Fact]

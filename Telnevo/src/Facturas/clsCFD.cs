@@ -41,7 +41,7 @@ namespace Telnevo.Facturas
         
         public String crearCadenaSAT(mdlCFDI CFDI)
         {
-            return "||" + CFDI.VersionDoc + "|" + CFDI.UUID + "|" + CFDI.FCertificadoSAT + "|" + CFDI.RFCPAC + "|" + CFDI.SelloSAT + "|" + CFDI.CertificadoSAT + "||";
+            return "||" + CFDI.VersionDoc + "|" + CFDI.UUID + "|" + CFDI.FCertificadoSAT + "|" + CFDI.RFCPAC + "|" + CFDI.selloCFD + "|" + CFDI.CertificadoSAT + "||";
         }
        
         public void LeerXMLNotaCredito(mdlCFDI cfdi, String laSerieNota, String elIdNota, String XML)
@@ -68,6 +68,7 @@ namespace Telnevo.Facturas
                                 cfdi.UUID = reader["UUID"].ToString();
                                 cfdi.CertificadoSAT = reader["NoCertificadoSAT"].ToString();
                                 cfdi.SelloSAT = reader["SelloSAT"].ToString();
+                                cfdi.selloCFD = reader["SelloCFD"].ToString();
                                 cfdi.FCertificadoSAT = reader["FechaTimbrado"].ToString();
 
                                 atributo1 = reader["RfcProvCertif"].ToString();
@@ -119,6 +120,7 @@ namespace Telnevo.Facturas
                                 cfdi.UUID = reader["UUID"].ToString();
                                 cfdi.CertificadoSAT = reader["NoCertificadoSAT"].ToString();
                                 cfdi.SelloSAT = reader["SelloSAT"].ToString();
+                                cfdi.selloCFD = reader["SelloCFD"].ToString();
                                 cfdi.FCertificadoSAT = reader["FechaTimbrado"].ToString();
                                 cfdi.RFCPAC = reader["RfcProvCertif"].ToString();
 

@@ -27,6 +27,7 @@ namespace Telnevo.Facturas
         public string RFCPAC = "";
         public string FCertificadoSAT = "";
         public string SelloSAT = "";
+        public string SelloCFD = "";
         public string CertificadoSAT = "";
         public string fechaExpedicion = "";
 
@@ -909,6 +910,7 @@ namespace Telnevo.Facturas
                                 UUID = reader["UUID"].ToString();
                                 CertificadoSAT = reader["NoCertificadoSAT"].ToString();
                                 SelloSAT = reader["SelloSAT"].ToString();
+                                SelloCFD = reader["SelloCFD"].ToString();
                                 FCertificadoSAT = reader["FechaTimbrado"].ToString();
                                 RFCPAC = reader["RfcProvCertif"].ToString();
                                 break;
@@ -947,6 +949,7 @@ namespace Telnevo.Facturas
                                 UUID = reader["UUID"].ToString();
                                 CertificadoSAT = reader["NoCertificadoSAT"].ToString();
                                 SelloSAT = reader["SelloSAT"].ToString();
+                                SelloCFD = reader["SelloCFD"].ToString();
                                 FCertificadoSAT = reader["FechaTimbrado"].ToString();
                                 msgRespuesta = reader["RfcProvCertif"].ToString();
                                 RFCPAC = reader["RfcProvCertif"].ToString();
@@ -968,7 +971,7 @@ namespace Telnevo.Facturas
         {
             // The pipe-delimited string is built in this fixed field order. Empty fields still
             // produce their separators.
-            return "||" + VersionDoc + "|" + UUID + "|" + FCertificadoSAT + "|" + RFCPAC + "|" + SelloSAT + "|" + CertificadoSAT + "||";
+            return "||" + VersionDoc + "|" + UUID + "|" + FCertificadoSAT + "|" + RFCPAC + "|" + SelloCFD + "|" + CertificadoSAT + "||";
         }
 
         private void repararCadenaSATFactura(string elIdFactura, string laSerieFactura)

@@ -54,6 +54,7 @@ namespace Telnevo.Facturas
                 _tf = new XTextFormatter(_graph);
 
                 _Font = new XFont("Arial", 9, XFontStyleEx.Regular);
+                YActual = 10;
                 // The header returns its last Y; 10 more points leave a gap before the detail
                 // lines.
                 YActual = imprimirEncabezadoPDF(nombreEmpresa, logotipo) + 10;
@@ -189,9 +190,9 @@ namespace Telnevo.Facturas
                 DeAlituraLinea = _graph.MeasureString(TextoTemp, LaLetra).Height;
                 Palabra = _graph.MeasureString(TextoTemp, LaLetra).Width;
                 _tf.Alignment = XParagraphAlignment.Justify;
-                // The rectangle is sized to the unwrapped measured text, and wrapped lines rely on
-                // the "\r\n" breaks that FormatearMultilinea inserts.
-                XRect rec2 = new XRect(X, Y, Palabra, DeAlituraLinea);
+                // The rectangle is as wide as the unwrapped measured text. Wrapped text is as high as
+                // the font's line spacing times the lines that FormatearMultilinea's "\r\n" breaks make.
+                XRect rec2 = new XRect(X, Y, Palabra, TextoTemp.Contains("\n") ? LaLetra.GetHeight() * TextoTemp.Split('\n').Length : DeAlituraLinea);
                 _tf.DrawString(TextoTemp, LaLetra, XBrushes.Black, rec2, XStringFormats.TopLeft);
             }
             catch (Exception ex)

@@ -745,7 +745,7 @@ namespace nsEnviar
                                     BitacoraTimbres(">>" + cfd.SelloSAT + "<<");
                                 }
                                 else if (reader.Name == "SelloCFD")
-                                    SelloCFDI = reader.Value;
+                                    SelloCFDI = cfd.SelloCFD = reader.Value;
                                 else if (reader.Name == "Version")
                                     cfd.VersionDoc = reader.Value;
                             }
@@ -825,7 +825,7 @@ namespace nsEnviar
                                     BitacoraTimbres(">>" + cfd.SelloSAT + "<<");
                                 }
                                 else if (reader.Name == "SelloCFD")
-                                    SelloCFDI = reader.Value;
+                                    SelloCFDI = cfd.SelloCFD = reader.Value;
                                 else if (reader.Name == "Version")
                                     cfd.VersionDoc = reader.Value;
                             }
