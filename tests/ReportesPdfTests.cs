@@ -87,6 +87,10 @@ namespace Enterprise.Tests
                     new object[] { "TOTAL1", 560, 660, 0 }, new object[] { "SUBTOTAL_CIVA", 560, 690, 0 }, new object[] { "SUBTOTAL_SIVA", 560, 710, 0 } })
                     if (tabla == "imprimir_venta" || !c[0].ToString().StartsWith("SUBTOTAL_"))
                         Fila(tabla, "campo", c[0], "x", c[1], "y", c[2], "ancho", c[3], "font", "Arial", "fontsize", 9, "imprimir", (int)c[1] > 0, "etiqueta", true);
+            // The quote prints the company's city line; in the order an address row in a font size of 8.5 (which
+            // the layout reads as a whole number) stops the layout rows with a message, not the report.
+            Fila("imprimir_cotizacion", "campo", "MICIUDADEP", "x", 40, "y", 60, "ancho", 0, "font", "Arial", "fontsize", 9, "imprimir", true, "etiqueta", false);
+            Fila("TBLIMPRIMIRORDENCOMPRA", "campo", "CALLE", "x", 40, "y", 110, "font", "Arial", "fontsize", 8.5m, "imprimir", true);
         }
 
         public void Dispose()
@@ -204,11 +208,16 @@ namespace Enterprise.Tests
         [Fact]
         public void Cotizacion()
         {
+            clsGlobales.Current.MiCalleNum = "AV. JUAREZ 10";
+            clsGlobales.Current.MiCiudad = "MONTERREY";
             clsRptCotizacion rpt = new clsRptCotizacion();
             Assert.True(rpt.init("ABRIRPDFCOTIZACION", "", "8", ruta));
             rpt.crearDocumentoPDF();
             string texto = Texto(ruta + "\\Cotizaciones\\" + rpt.nombreArchivoDocumento);
             Assert.Contains("(CIENTO CUARENTA Y CINCO MXN 00/100)", texto);
+            // The company's city line shows the city, not the street.
+            Assert.Contains("MONTERREY", texto);
+            Assert.DoesNotContain("JUAREZ", texto);
             Assert.Matches(@"10\.0\s+D4\s+FOCO\s+\$12\.50\s+\$125\.00", texto);
             Assert.Matches(@"IVA:\s+\$20\.00", texto);
             Assert.Matches(@"TOTAL:\s+\$145\.00", texto);

@@ -400,7 +400,7 @@ namespace Telnevo.Reportes
                         this.Preparar_Impresion (false, clsGlobales.Current.MiColonia, "", false, "");
                         break;
                      case "MICIUDADEP":
-                        this.Preparar_Impresion (false, clsGlobales.Current.MiCalleNum + " " + clsGlobales.Current.MiEstado + " " + clsGlobales.Current.MiCodigoPostal, "", false, "");
+                        this.Preparar_Impresion (false, clsGlobales.Current.MiCiudad + " " + clsGlobales.Current.MiEstado + " " + clsGlobales.Current.MiCodigoPostal, "", false, "");
                         break;
                      case "MIRFC":
                         this.Preparar_Impresion (false, clsGlobales.Current.MiRFC, "", false, "");

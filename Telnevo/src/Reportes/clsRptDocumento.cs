@@ -624,7 +624,7 @@ namespace Telnevo.Reportes
                                 Preparar_Impresion(false, clsGlobales.Current.MiColonia, "", false, "");
                                 break;
                             case "MICIUDADEP":
-                                Preparar_Impresion(false, clsGlobales.Current.MiCalleNum + " " + clsGlobales.Current.MiEstado + " " + clsGlobales.Current.MiCodigoPostal, "", false, "");
+                                Preparar_Impresion(false, clsGlobales.Current.MiCiudad + " " + clsGlobales.Current.MiEstado + " " + clsGlobales.Current.MiCodigoPostal, "", false, "");
                                 break;
                             case "MIRFC":
                                 Preparar_Impresion(false, clsGlobales.Current.MiRFC, "", false, "");

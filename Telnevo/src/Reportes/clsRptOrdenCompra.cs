@@ -372,13 +372,14 @@ namespace Telnevo.Reportes
         /// </summary>
         private void imprimirHojaCompra(System.Data.DataTableReader rdDocto)
         {
+            string campoActual = "";
             try
             {
                 using (rdCoordendas = new System.Data.DataTableReader(dtCoordendas))
                     if (!rdCoordendas.HasRows) { msgRespuesta = "Error, no hay registro de diseño."; return; } else
                         while (rdCoordendas.Read())
                         {
-                            switch (rdCoordendas["campo"].ToString())
+                            switch (campoActual = rdCoordendas["campo"].ToString())
                             {
                                 case "MIEMPRESA":
                                     // Header fields draw through Preparar_Impresion, which reads
@@ -809,7 +810,7 @@ namespace Telnevo.Reportes
             }
             catch (System.Exception ex)
             {
-                msgRespuesta = "Error al consultar datos de la Orden de Compra.\r\n" + rdCoordendas["campo"].ToString() + " " + ex.Message;
+                msgRespuesta = "Error al consultar datos de la Orden de Compra.\r\n" + campoActual + " " + ex.Message;
             }
         }
 
