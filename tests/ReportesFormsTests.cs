@@ -297,6 +297,15 @@ namespace Enterprise.Tests
             Clic(aplicar, "btnAplicar");
             Assert.Equal(-5, Convert.ToInt32(clsConexion.GetData4("select existencia from articulos where codigo = 'A1'", otra).Rows[0][0]));
             Assert.Equal("EMPRESA DOS", clsConexion.GetData("select empresaDestino from tbles where id = 1").Rows[0][0]);
+
+            // An article neither company holds: its exit fails, so the movement is not marked as applied.
+            Ejecutar("insert into tbldetallees(ides, codigoart, descripcion, cantidad, unidad) values(3, 'Z9', 'Nueve', 2, 'PZA')");
+            aplicar = new frmBUMultiempresas { moduloOrigen = "APLICARMOVIMIENTODESTINO", idDocto = 3 };
+            aplicar.Show();
+            ContestarSi();
+            Clic(aplicar, "btnAplicar");
+            Assert.StartsWith("No se encuentra", C(aplicar, "lblBitacora").Text);
+            Assert.Equal("", clsConexion.GetData("select empresaDestino from tbles where id = 3").Rows[0][0]);
         }
 
         [Fact]

@@ -243,8 +243,9 @@ namespace Telnevo.Forms
                     {
                         string msgRetorno;
                         // Registrar salida de existencia
-                        new clsHistorialExistencias().afectarHistExistencia("MOVIMIENTO SALIDA", enumTipoOperacionAfectarExistencia.SALIDA, it.codigoArt, it.cantidad, 0, mov.idMovimiento,
-                                                       clsGlobales.Current.s_Usuario.idUsuario.ToString(), enumFechasArticulo.fechaMovimiento, out msgRetorno, mdlEmp.conexionBD);
+                        if (!new clsHistorialExistencias().afectarHistExistencia("MOVIMIENTO SALIDA", enumTipoOperacionAfectarExistencia.SALIDA, it.codigoArt, it.cantidad, 0, mov.idMovimiento,
+                                                       clsGlobales.Current.s_Usuario.idUsuario.ToString(), enumFechasArticulo.fechaMovimiento, out msgRetorno, mdlEmp.conexionBD))
+                        { Bitacora(msgRetorno); return; }
                         // Eliminar serie en articulo
                         if (it.serie != "") new clsSeriesArticulos().eliminarSerie(it.codigoArt, it.serie);
                     }
@@ -256,15 +257,16 @@ namespace Telnevo.Forms
                     {
                         string msgRetorno;
                         // Registrar entrada de existencia
-                        new clsHistorialExistencias().afectarHistExistencia("MOVIMIENTO ENTRADA", enumTipoOperacionAfectarExistencia.ENTRADA, it.codigoArt, it.cantidad, 0, mov.idMovimiento,
-                                                       clsGlobales.Current.s_Usuario.idUsuario.ToString(), enumFechasArticulo.fechaMovimiento, out msgRetorno, mdlEmp.conexionBD);
+                        if (!new clsHistorialExistencias().afectarHistExistencia("MOVIMIENTO ENTRADA", enumTipoOperacionAfectarExistencia.ENTRADA, it.codigoArt, it.cantidad, 0, mov.idMovimiento,
+                                                       clsGlobales.Current.s_Usuario.idUsuario.ToString(), enumFechasArticulo.fechaMovimiento, out msgRetorno, mdlEmp.conexionBD))
+                        { Bitacora(msgRetorno); return; }
                         // Agregar Serie a Articulo
                         if (it.serie != "") new clsSeriesArticulos().agregarSerie(it.codigoArt, it.serie);
                     }
                 }
                 // Recording empresaDestino marks the movement as applied. From then on,
-                // cargarMovimiento rejects it on load and on every click. It runs only after all
-                // detail lines are posted.
+                // cargarMovimiento rejects it on load and on every click. It runs only once every
+                // detail line is posted; a line that fails stops here and leaves it unmarked.
                 new clsMovimientoMercancia().guardarEmpresaDestino(mov.idMovimiento, empresaDestino);
                 Bitacora("Operación terminada.");
                 return;
