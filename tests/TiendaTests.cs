@@ -68,6 +68,11 @@ namespace Enterprise.Tests
             string rutaWP = new clsArchivosImagenesArticulo().obtenerArchivosImagenes(codigo).Rows[0]["rutaWP"].ToString();
             using (WebClient wc = new WebClient())
                 Assert.Equal(File.ReadAllBytes(png), wc.DownloadData(rutaWP));
+            // Another picture within the same second as one before: its copy fails, so no row points at the other's file.
+            for (int s = 0; s < 3; s++)
+                File.WriteAllText(clsGlobales.Current.rutaArchivosCompartidos + "\\articulos\\" + codigo + "\\" + DateTime.Now.AddSeconds(s).ToString("yyyyMMddHHmmss") + ".png", "");
+            Assert.False(Task.Run(() => new clsArchivosImagenesArticulo().guardarArchivo(png, codigo, "otra.png", "")).Result);
+            Assert.Equal(1, new clsArchivosImagenesArticulo().obtenerArchivosImagenes(codigo).Rows.Count);
 
             Product p;
             using (frmAuWooCommerce f = new frmAuWooCommerce { codigoArt = codigo })

@@ -141,9 +141,8 @@ namespace Telnevo.Articulos
             // example "yyyyMMddHHmmss.jpg". Two saves for one article within the same second give
             // the same name.
             string nombreArchivoT = DateTime.Now.ToString("yyyyMMddHHmmss") + Path.GetExtension(rutaArchivoOrigen);
-            // The result is not checked. The table row is still written with the shared-folder
-            // path even if the copy failed.
-            guardarLocal(rutaArchivoOrigen, rutaDestino + "\\" + nombreArchivoT);
+            // No row is written when the copy to the shared folder fails.
+            if (!guardarLocal(rutaArchivoOrigen, rutaDestino + "\\" + nombreArchivoT)) { return false; }
             mdlArchivoArticulo miArchivo = new mdlArchivoArticulo()
             {
                 codigoArt = codigoArt,
