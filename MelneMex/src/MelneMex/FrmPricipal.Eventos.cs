@@ -352,7 +352,6 @@ namespace MelneMex
             {
                 return;
             }
-            // clsRedTotal does not compare the two numbers (it copies the first over the second).
             if (txtTelefono.Text.Trim() != txtTelefonoConfirmar.Text.Trim())
             {
                 MessageBox.Show("Número de Teléfono no coincide.");

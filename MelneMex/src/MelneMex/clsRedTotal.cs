@@ -352,14 +352,13 @@ namespace MelneMex
         }
 
         /// <summary>
-        /// Checks top-up input; telefono2 is overwritten with telefono1, so the match check always
-        /// passes and only the empty check matters.
+        /// Checks top-up input: both phone numbers given and equal, a user and a till folio.
         /// </summary>
         private bool validarRecarga(mdlSolicitudRecarga sr)
         {
             //validar datos de entrada
             sr.telefono1 = sr.telefono1.Trim();
-            sr.telefono2 = sr.telefono1.Trim();
+            sr.telefono2 = sr.telefono2.Trim();
 
             if (sr.telefono1 == "")
             {
