@@ -1,6 +1,8 @@
 using Telnevo.Pagos;
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Linq;
 
 namespace Telnevo.Compras
@@ -76,7 +78,8 @@ namespace Telnevo.Compras
 
             try
             {
-                dtPagoMasivo.Merge(Conexiones.clsConexion.GetData3("select * from tblPagosMasivosCompras where idPagoMasivo = " + idPagoMasivo));
+                dtPagoMasivo.Merge(Conexiones.clsConexion.GetData("select * from tblPagosMasivosCompras where idPagoMasivo = ?",
+                    new List<OleDbParameter> { new OleDbParameter("@idPagoMasivo", Convert.ToInt32(idPagoMasivo)) }));
                 msgRespuesta = "Operación satisfactoria.";
                 return true;
             }
@@ -89,7 +92,7 @@ namespace Telnevo.Compras
         {
             string Id = ObtenerIdPago("PAGOMASIVOCOMPRA");
 
-            string Query1 = "insert into tblPagosMasivosCompras (idPagoMasivo, serie, Total, fAlta, eliminado) " + "values('" + Id + "','" + serie + "','" + decimal.Parse(monto, System.Globalization.NumberStyles.Currency).ToString();
+            string Query1 = "insert into tblPagosMasivosCompras (idPagoMasivo, serie, Total, fAlta, eliminado) " + "values('" + Id + "', ?,'" + decimal.Parse(monto, System.Globalization.NumberStyles.Currency).ToString();
 
             if (Conexiones.clsConexion.miConexion.controlador == "MS Access")
             {
@@ -100,7 +103,7 @@ namespace Telnevo.Compras
                 Query1 = Query1 + "', convert(datetime,'" + DateTime.Now.ToString("dd/MM/yyyy HH:mm:ss") + "',103), 0)";
             }
 
-            if (Conexiones.clsConexion.EjecutarComando(Query1, false))
+            if (Conexiones.clsConexion.EjecutarComando(Query1, new List<OleDbParameter> { new OleDbParameter("@serie", serie) }))
             {
                 return Id;
 
