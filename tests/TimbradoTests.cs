@@ -164,7 +164,9 @@ namespace Enterprise.Tests
             Assert.Contains("<SignatureValue>" + f["sellocancelacionsat"] + "</SignatureValue>", acuse);
             clsFuentesPdf.registrar();
             var acusePdf = new clsRptCancelacionFactura();
-            string primero = Texto(acusePdf.crearPDF("A", "1", out string mensaje));
+            string pdf = acusePdf.crearPDF("A", "1", out string mensaje);
+            Assert.True(File.Exists(pdf), mensaje);
+            string primero = Texto(pdf);
             // The whole seal, wrapped over several lines; printed again, the receipt is laid out the same.
             Assert.Contains(f["sellocancelacionsat"].ToString(), Regex.Replace(primero, @"\s", ""));
             Assert.Equal(primero, Texto(acusePdf.crearPDF("A", "1", out mensaje)));
