@@ -33,6 +33,9 @@ namespace Enterprise.Tests
             Assert.Equal(0, clsConexion.GetData("select * from tblBitacoraGral where operacion = 'Z'").Rows.Count);
             DataTable pagina = clsConexion.getDataPg("select descripcion from tblBitacoraGral order by id", 2, 2);
             Assert.Equal("tres", ((DataRow)Assert.Single(pagina.Rows))[0]);
+            // A failed command is logged with its statement.
+            Assert.False(clsConexion.EjecutarComando("insert into tablaQueNoExiste (nada) values (1)", false));
+            Assert.Contains("insert into tablaQueNoExiste", clsConexion.GetData("select descripcion from tblBitacoraGral order by id desc").Rows[0][0].ToString());
         }
 
         [Fact]

@@ -56,7 +56,8 @@ namespace Telnevo.Conexiones
 
         /// <summary>
         /// Returns true only when ExecuteNonQuery completes. Any exception while opening or
-        /// executing is caught and turned into false, and no message is stored.
+        /// executing is caught and turned into false; Msg shows it with the statement and
+        /// guardarErrorBitacora logs it.
         /// </summary>
         public static bool EjecutarComando(string sql, bool Msg, bool guardarErrorBitacora, List<OleDbParameter> parametros , string cadenaConexion = "" )
         {
@@ -94,6 +95,8 @@ namespace Telnevo.Conexiones
                 catch (Exception ex)
                 {
                     string mensaje = ex.Message;                    
+                    if (Msg) System.Windows.Forms.MessageBox.Show(mensaje + "\r\n\r\n Error: " + sql);
+                    if (guardarErrorBitacora) clsGlobalesApp.Bitacora(mensaje + "\r\n" + sql);
                 }
             }
 

@@ -41,7 +41,8 @@ namespace Telnevo.Generales
                 // database.
                 strConsulta = "insert into tblBitacoraGral(tabla, operacion, idTabla, idEmpleadoA, descripcion) values('" + escaparTexto(tabla) + "','" + operacion.ToString() + "','" + escaparTexto(idTabla) + "','" + elUsuario + "','" + escaparTexto(descripcion) + "')";
             }
-            return Telnevo.Conexiones.clsConexion.EjecutarComando(strConsulta, false);
+            // The log's own insert logs no failure of its own, or a failing insert would log itself again.
+            return Telnevo.Conexiones.clsConexion.EjecutarComando(strConsulta, false, false);
         }
         /// <summary>
         /// Elimina los registros anteriores a los últimos 5000
