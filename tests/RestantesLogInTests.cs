@@ -46,6 +46,9 @@ namespace Enterprise.Tests
                 Assert.True(login.IsDisposed);
                 Assert.Equal("True;1;", Realizado());
             }
+            // An e-mail address as the user name and a word such as "end" in the password are ordinary input.
+            Ejecutar("update empleados set usuario = 'ana@empresa.mx', clave = 'weekend' where id = 1");
+            Assert.Equal(1, new Telnevo.Usuario.clsUsuario().validarUsuario("ana@empresa.mx", "weekend").idUsuario);
         }
     }
 }

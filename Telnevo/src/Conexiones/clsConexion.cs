@@ -302,7 +302,7 @@ namespace Telnevo.Conexiones
 
         }
 
-        public static DataTable GetData4(string sql, string cadenaConexion = "")
+        public static DataTable GetData4(string sql, string cadenaConexion = "", List<OleDbParameter> parametros = null)
         {
             DataTable Datos = new DataTable();
 
@@ -320,6 +320,7 @@ namespace Telnevo.Conexiones
                     {
                         Comando.Connection = Conexion;
                         Conexion.Open();
+                        foreach (OleDbParameter p in parametros ?? new List<OleDbParameter>()) { Comando.Parameters.Add(p); }
                         adaptador.SelectCommand = Comando;
                         adaptador.Fill(Datos);
                         return Datos;

@@ -41,13 +41,13 @@ namespace Telnevo.Usuario
         /// </summary>
         /// <param name="sql"></param>
         /// <returns></returns>
-        private mdlUsuario cargarUsuarioSQL (string sql, string cadenaConexion = "")
+        private mdlUsuario cargarUsuarioSQL (string sql, string cadenaConexion = "", System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> parametros = null)
         {
             mdlUsuario objUsuario = new mdlUsuario();
 
             try
             {
-                using (DataTableReader lectura = new DataTableReader(Conexiones.clsConexion.GetData4(sql, cadenaConexion)))
+                using (DataTableReader lectura = new DataTableReader(Conexiones.clsConexion.GetData4(sql, cadenaConexion, parametros)))
                 {
                     while (lectura.Read())
                     {
@@ -564,14 +564,11 @@ namespace Telnevo.Usuario
         /// <returns></returns>
         public mdlUsuario validarUsuario(string elNombreUsuario, string laClave, string cadenaConexion = "")
         {
-            if (clsUtilerias.tieneInyeccionSQL(elNombreUsuario) || clsUtilerias.tieneInyeccionSQL(laClave))
-            {
-                this.msgRespuesta = "Contiene instrucciones inválidas.";
-                return null;
-            }
-            string queryUsuario = "select * from empleados where usuario = '" + textoSQL(elNombreUsuario) + "' and clave = '" + textoSQL(laClave) + "'";
+            // The user name and the password go as parameters, so any text (an e-mail address, a
+            // word such as "end") is only compared.
+            string queryUsuario = "select * from empleados where usuario = ? and clave = ?";
 
-            return cargarUsuarioSQL(queryUsuario, cadenaConexion);
+            return cargarUsuarioSQL(queryUsuario, cadenaConexion, new System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> { new System.Data.OleDb.OleDbParameter("@usuario", elNombreUsuario), new System.Data.OleDb.OleDbParameter("@clave", laClave) });
         }
 
         /// <summary>
