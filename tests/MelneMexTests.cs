@@ -129,6 +129,10 @@ namespace Enterprise.Tests
             ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerProductosRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
             Assert.Equal(4, Datos("select * from tblOperadora").Rows.Count);
             Assert.Equal(50m, Convert.ToDecimal(Datos("select monto from tblProductos where codigo = 'TEL_050'").Rows[0]["monto"]));
+            // A download that fails (the server answers 404) keeps the catalogues there.
+            clsGlobales.Current.dominioWebService += "/nada";
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerOperadorasRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
+            ConMensajes(() => typeof(FrmPricipal).GetMethod("obtenerProductosRecargas", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(forma, null));
 
             ConMensajes(forma.Show);
             Llamar("btnMenuRecargas_Click");

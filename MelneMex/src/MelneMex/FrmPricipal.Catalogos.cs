@@ -13,10 +13,6 @@ namespace MelneMex
     {
         private bool obtenerOperadorasRecargas()
         {
-            // The table is emptied before the request is sent, so any failure below returns false
-            // and leaves tblOperadora with no rows.
-            ClaseBD.EjecutarComando("delete from tblOperadora", false);
-
             this.Cursor = Cursors.WaitCursor;
 
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(clsGlobales.Current.dominioWebService + "/recursosPublicos.asmx/" + "wsObtenerOperadorasRecargas");
@@ -117,7 +113,8 @@ namespace MelneMex
                 return false;
             }
 
-
+            // The old rows go only once the server has sent the new list.
+            ClaseBD.EjecutarComando("delete from tblOperadora", false);
             this.Cursor = Cursors.WaitCursor;
             foreach (respuestaWS.objetoLista item in respuesta.lista)
             {
@@ -155,14 +152,11 @@ namespace MelneMex
         }
 
         /// <summary>
-        /// This follows the same clear, request and apply sequence as obtenerOperadorasRecargas,
+        /// This follows the same request and apply sequence as obtenerOperadorasRecargas,
         /// but for tblProductos.
         /// </summary>
         private bool obtenerProductosRecargas()
         {
-            ClaseBD.EjecutarComando("delete from tblProductos", false);
-
-
             this.Cursor = Cursors.WaitCursor;
 
             var httpWebRequest = (HttpWebRequest)WebRequest.Create(clsGlobales.Current.dominioWebService + "/recursosPublicos.asmx/" + "wsObtenerProductosRecargas");
@@ -308,6 +302,7 @@ namespace MelneMex
                 return false;
             }
 
+            ClaseBD.EjecutarComando("delete from tblProductos", false);
             this.Cursor = Cursors.WaitCursor;
 
             foreach (respuestaWS.objetoLista item in respuesta.lista)
