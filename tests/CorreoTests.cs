@@ -149,10 +149,13 @@ namespace Enterprise.Tests
         public void PagoCompra()
         {
             Ejecutar("insert into proveedores (id, empresa, email, baja) values (4, 'ACEROS SA', 'aceros@ejemplo.test', 0)");
-            Ejecutar("insert into compras (id, idProveedor, nombre, total, totalPagado, moneda, baja, referencia) values (2, 4, 'ACEROS SA', 500, 500, 'MXN', 0, 'F-2')");
+            Ejecutar("insert into compras (id, idProveedor, nombre, total, totalPagado, moneda, baja, referencia) values (2, 4, 'ACEROS SA', 800, 500, 'MXN', 0, 'F-2')");
             Ejecutar("insert into PAGOS_COMPRAS (id, serie, idCompra, idProveedor, moneda, tipocambio, tipo_pago, importe, total) values (9, 'C', 2, 4, 'MXN', 1, 'Transferencia', 500, 500)");
             Enviar("ENVIARPAGOCOMPRA", "C", "9");
+            // The amount paid, not the purchase's total, once.
             Llego("aceros@ejemplo.test", "F-2 PAGO_C000009.pdf", "$500.00");
+            Assert.DoesNotContain("$800.00", Mensaje()[2]);
+            Assert.DoesNotContain("TOTAL:", Mensaje()[2]);
         }
 
         [Fact]
@@ -161,10 +164,11 @@ namespace Enterprise.Tests
             Ejecutar("insert into proveedores (id, empresa, email, baja) values (4, 'ACEROS SA', 'aceros@ejemplo.test', 0)");
             Ejecutar("insert into compras (id, idProveedor, nombre, total, totalPagado, moneda, baja) values (1, 4, 'ACEROS SA', 300, 300, 'MXN', 0), (2, 4, 'ACEROS SA', 500, 300, 'MXN', 0)");
             Ejecutar("insert into tblPagosMasivosCompras (idPagoMasivo, serie, Total, eliminado) values (1, '', 600, 0)");
-            Ejecutar("insert into PAGOS_COMPRAS (id, idPagoMasivo, idCompra, idProveedor, moneda, tipocambio, tipo_pago, importe, cantidad, numParcialidad, saldoAnt, nuevoSaldo) values (1, 1, 1, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 300, 0), (2, 1, 2, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 500, 200)");
+            Ejecutar("insert into PAGOS_COMPRAS (id, idPagoMasivo, idCompra, idProveedor, moneda, tipocambio, tipo_pago, importe, cantidad, numParcialidad, saldoAnt, nuevoSaldo, UUID) values (1, 1, 1, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 300, 0, 'U-1'), (2, 1, 2, 4, 'MXN', 1, 'Transferencia', 300, 300, 1, 500, 200, 'U-2')");
             Enviar("ENVIARPAGOMASIVOCOMPRA", "", "1");
             Llego("aceros@ejemplo.test", "PAGO_000001.pdf", "$600.00");
-            Assert.Matches(@"000001 .*\$300\.00 +\$0\.00\s+000002 .*\$300\.00 +\$200\.00", Mensaje()[2]);
+            // Each line with its own document.
+            Assert.Matches(@"000001 +U-1 .*\$300\.00 +\$0\.00\s+000002 +U-2 .*\$300\.00 +\$200\.00", Mensaje()[2]);
         }
 
         [Fact]

@@ -91,10 +91,8 @@ namespace Telnevo.Reportes
                     return false;
                 }
 
-                // The document columns of each line (currency) come from the first payment of the bulk payment.
-                DataTable dtPrimerPago = dtPagoCompra.Clone();
-                if (dtPagoCompra.Rows.Count > 0) dtPrimerPago.ImportRow(dtPagoCompra.Rows[0]);
-                imprimirPagoMasivo(clsGlobales.dtPagoMasivo, dtPrimerPago);
+                // The document columns of each line (series, UUID, method, currency) come from that line's own payment.
+                imprimirPagoMasivo(clsGlobales.dtPagoMasivo, dtPagoCompra);
             }
             else
             {
@@ -292,8 +290,7 @@ namespace Telnevo.Reportes
 
                     DibujarCuadro(265, vertical, 190, 16);
                     imprimirTexto(270, vertical, false, " ", "MONTO PAGADO:", false, "IZQ", 0, 7);
-                    imprimirTexto(350, vertical, false, clsUtilerias.fTotales(this.laCompra.Total), "TOTAL:", false, "IZQ", 0);
-                    imprimirTexto(350, vertical, false, clsUtilerias.fTotales(this.laCompra.Total), "", false, "IZQ", 0, 14);
+                    imprimirTexto(350, vertical, false, clsUtilerias.fTotales(drReporte["importe"]), "", false, "IZQ", 0, 14);
 
 
                     DibujarCuadro(455, vertical, 120, 16);
@@ -667,10 +664,10 @@ namespace Telnevo.Reportes
                             {
                                 while (pm.Read())
                                 {
-                                    // Each row of dtFactura is drawn at the same vertical position
-                                    // for the current payment line.
+                                    // The row of dtFactura that is this payment line is drawn on its line.
                                     foreach (DataRow row in dtFactura.Rows)
                                     {
+                                        if (row["id"].ToString() != pm["id"].ToString()) continue;
                                         imprimirTexto(10, vertical, false, row["serie"].ToString() + " " + string.Format("{0:000000}", pm["idCompra"]), "", false, "IZQ", 0, 8);
                                         imprimirTexto(60, vertical, false, row["UUID"].ToString(), "", false, "IZQ", 0, 8);
                                         if (row["METODOPAGO"].ToString().Length > 15)
