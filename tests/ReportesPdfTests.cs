@@ -60,7 +60,7 @@ namespace Enterprise.Tests
             Fila("detalleCompra", "idCompra", 5, "codigoart", "C3", "DESCRIPCION", "CABLE", "cantidad", 4m, "cantdesc", 0m, "precio", 25m,
                 "DESC1", 0m, "DESC2", 0m, "DESC3", 0m, "iva", 0.16m, "ivaCompra2", 0m);
             Fila("ordenesCompra", "id", 6, "idProveedor", 1, "nombre", "PROVEEDOR UNO", "MONEDA", "MXN", "FECHAR", hoy, "totalBruto", 100m, "totalDescuento", 0m,
-                "totalIVAACREDITABLE", 16m, "total", 116m);
+                "totalIVAACREDITABLE", 16m, "totalISR", 10m, "total", 116m);
             Fila("detalleOrdenes", "idOrden", 6, "cODIGOART", "C3", "DESCRIPCION", "CABLE", "cantidad", 4m, "cantdesc", 0m, "precio", 25m,
                 "DESC1", 0m, "DESC2", 0m, "DESC3", 0m, "iva", 0.16m, "ivaCompra2", 0m);
             // Quote 8: 10 x 12.50 at 16%.
@@ -85,12 +85,13 @@ namespace Enterprise.Tests
                     new object[] { "DESCRIPCION", 140, 200, 40 }, new object[] { "PRECIO", 480, 200, 0 }, new object[] { "IMPORTE", 560, 200, 0 }, new object[] { "DESC1", 0, 0, 0 },
                     new object[] { "TOTALETRA", 40, 600, 0 }, new object[] { "SUBTOTAL", 560, 620, 0 }, new object[] { "IVA_TOTAL", 560, 640, 0 },
                     new object[] { "TOTAL1", 560, 660, 0 }, new object[] { "SUBTOTAL_CIVA", 560, 690, 0 }, new object[] { "SUBTOTAL_SIVA", 560, 710, 0 } })
-                    if (tabla == "imprimir_venta" || !c[0].ToString().StartsWith("SUBTOTAL_"))
+                    if (tabla == "imprimir_venta" || tabla == "TBLIMPRIMIRORDENCOMPRA" || !c[0].ToString().StartsWith("SUBTOTAL_"))
                         Fila(tabla, "campo", c[0], "x", c[1], "y", c[2], "ancho", c[3], "font", "Arial", "fontsize", 9, "imprimir", (int)c[1] > 0, "etiqueta", true);
             // The quote prints the company's city line; in the order an address row in a font size of 8.5 (which
             // the layout reads as a whole number) stops the layout rows with a message, not the report.
             Fila("imprimir_cotizacion", "campo", "MICIUDADEP", "x", 40, "y", 60, "ancho", 0, "font", "Arial", "fontsize", 9, "imprimir", true, "etiqueta", false);
             Fila("TBLIMPRIMIRORDENCOMPRA", "campo", "CALLE", "x", 40, "y", 110, "font", "Arial", "fontsize", 8.5m, "imprimir", true);
+            Fila("TBLIMPRIMIRORDENCOMPRA", "campo", "ISR_RET", "x", 560, "y", 730, "ancho", 0, "font", "Arial", "fontsize", 9, "imprimir", true, "etiqueta", true);
         }
 
         public void Dispose()
@@ -203,6 +204,10 @@ namespace Enterprise.Tests
             // The tax of the lines, once.
             Assert.Matches(@"IVA:\s+\$16\.00", texto);
             Assert.Matches(@"TOTAL:\s+\$116\.00", texto);
+            // The taxed and untaxed subtotals of the lines, and the withheld ISR of the order.
+            Assert.Matches(@"SUBTTL C\w*:\s+\$100\.00", texto);
+            Assert.Matches(@"SUBTTL S\w*:\s+\$0\.00", texto);
+            Assert.Matches(@"ISR RET:\s+\$10\.00", texto);
         }
 
         [Fact]

@@ -969,7 +969,7 @@ namespace Telnevo.Reportes
             try
             {
                 if (Consultar_Campo("ISR_RET", false, false, string.Format("{0:" + Globales.clsGlobales.Current.s_MascaraMoneda + "}", Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalISR"].ToString(), "0"))), "ISR RET:", "IZQ"))
-                { ImprimirMonto(string.Format("{0:" + Globales.clsGlobales.Current.s_MascaraMoneda + "}", Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalISR"].ToString(), "0"))), "ISR RET:"); }
+                { ImprimirMontoRdCampo(string.Format("{0:" + Globales.clsGlobales.Current.s_MascaraMoneda + "}", Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(rdDocto["totalISR"].ToString(), "0"))), "ISR RET:"); }
             }
             catch { }
             if (Consultar_Campo("IVA2_TOTAL", false, false, string.Format("{0:" + Globales.clsGlobales.Current.s_MascaraMoneda + "}", totalIVA2), Globales.clsGlobales.Current.N_IVA2 + ":", "IZQ"))
@@ -1040,6 +1040,8 @@ namespace Telnevo.Reportes
                     // 2.88 = 44.1792.
                     iva = (importeSinIVA + ivaNeto) * Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(row["iva"].ToString(), "0"));
                     totalIVA1 += iva;
+                    // Lines with a positive rate go to SubTotal_CIVA, the others to Subtotal_SIVA.
+                    if (Convert.ToDecimal(Utilerias.clsUtilerias.esNulo(row["iva"].ToString(), "0")) > decimal.Zero) { SubTotal_CIVA += importeSinIVA; } else { Subtotal_SIVA += importeSinIVA; }
                     // This is the unit price after all three discounts with both tax factors
                     // applied on top. Here the second tax multiplies rather than being subtracted
                     // as in the line amounts above.
