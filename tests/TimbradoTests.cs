@@ -191,6 +191,19 @@ namespace Enterprise.Tests
             Assert.True(Convert.ToBoolean(p["timbrado"]));
             Assert.Contains("pago20:Pagos", p["cadenaXML"].ToString());
             Assert.Contains("UUID=\"" + p["uuid"] + "\"", p["cadenaXML"].ToString());
+
+            // A dollar invoice with no VAT and excise at 26.5%, paid in pesos at 20: the excise base is the amount
+            // without it, the payment's excise states the invoice's rate, and the zero-rate base is in pesos.
+            Ejecutar("insert into tblfacturas (id, serie, idcliente, nombre, rfc, metodopago, moneda, tc, total, uuid, timbrado, baja, xml) values (4, 'A', 1, 'CLIENTE PRUEBA', 'CACX7605101P8', 'PPD', 'USD', 20, 12.65, " +
+                "'6F1E2D3C-0000-4000-8000-000000000004', 1, 0, '<cfdi:Comprobante xmlns:cfdi=\"http://www.sat.gob.mx/cfd/4\"><cfdi:Impuestos TotalImpuestosTrasladados=\"2.65\"><cfdi:Traslados>" +
+                "<cfdi:Traslado Base=\"10.00\" Impuesto=\"003\" TipoFactor=\"Tasa\" TasaOCuota=\"0.265000\" Importe=\"2.65\"/></cfdi:Traslados></cfdi:Impuestos></cfdi:Comprobante>')");
+            Ejecutar("insert into pagos_ventas (id, serie, idFactura, serieFactura, idCliente, nombre, rfc, importe, montoADocto, saldoAnt, nuevoSaldo, numParcialidad, moneda, monedaDocumento, tipoCambio, tipo_pago, lugarExp, fechaa, fecha_dep_cheq, timbrado, baja) " +
+                "values (2, 'P', 4, 'A', 1, 'CLIENTE PRUEBA', 'CACX7605101P8', 253, 12.65, 12.65, 0, 1, 'MXN', 'USD', 20, '03 Transferencia', '64000', ?, ?, 0, 0)", DateTime.Now, DateTime.Now);
+            Pulsar("TIMBRARPAGOVENTA", "P", "2");
+            string xml = Fila("select cadenaXML from pagos_ventas where id = 2")["cadenaXML"].ToString();
+            Assert.Matches("<pago20:TrasladoDR [^>]*BaseDR=\"10.00\"[^>]*ImpuestoDR=\"003\"", xml);
+            Assert.Matches("<pago20:TrasladoP [^>]*TasaOCuotaP=\"0.265000\"[^>]*ImpuestoP=\"003\"", xml);
+            Assert.Matches("<pago20:TrasladoP [^>]*BaseP=\"253.00\"[^>]*TasaOCuotaP=\"0.000000\"", xml);
         }
 
         [Fact]

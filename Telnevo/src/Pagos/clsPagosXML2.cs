@@ -32,6 +32,7 @@ namespace Telnevo.Pagos
         private decimal granTotalBaseIVA0;
         private decimal granRTotalIEPS;
         private decimal granTotalBaseIEPS;
+        private decimal tasaIEPS;
 
         /// <param name="RutaXML">Ruta donde se guardará el archivo CFD</param>
         /// <param name="esMasivo">Indica si el archivo es de complemento masivo</param>
@@ -1276,6 +1277,7 @@ namespace Telnevo.Pagos
 
                 TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00"));
                 TrasladoDR.SetAttribute("TasaOCuotaDR", imp.porcentaje.ToString("#0.000000"));
+                tasaIEPS = imp.porcentaje;
                 TrasladoDR.SetAttribute("TipoFactorDR", "Tasa");
                 TrasladoDR.SetAttribute("ImpuestoDR", imp.claveImpuesto);
                 TrasladoDR.SetAttribute("BaseDR", totalDR2);
@@ -1461,11 +1463,10 @@ namespace Telnevo.Pagos
                 {
                     if (monedaPago == Globales.clsGlobales.Current.N_Moneda1)
                     {
-                        // Zero-rate amounts for a foreign document paid in N_Moneda1 are
-                        // multiplied by the rate before accumulating. The other branches
-                        // accumulate the amounts unchanged.
-                        granTotalIVA0 += (impuestoDecimal * tipoCambio);
-                        granTotalBaseIVA0 += (Convert.ToDecimal(totalDR) * tipoCambio);
+                        // As for the other rates, a foreign document's amounts accumulate in its
+                        // currency; crearNodoImpuestosP divides them by the equivalence.
+                        granTotalIVA0 += impuestoDecimal;
+                        granTotalBaseIVA0 += Convert.ToDecimal(totalDR);
 
                         TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00####"));
                         TrasladoDR.SetAttribute("BaseDR", Convert.ToDecimal(totalDR).ToString("#0.00####"));
@@ -1492,8 +1493,7 @@ namespace Telnevo.Pagos
             {
                 XmlElement TrasladoDR = m_xmlDOM.CreateElement("pago20", "TrasladoDR", "http://www.sat.gob.mx/Pagos20");
                 // Same derivation as the other overload: the excise base comes from the VAT-free
-                // totalDR. Note that BaseDR is written from totalDR, while the accumulated base
-                // uses totalDR2.
+                // totalDR, and BaseDR is written from that base, totalDR2.
                 string totalDR2 = (Convert.ToDecimal(totalDR) / (decimal.One + imp.porcentaje)).ToString("#0.00");
                 decimal impuestoDecimal = Convert.ToDecimal(totalDR) - Convert.ToDecimal(totalDR2);
                 if (monedaDocto == Globales.clsGlobales.Current.N_Moneda1)
@@ -1504,7 +1504,7 @@ namespace Telnevo.Pagos
                         granTotalBaseIEPS += Convert.ToDecimal(totalDR2);
 
                         TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00"));
-                        TrasladoDR.SetAttribute("BaseDR", totalDR);
+                        TrasladoDR.SetAttribute("BaseDR", totalDR2);
                     }
                     else
                     {
@@ -1512,18 +1512,18 @@ namespace Telnevo.Pagos
                         granTotalBaseIEPS += Convert.ToDecimal(totalDR2);
 
                         TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00"));
-                        TrasladoDR.SetAttribute("BaseDR", Convert.ToDecimal(totalDR).ToString("#0.00"));
+                        TrasladoDR.SetAttribute("BaseDR", Convert.ToDecimal(totalDR2).ToString("#0.00"));
                     }
                 }
                 else
                 {
                     if (monedaPago == Globales.clsGlobales.Current.N_Moneda1)
                     {
-                        granRTotalIEPS += (impuestoDecimal * tipoCambio);
-                        granTotalBaseIEPS += (Convert.ToDecimal(totalDR2) * tipoCambio);
+                        granRTotalIEPS += impuestoDecimal;
+                        granTotalBaseIEPS += Convert.ToDecimal(totalDR2);
 
                         TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00####"));
-                        TrasladoDR.SetAttribute("BaseDR", Convert.ToDecimal(totalDR).ToString("#0.00####"));
+                        TrasladoDR.SetAttribute("BaseDR", Convert.ToDecimal(totalDR2).ToString("#0.00####"));
                     }
                     else
                     {
@@ -1531,10 +1531,11 @@ namespace Telnevo.Pagos
                         granTotalBaseIEPS += Convert.ToDecimal(totalDR2);
 
                         TrasladoDR.SetAttribute("ImporteDR", impuestoDecimal.ToString("#0.00"));
-                        TrasladoDR.SetAttribute("BaseDR", totalDR);
+                        TrasladoDR.SetAttribute("BaseDR", totalDR2);
                     }
                 }
                 TrasladoDR.SetAttribute("TasaOCuotaDR", imp.porcentaje.ToString("#0.000000"));
+                tasaIEPS = imp.porcentaje;
                 TrasladoDR.SetAttribute("TipoFactorDR", "Tasa");
                 TrasladoDR.SetAttribute("ImpuestoDR", imp.claveImpuesto);
                 //agregar a la lista
@@ -1644,9 +1645,8 @@ namespace Telnevo.Pagos
                     TrasladoP.SetAttribute("ImporteP", granRTotalIEPS.ToString("#0.00"));
                     TrasladoP.SetAttribute("BaseP", granTotalBaseIEPS.ToString("#0.00####"));
                 }
-                // The IEPS TrasladoP always carries the fixed rate 0.080000, regardless of the
-                // rate read from each invoice.
-                TrasladoP.SetAttribute("TasaOCuotaP", "0.080000");
+                // The IEPS TrasladoP carries the rate read from the invoices.
+                TrasladoP.SetAttribute("TasaOCuotaP", tasaIEPS.ToString("#0.000000"));
                 TrasladoP.SetAttribute("TipoFactorP", "Tasa");
                 TrasladoP.SetAttribute("ImpuestoP", "003");
                 //agregar a la lista
