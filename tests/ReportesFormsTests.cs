@@ -132,6 +132,9 @@ namespace Enterprise.Tests
             Ejecutar(detalle, 2, "A1", "Uno", "BEBIDAS", 5m, 25m, 10m, 20m, 145m, 0.16m);
             Ejecutar(detalle, 3, "A1", "Uno", "BEBIDAS", 7m, 25m, 10m, 28m, 203m, 0.16m);
 
+            // An item name longer than nine characters: the workbook is still written.
+            Ejecutar("update otros set n_articulosplu = 'Refacciones'");
+            new clsConfiguracion().obtenerOpcionesGenerales();
             var f = Abrir(new frmRptUtilidadArts());
             Fechas(f, new DateTime(2024, 3, 1), new DateTime(2024, 3, 31));
             Clic(f, "btnConsultar");

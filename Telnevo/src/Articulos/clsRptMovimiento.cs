@@ -431,7 +431,7 @@ namespace Telnevo.Articulos
                 using (var wb = new ClosedXML.Excel.XLWorkbook())
                 {
                     int y = 1;
-                    var ws = wb.Worksheets.Add("Movimiento de " + Globales.clsGlobales.Current.N_Articulos);
+                    var ws = wb.Worksheets.Add(Microsoft.VisualBasic.Strings.Left("Movimiento de " + Globales.clsGlobales.Current.N_Articulos, 31));
 
                     ws.Cell(y, 1).Style.Font.FontSize = 21;
                     ws.Cell(y, 1).Value = "Movimiento de " + Globales.clsGlobales.Current.N_Articulos;

@@ -65,9 +65,9 @@ namespace Telnevo.Reportes
                 using (XLWorkbook workbook = new XLWorkbook())
                 {
                     int fila = 1;
-                    // The sheet name and the title both carry N_Articulos, so its value also ends
-                    // up in the sheet name.
-                    var worksheet = workbook.Worksheets.Add("Reporte de utilidades "+ clsGlobales.Current.N_Articulos);
+                    // The sheet name and the title both carry N_Articulos; the sheet name is cut to
+                    // the 31 characters a sheet name may have.
+                    var worksheet = workbook.Worksheets.Add(Microsoft.VisualBasic.Strings.Left("Reporte de utilidades "+ clsGlobales.Current.N_Articulos, 31));
 
 
                     worksheet.Cell(fila, 1).Style.Font.FontSize = 21d;
