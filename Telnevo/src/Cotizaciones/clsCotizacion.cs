@@ -723,9 +723,11 @@ namespace Telnevo.Cotizaciones
         {
             var sql = "insert into detalleCotizacion(idCotizacion,codigoart,cantidad,cantdesc,descripcion,precio,desc1,desc2,desc3,iva,iva2,civa,idProveedor,p_compra,p_regular,tipoart,departamento,catalogo,unidad,notas,serie,montoiva1,montoiva2,montoDesc1,importe,claveUnidad,claveProd,tasaIVARetenido,montoIVARetenido,tasaISR,montoISR,totalBruto,ubicaciones,idCompuesto,idVendedor) values (";
 
+            var guardado = true;
+            // One insert for each line: MS Access takes a single row of values per statement.
             foreach (var dv in dvt)
             {
-                sql += dv.idCotizacion.ToString() + "','" +
+                guardado &= clsConexion.EjecutarComando(sql + dv.idCotizacion.ToString() + ",'" +
                      textoSql(dv.codigoArt) + "','" +
                      dv.cantidad.ToString() + "','" +
                      dv.cantidadDescuento.ToString() + "','" +
@@ -759,10 +761,10 @@ namespace Telnevo.Cotizaciones
                      dv.totalBruto.ToString() + "','" +
                      textoSql(dv.ubicaciones) + "','" +
                      textoSql(dv.idCompuesto) + "','" +
-                     dv.idVendedor.ToString() + "')";
+                     dv.idVendedor.ToString() + "')");
             }
 
-            return clsConexion.EjecutarComando(sql);
+            return guardado;
         }
 
         public bool eliminadDetalleCotizacionId(string idDetalle)
