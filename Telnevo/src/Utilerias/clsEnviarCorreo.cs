@@ -10,8 +10,8 @@ using Telnevo.Configuraciones;
 namespace Telnevo.Utilerias
 {
 	/// <summary>
-	/// message is a single field. Attachments and recipients added to it stay on it across every
-	/// enviarCorreo call on the same instance.
+	/// message is a single field. Attachments added to it stay on it across every enviarCorreo
+	/// call on the same instance; each call sends to its own destinatarios only.
 	/// </summary>
 	public class clsEnviarCorreo
 	{
@@ -126,6 +126,7 @@ namespace Telnevo.Utilerias
 			this.message.Priority = this.prioridad;
 			this.message.IsBodyHtml = this.esHtml;
 			string[] array = arrDestinatarios;
+			this.message.To.Clear();
 			for (int i = 0; i < array.Length; i++)
 			{
 				string mail = array[i];
@@ -139,7 +140,7 @@ namespace Telnevo.Utilerias
 				catch (Exception ex3)
 				{
 					// One malformed address aborts the whole send with false. Addresses added
-					// before it stay on message.
+					// before it stay on message until the next call.
 					this.msgRespuesta = "Error al cargar dirección de correo electrónico:" + ex3.Message + "\r\n Ocurrio el error al intentar cargar una cadena nula/inválida como email.";
 					return false;
 				}
