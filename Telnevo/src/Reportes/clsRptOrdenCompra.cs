@@ -1955,36 +1955,6 @@ namespace Telnevo.Reportes
         }
 
         /// <summary>
-        /// Like ImprimirMontoRdCampo, but it reads position and style from rdCoordendas.
-        /// </summary>
-        private void ImprimirMonto(string Monto, string Etiketa)
-        {
-            if (rdCoordendas["imprimir"].ToString() != "True")
-            {
-                return;
-            }
-            PdfSharp.Drawing.XFont _fontLetra = _Font(rdCoordendas);
-            double TamanoLetraY = _graph[paginaActual - 1].MeasureString(Monto, _fontLetra).Height;
-            double TamanoLetraX = _graph[paginaActual - 1].MeasureString(Monto, _fontLetra).Width;
-            double xPosicion = System.Convert.ToInt32(rdCoordendas["x"]) - TamanoLetraX;
-            double YPosicion = System.Convert.ToInt32(rdCoordendas["y"]);
-            PdfSharp.Drawing.XRect xrectPosicion = new XRect(xPosicion, YPosicion, TamanoLetraX, TamanoLetraY);
-            this._tf.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Justify;
-            this._tf.DrawString(Monto, _fontLetra, PdfSharp.Drawing.XBrushes.Black, xrectPosicion, PdfSharp.Drawing.XStringFormats.TopLeft);
-            if (rdCoordendas["ETIQUETA"].ToString() == "True")
-            {
-                TamanoLetraY = _graph[paginaActual - 1].MeasureString(Etiketa, _fontLetra).Height;
-                TamanoLetraX = _graph[paginaActual - 1].MeasureString(Etiketa, _fontLetra).Width;
-                xPosicion = System.Convert.ToInt32(rdCoordendas["x"]);
-                YPosicion = System.Convert.ToInt32(rdCoordendas["y"]);
-                xPosicion -= 140;
-                xrectPosicion = new XRect(xPosicion, YPosicion, TamanoLetraX, TamanoLetraY);
-                this._tf.Alignment = PdfSharp.Drawing.Layout.XParagraphAlignment.Left;
-                this._tf.DrawString(Etiketa, _fontLetra, PdfSharp.Drawing.XBrushes.Black, xrectPosicion, PdfSharp.Drawing.XStringFormats.TopLeft);
-            }
-        }
-
-        /// <summary>
         /// Draws one fixed field from the current rdCoordendas row. Multiline text is wrapped to
         /// the number of characters that fit in the "ancho" points. Limited text is cut to "ancho"
         /// characters, and text shorter than that stays as it is. Empty text never prints a label.

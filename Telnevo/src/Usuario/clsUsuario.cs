@@ -1,5 +1,7 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Data.OleDb;
 using System.Linq;
 using Telnevo.Conexiones;
 using Telnevo.Utilerias;
@@ -41,7 +43,7 @@ namespace Telnevo.Usuario
         /// </summary>
         /// <param name="sql"></param>
         /// <returns></returns>
-        private mdlUsuario cargarUsuarioSQL (string sql, string cadenaConexion = "", System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> parametros = null)
+        private mdlUsuario cargarUsuarioSQL (string sql, string cadenaConexion = "", List<OleDbParameter> parametros = null)
         {
             mdlUsuario objUsuario = new mdlUsuario();
 
@@ -568,7 +570,7 @@ namespace Telnevo.Usuario
             // word such as "end") is only compared.
             string queryUsuario = "select * from empleados where usuario = ? and clave = ?";
 
-            return cargarUsuarioSQL(queryUsuario, cadenaConexion, new System.Collections.Generic.List<System.Data.OleDb.OleDbParameter> { new System.Data.OleDb.OleDbParameter("@usuario", elNombreUsuario), new System.Data.OleDb.OleDbParameter("@clave", laClave) });
+            return cargarUsuarioSQL(queryUsuario, cadenaConexion, new List<OleDbParameter> { new OleDbParameter("@usuario", elNombreUsuario), new OleDbParameter("@clave", laClave) });
         }
 
         /// <summary>
